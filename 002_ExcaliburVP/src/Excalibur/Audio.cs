@@ -1,0 +1,407 @@
+using System;
+using System.Windows.Forms;
+using ScriptPortal.Vegas;
+
+namespace Excalibur.Audio
+{
+    public class Audio
+    {
+        private Vegas Vegas;
+        public Audio(Vegas vegas)
+        {
+            Vegas = vegas;
+        }
+
+        public void AudioEffects(bool AddEff, ListBox.ObjectCollection AEEffects)
+        {
+            foreach (var AudioEffect in AEEffects)
+            {
+                var effectList = (string)AudioEffect + "|";
+                var effectName = "";
+                var effectPreset = "";
+                var pos = 0;
+                var doName = true;
+                while (pos < effectList.Length)
+                {
+                    if (effectList.Substring(pos, 1) == "|")
+                    {
+                        doName = false;
+                    }
+                    else if (doName)
+                    {
+                        effectName += effectList.Substring(pos, 1);
+                    }
+                    else if (effectList.Substring(pos, 1) == "|")
+                    {
+                        pos = effectList.Length;
+                    }
+                    else
+                    {
+                        effectPreset += effectList.Substring(pos, 1);
+                    }
+                    pos++;
+                }
+                if (effectName.Length > 1)
+                {
+                    var addName = effectName;
+                    var addPreset = effectPreset;
+                    var plugIn = Vegas.AudioFX.GetChildByName(addName);
+                    foreach (Track VMvoiceTrack in Vegas.Project.Tracks)
+                    {
+                        if (VMvoiceTrack.Selected && VMvoiceTrack.IsAudio())
+                        {
+                            if (AddEff)
+                            {
+                                var effectAdded = new Effect(plugIn);
+                                VMvoiceTrack.Effects.Add(effectAdded);
+                                if (addPreset.Length > 1)
+                                {
+                                    effectAdded.Preset = addPreset;
+                                }
+                            }
+                            else
+                            {
+                                foreach (Effect VMeffectModule in VMvoiceTrack.Effects)
+                                {
+                                    if (VMeffectModule.PlugIn.Name == effectName)
+                                    {
+                                        VMvoiceTrack.Effects.Remove(VMeffectModule);
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        public void VOWizard(ListBox.SelectedObjectCollection VTrack, ListBox.SelectedObjectCollection MTrack, string tLoudVol, string tSoftVol,
+                               string tFadeTime, bool CenterFade, string MinDist, bool selOnly, bool RemNodes, bool doVOBus, string VOBus, bool doNBus,
+                               string NBus, bool OppNarr, bool BlueCat, decimal BCSen)
+        {
+            var objCommon = new Common(Vegas); //External functions/procedures
+            var selStart = Vegas.Transport.LoopRegionStart;
+            var selLength = Vegas.Transport.LoopRegionLength;
+            var tmpFadeTime = new Timecode(tFadeTime);
+            var ctcFadeTime = tmpFadeTime.ToMilliseconds();
+            var ctcMinDist = new Timecode(MinDist);
+            var loudVol = Convert.ToSingle(tLoudVol);
+            var softVol = Convert.ToSingle(tSoftVol);
+            var fadePoint = 1;
+            if (CenterFade)
+            {
+                fadePoint = 2;
+            }
+
+            if (fadePoint == 2)
+            {
+                ctcFadeTime = ctcFadeTime / 2;
+            }
+
+            tmpFadeTime = new Timecode(ctcFadeTime);
+            Track TmpVoiceTrack = new AudioTrack();
+            Vegas.Project.Tracks.Add(TmpVoiceTrack);
+            foreach (string VoiceSourceTrack in VTrack)
+            {
+                var thisTrack = objCommon.FindTrack(VoiceSourceTrack.ToString());
+                objCommon.CopyTrack(thisTrack, TmpVoiceTrack, BlueCat, BCSen);
+            }
+            if (doVOBus)
+            {
+                var thisBus = objCommon.FindBusTrack(VOBus);
+                if (thisBus == null)
+                {
+                    thisBus = new AudioBusTrack();
+                    Vegas.Project.BusTracks.Add(thisBus);
+                    thisBus.Description = VOBus;
+                }
+                foreach (string VoiceMasterTrack in MTrack)
+                {
+                    var thisTrack = objCommon.FindTrack(VoiceMasterTrack.ToString());
+                    var thisAudioTrack = (AudioTrack)thisTrack;
+                    thisTrack.BusTrack = thisBus;
+                }
+                var VolumeEnvelope = objCommon.FindBusEnvelope(thisBus, EnvelopeType.Volume);
+                if (VolumeEnvelope == null)
+                {
+                    VolumeEnvelope = new Envelope(EnvelopeType.Volume);
+                    thisBus.Envelopes.Add(VolumeEnvelope);
+                }
+                if (RemNodes)
+                {
+                    RemVolPoints(VolumeEnvelope, selOnly, selStart, selLength);
+                }
+                SetPoints(TmpVoiceTrack, VolumeEnvelope, tmpFadeTime, loudVol, softVol, fadePoint, selOnly, selStart, selLength, ctcMinDist);
+            }
+            else
+            {
+                foreach (string VoiceMasterTrack in MTrack)
+                {
+                    var thisTrack = objCommon.FindTrack(VoiceMasterTrack.ToString());
+                    var VolumeEnvelope = objCommon.FindEnvelope(thisTrack, EnvelopeType.Volume);
+                    if (VolumeEnvelope == null)
+                    {
+                        VolumeEnvelope = new Envelope(EnvelopeType.Volume);
+                        thisTrack.Envelopes.Add(VolumeEnvelope);
+                    }
+                    if (RemNodes)
+                    {
+                        RemVolPoints(VolumeEnvelope, selOnly, selStart, selLength);
+                    }
+                    SetPoints(TmpVoiceTrack, VolumeEnvelope, tmpFadeTime, loudVol, softVol, fadePoint, selOnly, selStart, selLength, ctcMinDist);
+                }
+            }
+            if (doNBus)
+            {
+                var thisBus = objCommon.FindBusTrack(NBus);
+                if (thisBus == null)
+                {
+                    thisBus = new AudioBusTrack();
+                    Vegas.Project.BusTracks.Add(thisBus);
+                    thisBus.Description = NBus;
+                }
+                foreach (string VoiceSourceTrack in VTrack)
+                {
+                    var thisTrack = objCommon.FindTrack(VoiceSourceTrack.ToString());
+                    var thisAudioTrack = (AudioTrack)thisTrack;
+                    thisTrack.BusTrack = thisBus;
+                }
+            }
+            if (OppNarr)
+            {
+                if (doNBus)
+                {
+                    var thisBus = objCommon.FindBusTrack(NBus);
+                    var VolumeEnvelope = objCommon.FindBusEnvelope(thisBus, EnvelopeType.Volume);
+                    if (VolumeEnvelope == null)
+                    {
+                        VolumeEnvelope = new Envelope(EnvelopeType.Volume);
+                        thisBus.Envelopes.Add(VolumeEnvelope);
+                        VolumeEnvelope.Points[0].Y = softVol;
+                    }
+                    if (RemNodes)
+                    {
+                        RemVolPoints(VolumeEnvelope, selOnly, selStart, selLength);
+                    }
+                    SetPoints(TmpVoiceTrack, VolumeEnvelope, tmpFadeTime, softVol, loudVol, fadePoint, selOnly, selStart, selLength, ctcMinDist);
+                }
+                else
+                {
+                    foreach (string VoiceSourceTrack in VTrack)
+                    {
+                        var thisTrack = objCommon.FindTrack(VoiceSourceTrack.ToString());
+                        var VolumeEnvelope = objCommon.FindEnvelope(thisTrack, EnvelopeType.Volume);
+                        if (VolumeEnvelope == null)
+                        {
+                            VolumeEnvelope = new Envelope(EnvelopeType.Volume);
+                            thisTrack.Envelopes.Add(VolumeEnvelope);
+                            VolumeEnvelope.Points[0].Y = softVol;
+                        }
+                        if (RemNodes)
+                        {
+                            RemVolPoints(VolumeEnvelope, selOnly, selStart, selLength);
+                        }
+                        SetPoints(thisTrack, VolumeEnvelope, tmpFadeTime, softVol, loudVol, fadePoint, selOnly, selStart, selLength, ctcMinDist);
+                    }
+                }
+            }
+            TmpVoiceTrack.Events.Clear();
+            Vegas.Project.Tracks.Remove(TmpVoiceTrack);
+        }
+        private void RemVolPoints(Envelope VolEnv, bool selOnly, Timecode selStart, Timecode selLength)
+        {
+            for (int p = (VolEnv.Points.Count - 1); p > 0; p--)
+            {
+                var thisPoint = VolEnv.Points[p];
+                if (selOnly)
+                {
+                    if (thisPoint.X >= selStart && thisPoint.X <= (selStart + selLength))
+                    {
+                        VolEnv.Points.Remove(thisPoint);
+                    }
+                }
+                else
+                {
+                    VolEnv.Points.Remove(thisPoint);
+                }
+            }
+        }
+        private void SetPoints(Track VoiceTrack, Envelope VolEnv, Timecode FadeTime, float LoudVol, float SoftVol, int FadeWhen, bool selOnly, Timecode selStart, Timecode selLength, Timecode TBNCtc)
+        {
+            for (int i = 0; i < VoiceTrack.Events.Count; i++)
+            {
+                var thisEvent = VoiceTrack.Events[i];
+                var eventStart = thisEvent.Start;
+                var eventLength = thisEvent.Length;
+                if (!(selOnly && (eventStart < selStart || (eventStart + eventLength) > (selStart + selLength))))
+                {
+                    var endPos = new Timecode("00:00:00:00");
+                    for (int nextEvent = i + 1; nextEvent < VoiceTrack.Events.Count; nextEvent++)
+                    {
+                        var checkEvent = VoiceTrack.Events[nextEvent];
+                        var checkStart = checkEvent.Start;
+                        var checkLength = checkEvent.Length;
+                        if (checkStart > (eventStart + eventLength + FadeTime + FadeTime) && checkStart > eventStart + eventLength + TBNCtc)
+                        {
+                            break; // exit next event loop
+                        }
+                        if ((checkStart + checkLength) > endPos)
+                        {
+                            endPos = checkStart + checkLength;
+                        }
+                        eventLength = endPos - eventStart;
+                        i++;
+                    }
+                    EnvelopePoint thisPoint = null;
+                    if ((eventStart.ToMilliseconds() - FadeTime.ToMilliseconds()) > 0)
+                    {
+                        thisPoint = VolEnv.Points.GetPointAtX(eventStart - FadeTime);
+                        if (thisPoint == null)
+                        {
+                            VolEnv.Points.Add(new EnvelopePoint(eventStart - FadeTime, LoudVol));
+                        }
+                        else
+                        {
+                            thisPoint.Y = LoudVol;
+                        }
+                    }
+
+                    if (FadeWhen == 2)
+                    {
+                        thisPoint = VolEnv.Points.GetPointAtX(eventStart + FadeTime);
+                        if (thisPoint == null)
+                        {
+                            VolEnv.Points.Add(new EnvelopePoint(eventStart + FadeTime, SoftVol));
+                        }
+                        else
+                        {
+                            thisPoint.Y = SoftVol;
+                        }
+                    }
+                    else
+                    {
+                        thisPoint = VolEnv.Points.GetPointAtX(eventStart);
+                        if (thisPoint == null)
+                        {
+                            VolEnv.Points.Add(new EnvelopePoint(eventStart, SoftVol));
+                        }
+                        else
+                        {
+                            thisPoint.Y = SoftVol;
+                        }
+                    }
+                    if (FadeWhen == 2)
+                    {
+                        thisPoint = VolEnv.Points.GetPointAtX(eventStart + eventLength - FadeTime);
+                        if (thisPoint == null)
+                        {
+                            VolEnv.Points.Add(new EnvelopePoint(eventStart + eventLength - FadeTime, SoftVol));
+                        }
+                        else
+                        {
+                            thisPoint.Y = SoftVol;
+                        }
+                    }
+                    else
+                    {
+                        thisPoint = VolEnv.Points.GetPointAtX(eventStart + eventLength);
+                        if (thisPoint == null)
+                        {
+                            VolEnv.Points.Add(new EnvelopePoint(eventStart + eventLength, SoftVol));
+                        }
+                        else
+                        {
+                            thisPoint.Y = SoftVol;
+                        }
+                    }
+
+                    thisPoint = VolEnv.Points.GetPointAtX(eventStart + eventLength + FadeTime);
+                    if (thisPoint == null)
+                    {
+                        VolEnv.Points.Add(new EnvelopePoint(eventStart + eventLength + FadeTime, LoudVol));
+                    }
+                    else
+                    {
+                        thisPoint.Y = LoudVol;
+                    }
+                }
+            }
+        }
+        public void RadioFade(string rfFade, string rfFadePct)
+        {
+            var objCommon = new Common(Vegas); //External functions/procedures
+            var ToA = true;
+            var startPos = default(Timecode);
+            var DDDrfFade = new Timecode(rfFade);
+            var DDDrfFadeMS = Convert.ToDouble(rfFadePct);
+            var DDDrfOverlap = new Timecode(DDDrfFade.ToMilliseconds() * (DDDrfFadeMS / 100));
+
+            var DDDRFTrackA = objCommon.FindTrack("RadioFade1");
+            if (DDDRFTrackA == null)
+            {
+                DDDRFTrackA = new AudioTrack(999, "RadioFade1");
+                Vegas.Project.Tracks.Add(DDDRFTrackA);
+            }
+            var DDDRFTrackB = objCommon.FindTrack("RadioFade2");
+            if (DDDRFTrackB == null)
+            {
+                DDDRFTrackB = new AudioTrack(999, "RadioFade2");
+                Vegas.Project.Tracks.Add(DDDRFTrackB);
+            }
+            foreach (Track VMvoiceTrack in Vegas.Project.Tracks)
+            {
+                foreach (TrackEvent VMvoiceEvent in VMvoiceTrack.Events)
+                {
+                    if (VMvoiceEvent.Selected && VMvoiceEvent.IsAudio())
+                    {
+                        if (startPos == null)
+                        {
+                            startPos = VMvoiceEvent.Start;
+                        }
+                        TrackEvent copyDest;
+                        if (ToA)
+                        {
+                            copyDest = VMvoiceEvent.Copy(DDDRFTrackA, startPos);
+                        }
+                        else
+                        {
+                            copyDest = VMvoiceEvent.Copy(DDDRFTrackB, startPos);
+                        }
+                        copyDest.FadeOut.Length = DDDrfFade;
+                        copyDest.FadeOut.Curve = CurveType.Linear;
+                        startPos = copyDest.Start + copyDest.Length - DDDrfOverlap;
+                        ToA = !ToA;
+                    }
+                }
+                if (startPos != null)
+                {
+                    VMvoiceTrack.Solo = false;
+                    VMvoiceTrack.Mute = true;
+                    break; // exit for statement
+                }
+            }
+
+        }
+
+        public void StereoSplit()
+        {
+            int tCount = 0;
+            foreach (Track thisTrack in Vegas.Project.Tracks)
+            {
+                if (thisTrack.IsAudio() && thisTrack.Selected)
+                {
+                    var newTrack = new AudioTrack(tCount + 1, "Audio-Right");
+                    Vegas.Project.Tracks.Add(newTrack);
+                    foreach (TrackEvent thisEvent in thisTrack.Events)
+                    {
+                        ((AudioEvent)thisEvent.Copy(newTrack, thisEvent.Start)).Channels = ChannelRemapping.Right;
+                        ((AudioEvent)thisEvent).Channels = ChannelRemapping.Left;
+                    }
+                    break; // exit foreach
+                }
+                tCount++;
+            }
+        }
+
+    }
+}

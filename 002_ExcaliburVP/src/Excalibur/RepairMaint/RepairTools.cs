@@ -1,0 +1,493 @@
+using System;
+using System.Collections;
+using System.Text;
+using System.Collections.Generic;
+
+using System.IO;
+using System.Windows.Forms;
+
+
+using ScriptPortal.Vegas;
+
+namespace Excalibur.RepairMaint {
+	public class RepairTools {
+
+                
+                ScriptPortal.Vegas.Vegas Vegas;
+                
+		public RepairTools(ScriptPortal.Vegas.Vegas vegas)
+                {
+                        Vegas = vegas;
+                        
+		}        
+
+        
+        public void RemAllEffects()
+        {
+                
+                foreach(Track track in Vegas.Project.Tracks) {
+                        foreach(TrackEvent te in track.Events) {
+                                if(te.Selected && te.IsVideo()) {
+                                        VideoEvent v = (te as VideoEvent);
+                                        for (int i = v.Effects.Count - 1; i >= 0; i--)
+                                        {
+                                                // Get the i'th effect.
+                                                Effect myEffect = v.Effects[i];
+                                                v.Effects.Remove(myEffect);
+                                        }
+                                }
+                        }
+                }
+                Vegas.UpdateUI();
+        }
+        
+        public void RemTrans()
+        {
+                
+                foreach(Track track in Vegas.Project.Tracks) {
+                        foreach(TrackEvent te in track.Events) {
+                                if(te.Selected && te.IsVideo()) {
+                                        te.FadeIn.RemoveTransition();
+                                        te.FadeOut.RemoveTransition();
+                                }
+                        }
+                }
+                Vegas.UpdateUI();
+        }
+                
+        public void RemPanCrop()
+        {
+                
+                foreach(Track track in Vegas.Project.Tracks) {
+                        foreach(TrackEvent te in track.Events) {
+                                if(te.Selected && te.IsVideo()) {
+                                        VideoMotionKeyframes vMotion = (te as VideoEvent).VideoMotion.Keyframes;
+                                        for (int i = vMotion.Count - 1; i >= 0; i--)
+                                        {
+                                                // Get the i'th keyframe.
+                                                VideoMotionKeyframe myMotion = vMotion[i];
+                                                vMotion.Remove(myMotion);
+                                        }                        
+                                
+                                        VideoMotionKeyframe kf = new VideoMotionKeyframe(new Timecode(0));
+                                        vMotion.Add(kf);
+                                }
+                        }
+                }
+                Vegas.UpdateUI();
+        }
+        
+        public void SVWizard(bool svYR, bool svMON, bool svDAY, bool svHR, bool svMIN, bool svSEC, bool ampm, string EmerDir, string SVNote)
+        {
+                string current_path = Vegas.Project.FilePath;
+                string amorpm = "AM";
+                
+                if(current_path == null) {
+                        MessageBox.Show("Please save this project before running this script");
+                        return;
+                }
+                
+                string dirPath = current_path.Substring(0, current_path.Length-4);
+                
+                DateTime dtNow = DateTime.Now;
+
+                if(svYR | svMON | svDAY | svHR | svMIN | svSEC) {
+                                dirPath += "-";
+                }
+                
+                if(svYR) {
+                        dirPath += @dtNow.Year;                        
+                        if(svMON | svDAY | svHR | svMIN | svSEC) {
+                                dirPath += "-";
+                        }
+                }
+                
+                if(svMON) {
+                        if(dtNow.Month < 10) dirPath += "0";
+                        dirPath += @dtNow.Month;                        
+                        if(svDAY | svHR | svMIN | svSEC) {
+                                dirPath += "-";
+                        }
+                }
+                
+                if(svDAY) {
+                        if(dtNow.Day < 10) dirPath += "0";
+                        dirPath += @dtNow.Day;
+                        if(svHR | svMIN | svSEC) {
+                                dirPath += "-";
+                        }
+                }
+                
+                int hour = dtNow.Hour;
+                if(ampm && hour>=12) {
+                        if(hour>12) hour -= 12;
+                        amorpm = "PM";
+                }
+                
+                int minute = dtNow.Minute;
+                int second = dtNow.Second;
+                
+                if(svHR) {
+                        if(hour < 10) dirPath += "0";
+                                dirPath += @hour;
+                        if(svMIN | svSEC) {
+                                dirPath += ".";
+                        }
+                }                
+                if(svMIN) {
+                        if(minute< 10) dirPath += "0";
+                        dirPath += @minute;
+                        if(svSEC) {
+                                dirPath += ".";
+                        }
+                }
+                               
+                if(svSEC) {
+                        if(second < 10) dirPath += "0";
+                        dirPath += second;
+                }
+
+                if(ampm) {
+                        dirPath += @amorpm;
+                }
+                
+                if(SVNote.Length > 0) {
+                        dirPath += "_";
+                        dirPath += SVNote;
+                }
+                
+                dirPath += ".veg";
+                
+                if(EmerDir != null && !(EmerDir == "")) {
+                        StringBuilder sb = new StringBuilder(EmerDir);
+                        sb.Append(Path.GetFileName(dirPath));
+                        Vegas.SaveProject(sb.ToString());
+                }
+                
+                Vegas.SaveProject(dirPath);
+                Vegas.SaveProject(current_path);
+         
+                      
+        }
+        
+        public void ReplaceFrameWizard(bool RFPrev, bool RFNext)
+        {
+                Timecode framelen = Timecode.FromFrames(1);
+                
+                Timecode cursor = Vegas.Transport.CursorPosition;
+                Timecode prev = (Vegas.Transport.CursorPosition-framelen);
+                
+                TrackEvent prevTE = null;
+                TrackEvent curTE = null;
+                TrackEvent nextTE = null;
+                
+                foreach(Track track in Vegas.Project.Tracks) {
+                        
+                        foreach(TrackEvent te in track.Events) {
+                                if(te.Selected && te.Start <= cursor && (te.Start+te.Length) >= cursor) {
+
+                                        
+                                        prevTE = te;
+                                        if(RFPrev) {
+                                                prevTE = te.Split(prev-te.Start);
+                                                prevTE.Selected = false;
+                                                
+                                                curTE = prevTE.Split(Timecode.FromFrames(1));
+                                                curTE.Selected = false;
+                                        } else {
+                                                curTE = te.Split(cursor-te.Start);
+                                                curTE.Selected = false;
+                                        }
+                                        
+                                        nextTE = curTE.Split(Timecode.FromFrames(1));
+                                        nextTE.Selected = false;
+                                        if(RFNext) {
+                                                TrackEvent post = nextTE.Split(Timecode.FromFrames(1));
+                                                post.Selected = false;
+                                        }
+                                     
+                                        te.Track.Events.Remove(curTE);
+                                        if(RFNext) {
+                                                nextTE.Copy(prevTE.Track, cursor);
+                                        } else {
+                                                prevTE.Copy(prevTE.Track, cursor);
+                                        }
+
+                                        
+                                }
+                        }
+                }
+                
+                Vegas.UpdateUI();
+                
+        }
+        
+        public void FindWizard(bool FTrack, bool FBin)
+        {
+                Common common = new Common(Vegas);
+                
+                VideoEvent ve = null;
+                AudioEvent ae = null;
+                MediaStream mediaStream = null;
+                
+                Timecode pos = new Timecode("00:00:00:00");
+                
+                Track UVideo = common.FindTrack("Unused Video");
+                Track UAudio = common.FindTrack("Unused Audio");
+                
+                if(FTrack) {
+                        if(null == UVideo) {
+                                UVideo = new VideoTrack(999, "Unused Video");
+                                Vegas.Project.Tracks.Add(UVideo);
+                        }
+                        if(null == UAudio) {
+                                UAudio = new AudioTrack(999, "Unused Audio");
+                                Vegas.Project.Tracks.Add(UAudio);
+                        }
+                        
+                        if(UAudio.Length.ToMilliseconds() > pos.ToMilliseconds()) {
+                                pos = UAudio.Length;
+                        }
+                        
+                        if(UVideo.Length.ToMilliseconds() > pos.ToMilliseconds()) {
+                                pos = UVideo.Length;
+                        }
+                }
+                
+                ArrayList list = new ArrayList();
+                
+                foreach(Media media in Vegas.Project.MediaPool) {
+                        if(0 == media.UseCount) {
+                                list.Add(media);
+                                if(FTrack) {
+                                        if(media.HasVideo()) {
+                                                mediaStream = media.Streams.GetItemByMediaType(MediaType.Video, 0);
+                                                if(null != mediaStream) {
+                                                        ve = new VideoEvent(pos, media.Length);
+                                                }
+                                                
+                                                UVideo.Events.Add(ve);
+                                                
+                                                Take take = new Take(mediaStream);
+                                                ve.Takes.Add(take);
+                                        }
+                                
+                                        if(media.HasAudio()) {
+                                                mediaStream = media.Streams.GetItemByMediaType(MediaType.Audio, 0);
+                                                if(null != mediaStream) {
+                                                        ae = new AudioEvent(pos, media.Length);
+                                                }
+                                                
+                                                UAudio.Events.Add(ae);
+                                                
+                                                Take take = new Take(mediaStream);
+                                                ae.Takes.Add(take);
+                                        }
+                                        
+                                        if(UAudio.Length.ToMilliseconds() > pos.ToMilliseconds()) {
+                                                pos = UAudio.Length;
+                                        }
+                                        
+                                        if(UVideo.Length.ToMilliseconds() > pos.ToMilliseconds()) {
+                                                pos = UVideo.Length;
+                                        }
+                                        
+                                        pos += Timecode.FromSeconds(1.0);
+                                }
+                        }
+                }
+
+                if(FBin && list.Count > 0) {
+                        MediaBin fu = FindBin("Find Unused");
+                        foreach(Media media in list) {
+                                fu.Add(media);
+                        }
+                }
+        }
+        
+        public void OrphanWizard()
+        {
+                Common common = new Common(Vegas);
+                                
+                TrackEvent te = null;
+                Track track = null;
+                Take take = null;
+ 
+                int index = 0;
+ 
+                TrackEvent newEvent = null;
+                MediaStream newstream = null;
+
+                foreach(Track allTracks in Vegas.Project.Tracks) {
+                        foreach(TrackEvent allTE in allTracks.Events) {
+                                if(allTE.Selected) {
+                                        te = allTE;
+                                        Track selTrack = allTracks;
+                                        take = te.ActiveTake;
+                                        index = selTrack.Index;
+                                        
+                                        if(selTrack.IsAudio()) {
+                                                track = common.FindTrack("OrphanVideo");
+                                                if(track == null) {
+                                                        track = new VideoTrack(index, "OrphanVideo");
+                                                        Vegas.Project.Tracks.Add(track);
+                                                }
+                                        } else {
+                                                track = common.FindTrack("OrphanAudio");
+                                                if(track == null) {
+                                                        track = new AudioTrack(index+1, "OrphanAudio");
+                                                        Vegas.Project.Tracks.Add(track);
+                                                }
+                                        }
+                                       
+
+                                        Media media = take.Media;
+
+                                        if(selTrack.IsVideo()) {
+                                                newstream = media.Streams.GetItemByMediaType(MediaType.Audio, 0);
+                                                if(null == newstream) {
+                                                        MessageBox.Show("media contains no audio streams");
+                                                        return;
+                                                }
+                                                newEvent = new AudioEvent(te.Start, te.Length);
+                                        } else {
+                                                newstream = media.Streams.GetItemByMediaType(MediaType.Video, 0);
+                                                if(null == newstream) {
+                                                        MessageBox.Show("media contains no video streams");
+                                                        return;
+                                                }
+                                                newEvent = new VideoEvent(te.Start, te.Length);
+                                        }
+                                        
+                                        track.Events.Add(newEvent);
+                                        
+                                        TrackEventGroup newGroup = new TrackEventGroup();
+                                        Vegas.Project.Groups.Add(newGroup);
+                                        
+                                        newGroup.Add(newEvent);
+                                        newGroup.Add(te);
+                                        
+                                        Take newTake = new Take(newstream);
+                                        newEvent.Takes.Add(newTake);
+                                        newTake.Offset = take.Offset;
+                                       
+                                }
+                        }
+                }
+                if(te == null) {
+                        MessageBox.Show("No event was selected");
+                }
+        }
+
+        public void AlignWizard() {
+                TrackEvent videoEvent = null;
+                TrackEvent audioEvent = null;
+                
+                foreach(Track track in Vegas.Project.Tracks) {
+                        foreach(TrackEvent te in track.Events) {
+                                if(te.Selected) {
+                                        if(track.IsVideo()) {
+                                                videoEvent = te;
+                                        } else {
+                                                audioEvent = te;
+                                        }
+                                }
+                        }
+                }
+       
+                if(videoEvent == null) {
+                        MessageBox.Show("No video event was selected");
+                        return;
+                }
+
+                if(audioEvent == null) {
+                        MessageBox.Show("No audio event was selected");
+                        return;
+                }
+                
+                Take takeV = videoEvent.ActiveTake;
+                Take takeA = audioEvent.ActiveTake;
+               
+                if(takeA.MediaPath != takeV.MediaPath) {
+                        MessageBox.Show("The selected events are not part of the same file.");
+                        return;
+                }
+                
+                audioEvent.Start = videoEvent.Start;
+                audioEvent.Length = videoEvent.Length;
+                takeA.Offset = takeV.Offset;
+
+        }
+        
+        public void Stitch()
+        {        
+                double frameLength = Timecode.FromFrames(1).ToMilliseconds();
+                
+                foreach(Track track in Vegas.Project.Tracks) {
+                        int eventNo = 0;
+                        foreach(TrackEvent te in track.Events) {
+                                if(te.Selected) {
+                                        if(eventNo > 0) {
+                                                double newStart = te.Start.ToMilliseconds();
+                                                double newLength = te.Length.ToMilliseconds();
+                                                
+                                                newStart += frameLength;
+                                                newLength -= frameLength;
+                                                 
+                                                te.AdjustStartLength(new Timecode(newStart), new Timecode(newLength), false);
+                                        }
+                                        eventNo++;
+                                }
+                        }
+                }
+                
+                Excalibur.Timeline.Timeline tline = new Excalibur.Timeline.Timeline(Vegas);
+                tline.GapWizard(false, true, false, new Timecode("00:00:00:00"), false, false);
+        
+        }
+        
+        public void RegToCM()
+        {
+                RegionList regList = Vegas.Project.Regions;
+                CommandMarkerList cmList = Vegas.Project.CommandMarkers;
+                
+                for(int i = 0; i < Vegas.Project.Regions.Count; i++) {
+                        Marker marker = (Marker)regList[i];
+                        Timecode pos = marker.Position;
+                        string label = marker.Label;
+                        
+                        CommandMarker newMarker = new CommandMarker(pos, MarkerCommandType.Text, label);
+                        cmList.Add(newMarker);
+                }
+        }
+        
+        public void Smooth(float smoothness) {
+                foreach(Track track in Vegas.Project.Tracks) {
+                        if(track.IsVideo()) {
+                                foreach(TrackEvent te in track.Events) {
+                                        if(te.Selected) {
+                                                foreach(VideoMotionKeyframe keyFrame in (te as VideoEvent).VideoMotion.Keyframes) {
+                                                        keyFrame.Smoothness = smoothness;
+                                                }
+                                        }
+                                }
+                        }
+                }
+        }
+        
+        MediaBin FindBin(string binName)
+        {
+                foreach(MediaBin mb in Vegas.Project.MediaPool.RootMediaBin) {
+                        if(mb.Name == binName) {
+                                Vegas.Project.MediaPool.RootMediaBin.Remove(mb);
+                                break;
+                        }
+                }
+                MediaBin MBin = new MediaBin(binName);
+                Vegas.Project.MediaPool.RootMediaBin.Add(MBin);
+                
+                return MBin;
+        }
+
+	}                
+}
