@@ -19,7 +19,7 @@ public class ccPI : ScriptPortal.Vegas.ICustomCommandModule {
     public void InitializeModule(ScriptPortal.Vegas.Vegas vegas) {
         myVegas = vegas;
 
-        string PIFile = Assembly.GetExecutingAssembly().CodeBase.Substring(8);
+        string PIFile = Assembly.GetExecutingAssembly().Location;
         parmFile = Path.GetDirectoryName(PIFile) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(PIFile) + ".config";
 
         myPI.MenuItemName = "Excalibur 6";
