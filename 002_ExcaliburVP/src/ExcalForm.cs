@@ -29,6 +29,18 @@ namespace Excalibur
             this.Size = new System.Drawing.Size(560, 640);
             this.Tag = "";
             this.TabIndexChanged += new EventHandler(this.ExcalForm_TabIndexChanged);
+            AddTool("Quick Label", new QL.QLForm());
+            AddTool("Multi-Cam", new MultiCam.MultiCamForm());
+            AddTool("Cameras", new CamerasForm());
+            AddTool("Audio", new Audio.AudioForm());
+            AddTool("Timeline", new Timeline.TimelineForm());
+            AddTool("Repair", new RepairMaint.RepairMaintForm());
+            AddTool("Video FX", new VidEff.VidEffForm());
+            AddTool("Assets", new Asset.AssetForm());
+            AddTool("Events", new EventTools.EventForm());
+            AddTool("Properties", new Properties.PropertiesForm());
+            AddTool("Velocity", new Velocity.VelDurForm());
+            AddTool("PIP/Twirl", new PipTwirl.PipTwirlForm());
             this.ResumeLayout(false);
         }
 

@@ -13,7 +13,7 @@ namespace Excalibur.Velocity
         }
         public void SetRate(String PBRate)
         {
-            Excalibur.Velocity.Common Veemon = new Excalibur.Velocity.Common(Vegas);       // For common functions
+            Common Veemon = new Common(Vegas);       // For common functions
             float SPB = Convert.ToSingle(PBRate);
             foreach (ScriptPortal.Vegas.Track track in Vegas.Project.Tracks)
             {

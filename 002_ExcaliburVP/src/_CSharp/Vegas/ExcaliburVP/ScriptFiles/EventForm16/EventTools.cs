@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
-using Common;
 using ScriptPortal.Vegas;
 using System.ComponentModel;
 
@@ -94,9 +93,9 @@ namespace Excalibur.EventTools
 
         void RecallDefaults()
         {
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
-            Config Cfg = new Common.Config();
+            Config Cfg = new Config();
 
             Cfg.cfgFile = SharedVars.ScriptFile;
 
@@ -143,7 +142,7 @@ namespace Excalibur.EventTools
 
         void SaveDefaults()
         {
-            Config Cfg = new Common.Config();
+            Config Cfg = new Config();
 
             Cfg.cfgFile = SharedVars.ScriptFile;
 
@@ -298,7 +297,7 @@ namespace Excalibur.EventTools
             }
 
             // save the last tab used
-            Config Cfg = new Common.Config();
+            Config Cfg = new Config();
 
             Cfg.cfgFile = SharedVars.ScriptFile;
 
@@ -1114,7 +1113,7 @@ namespace Excalibur.EventTools
                 EventTools.MatchAspect();
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
         }
@@ -1128,7 +1127,7 @@ namespace Excalibur.EventTools
                 EventTools.Unsplit();
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
         }
@@ -1142,7 +1141,7 @@ namespace Excalibur.EventTools
                 EventTools.Randomize();
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
         }
@@ -1157,7 +1156,7 @@ namespace Excalibur.EventTools
                 EventTools.FadeWiz(txtFadeIn.Text, txtFadeOut.Text, chkDoFront.Checked, chkDoEnd.Checked, chkNoFront.Checked, chkNoEnd.Checked, chkDoIn.Checked, cmbIn.SelectedIndex, chkDoOut.Checked, cmbOut.SelectedIndex);
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
         }
@@ -1171,7 +1170,7 @@ namespace Excalibur.EventTools
                 EventTools.Overlap(txtOverlap.Text, cmbOverType.SelectedIndex, chkSync.Checked);
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
         }
@@ -1188,7 +1187,7 @@ namespace Excalibur.EventTools
                 EventTools.ZoomWizard(txtPBSDist.Text, cmbPBSDir.SelectedIndex, chkMatchAspect.Checked, chkAutoPan.Checked, chkRIF.Checked, chkRotate.Checked, iMaxAngle, ipctRotate);
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
 
@@ -1211,7 +1210,7 @@ namespace Excalibur.EventTools
                 EventTools.Transitions(chkATFadeIn.Checked, chkATFadeOut.Checked, cmbVidEff.Items);
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
         }
@@ -1228,7 +1227,7 @@ namespace Excalibur.EventTools
                 EventTools.Logo(chkDoPos.Checked, xpos, ypos);
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
 
@@ -1243,7 +1242,7 @@ namespace Excalibur.EventTools
                 EventTools.MarkerSplit();
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
         }
@@ -1257,7 +1256,7 @@ namespace Excalibur.EventTools
                 EventTools.EventsToMarkers();
             }
 
-            Common.Common Common = new Common.Common(SharedVars.Vegas);
+            Common Common = new Common(SharedVars.Vegas);
 
             Common.FocusToVegas();
         }
