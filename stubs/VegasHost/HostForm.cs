@@ -30,7 +30,7 @@ namespace VegasHost
         {
             Vegas = vegas;
             Text = "Vegas Host";
-            Size = new Size(1200, 760);
+            Size = new Size(1270, 790);
             vegas.MainWindow = this;
             vegas.DockViewLoaded += ShowDock;
             vegas.DockViewActivated += ActivateDock;
@@ -38,14 +38,14 @@ namespace VegasHost
 
             SplitContainer split = new SplitContainer();
             split.Dock = DockStyle.Fill;
-            split.SplitterDistance = 520;
+            split.FixedPanel = FixedPanel.Panel2;
             project.Dock = DockStyle.Fill;
             project.CheckBoxes = true;
             project.Name = "project";
             project.AfterCheck += ProjectAfterCheck;
             FlowLayoutPanel transport = new FlowLayoutPanel();
             transport.Dock = DockStyle.Bottom;
-            transport.Height = 32;
+            transport.Height = 60;
             Button btnSet = new Button();
             btnSet.Text = "Set";
             btnSet.Click += delegate { SetTransport(); };
@@ -59,6 +59,7 @@ namespace VegasHost
             Docks.Dock = DockStyle.Fill;
             split.Panel2.Controls.Add(Docks);
             Controls.Add(split);
+            split.SplitterDistance = 400;
             menu.Items.Add(tools);
             tools.DropDownOpening += delegate { Popup(tools); };
             Controls.Add(menu);
