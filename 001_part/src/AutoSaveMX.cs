@@ -14,7 +14,7 @@ public class AutoSaveProj : ICustomCommandModule {
 	public void InitializeModule(Vegas vegas) {
 		myVegas = vegas;
 		myform = new AutoSaveForm(myVegas, myETTools);
-		string executingAssemblyPath = Assembly.GetExecutingAssembly().CodeBase.Substring(8);
+		string executingAssemblyPath = Assembly.GetExecutingAssembly().Location;
 		myASNotes.IconFile = Path.GetDirectoryName(executingAssemblyPath) + Path.DirectorySeparatorChar + "Excalibur" + Path.DirectorySeparatorChar + "AutoSave.png";
 	}
 
