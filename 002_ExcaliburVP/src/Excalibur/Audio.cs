@@ -235,7 +235,7 @@ namespace Excalibur.Audio
                 var eventLength = thisEvent.Length;
                 if (!(selOnly && (eventStart < selStart || (eventStart + eventLength) > (selStart + selLength))))
                 {
-                    var endPos = new Timecode("00:00:00:00");
+                    var endPos = eventStart + eventLength;
                     for (int nextEvent = i + 1; nextEvent < VoiceTrack.Events.Count; nextEvent++)
                     {
                         var checkEvent = VoiceTrack.Events[nextEvent];
