@@ -75,8 +75,11 @@ namespace Excalibur.Tests
             form.Find<TextBox>("SBFreqBox").Text = "00:00:04:00";
             Assert.Equal(new[] { "Shot00.png", "Shot01.png", "Shot02.png" }, run(1, false, false, false));
             form.Find<TextBox>("SBLenBox").Text = "00:00:02:00";
-            string[] avi = run(3, false, true, false);
-            Assert.Equal(new[] { "Scene.avi" }, avi);
+            Assert.Equal(new[] { "Scene.avi" }, run(3, false, true, false));
+            string clip = File.ReadAllText(p.MediaPool.RootMediaBin.OfType<Media>().Last().FilePath);
+            Assert.Contains("Template: PAL DV", clip);
+            Assert.Contains("Start: 00:00:06:00", clip);
+            Assert.Contains("Length: 00:00:02:00", clip);
             Assert.Equal(8, p.MediaPool.RootMediaBin.Count());
             Assert.Equal(Timecode.FromSeconds(5), host.Vegas.Transport.CursorPosition);
             Assert.Equal(VideoRenderQuality.Preview, p.Preview.RenderQuality);
@@ -128,6 +131,56 @@ namespace Excalibur.Tests
             form.Find<CheckBox>("chk4Aud").Checked = false;
             Assert.Equal(new[] { "Type of audio used was not chosen." }, TestHost.Messages(() => import.PerformClick()));
             Assert.Empty(host.Vegas.Project.Tracks);
+            TestHost.WriteWav(avi.Replace(".avi", ".wav"), 1);
+            form.Find<CheckBox>("chk1Aud").Checked = true;
+            import.PerformClick();
+            Assert.Equal(new[] { "V", "A1" }, host.Vegas.Project.Tracks.Select(t => t.Name));
+            Assert.Equal("cap.wav", Path.GetFileName(host.Vegas.Project.Tracks[1].Events[0].ActiveTake.MediaPath));
+            host.Close();
+        }
+
+        [Fact]
+        public void SavedDefaultsAndTheShownGroupComeBackInTheNextSession()
+        {
+            var host = TestHost.Start();
+            var form = host.Tool<AssetForm>("Assets");
+            form.Find<RadioButton>("rbAsset").Checked = true;
+            form.Find<ComboBox>("cmbRegRend").SelectedItem = "Video for Windows - PAL DV";
+            form.Find<Button>("btnSaveDefaults").PerformClick();
+            form.Find<RadioButton>("rbStory").Checked = true;
+            form.Find<TextBox>("SBBaseBox").Text = "Reel";
+            form.Find<ComboBox>("cmbSBType").SelectedIndex = 2;
+            form.Find<Button>("btnSaveDefaults").PerformClick();
+            host.Close();
+            host = new HostForm(new Vegas(), new string[0]);
+            host.Show();
+            form = host.Tool<AssetForm>("Assets");
+            Assert.True(form.Find<GroupBox>("grpStory").Visible);
+            Assert.False(form.Find<GroupBox>("grpAsset").Visible);
+            Assert.Equal("Reel", form.Find<TextBox>("SBBaseBox").Text);
+            string dir = Folder();
+            form.Find<TextBox>("SBDirBox").Text = dir;
+            Answer(form.Find<Button>("btnSBBrowse"), "OK", null);
+            Assert.Equal(dir + Path.DirectorySeparatorChar, form.Find<TextBox>("SBDirBox").Text);
+            Assert.Equal(2, form.Find<ComboBox>("cmbSBType").SelectedIndex);
+            Assert.Equal("Video for Windows - PAL DV", form.Find<ComboBox>("cmbRegRend").Text);
+            host.Close();
+        }
+
+        [Fact]
+        public void CompanionWavNamesSequenceNumbersSafeNamesAndUnreadableFiles()
+        {
+            var host = TestHost.Start();
+            var common = new Common(host.Vegas);
+            string dir = Folder(), avi = Path.Combine(dir, "take.one.avi");
+            Assert.Equal(Path.Combine(dir, "take.one.wav"), common.RenameFile(avi, ""));
+            Assert.Equal(Path.Combine(dir, "take.oneA4.wav"), common.RenameFile(avi, "A4"));
+            Assert.Equal(new[] { "00", "07", "12", "123" }, new[] { 0, 7, 12, 123 }.Select(common.LeadingZero));
+            Assert.Equal("1-2-3-4-5-6-7-8 a-b-c-d-e-f", new Asset.Asset(host.Vegas).CkFilename("!-@-#-$-%-^-&-* a:b;c?d/e\\f"));
+            Assert.Null(common.AddFile("V", avi));
+            File.WriteAllText(avi, "not a video");
+            Assert.Null(common.AddFile("V", avi));
+            Assert.Empty(host.Vegas.Project.Tracks);
             host.Close();
         }
 
@@ -146,6 +199,12 @@ namespace Excalibur.Tests
         // Clicks the button and answers the open-file dialog it shows: types the files' names and presses Open.
         static void PickFiles(Button button, params string[] files)
         {
+            Answer(button, "Open", string.Join(" ", files.Select(f => "\"" + f + "\"")));
+        }
+
+        // Clicks the button and, in the dialog it shows, types into the name box (when given) and presses okText.
+        static void Answer(Button button, string okText, string typed)
+        {
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
@@ -153,11 +212,11 @@ namespace Excalibur.Tests
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
                 {
                     var names = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    var open = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
-                    if (names == null || open == null) continue;
+                    var ok = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == okText);
+                    if (ok == null || (typed != null && names == null)) continue;
                     timer.Stop();
-                    names.Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
-                    open.PerformClick();
+                    if (typed != null) names.Text = typed;
+                    ok.PerformClick();
                 }
             };
             timer.Start();
