@@ -285,6 +285,52 @@ namespace Excalibur.Tests
             host.Close();
         }
 
+        [Fact]
+        public void KeyframeGeometryScalesTurnsCropsAndPansAboutTheBoxCentre()
+        {
+            var host = TestHost.Start();
+            var k = ((VideoEvent)host.Clip("V1", true, 0, 4)).VideoMotion.Keyframes[0];
+            var com = new Common(host.Vegas);
+            com.ScaleKeyframe(k, 200, 90);
+            Assert.Equal(Math.PI / 2, k.Rotation, 6);
+            Assert.Equal(480f, k.TopLeft.X, 2);
+            Assert.Equal(60f, k.TopLeft.Y, 2);
+            com.MatchOutputAspect(k, 1.0, 1.0);
+            Assert.Equal(Math.PI / 2, k.Rotation, 6);
+            com.PanKeyframe(k, 10, true);
+            com.PanKeyframe(k, -20, false);
+            Assert.Equal(340f, k.Center.X, 2);
+            Assert.Equal(250f, k.Center.Y, 2);
+            k.RotateBy(-k.Rotation);
+            Assert.Equal(240f, Width(k), 2);
+            Assert.Equal(240f, Height(k), 2);
+            host.Close();
+        }
+
+        [Fact]
+        public void SelectionHelpersFindTheSelectedEventItsPredecessorAndTheCurrentTrack()
+        {
+            var host = TestHost.Start();
+            var a = host.Clip("V1", true, 0, 2);
+            var b = host.Clip("V1", true, 3, 2);
+            var c = host.Clip("A1", false, 0, 2);
+            var com = new Common(host.Vegas);
+            Assert.Null(com.FindSelectedEvent());
+            Assert.Null(com.FindPreviousEvent());
+            Assert.Null(com.FindTrack("Current"));
+            b.Selected = c.Selected = true;
+            host.Vegas.Project.Tracks[1].Selected = true;
+            Assert.Same(b, com.FindSelectedEvent());
+            Assert.Same(a, com.FindPreviousEvent());
+            Assert.Equal(1, com.GetSelectionCount(MediaType.Video));
+            Assert.Equal(1, com.GetSelectionCount(MediaType.Audio));
+            Assert.Same(host.Vegas.Project.Tracks[1], com.FindTrack("Current"));
+            b.Selected = false;
+            a.Selected = true;
+            Assert.Same(a, com.FindPreviousEvent());
+            host.Close();
+        }
+
         // An event of the media's stream of that type on the track.
         static TrackEvent Event(Track track, Media media, MediaType type, double start, double length)
         {
