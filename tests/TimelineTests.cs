@@ -69,7 +69,8 @@ namespace Excalibur.Tests
         public void ExtractGoodClipsCopiesTheRegionsToANewTrack()
         {
             var host = TestHost.Start();
-            var take = host.Clip("A1", false, 0, 10);
+            var take = host.Clip("A1", false, 0, 6, "take1");
+            host.Clip("A1", false, 6, 4, "take2");
             take.Track.Selected = true;
             host.Vegas.Project.Regions.Add(new Region(Timecode.FromSeconds(2), Timecode.FromSeconds(1), "good1"));
             host.Vegas.Project.Regions.Add(new Region(Timecode.FromSeconds(6), Timecode.FromSeconds(2), "good2"));
@@ -80,9 +81,9 @@ namespace Excalibur.Tests
             Assert.Equal(new[] { "A1", "EGC Audio" }, host.Vegas.Project.Tracks.Select(t => t.Name));
             // At half speed each piece is twice as long; de-gap puts the second right after the first.
             Assert.Equal(new[] { "2-4 False", "4-8 False" }, Spans(host.Vegas.Project.Tracks[1]));
-            Assert.Equal(Timecode.FromSeconds(6), host.Vegas.Project.Tracks[1].Events[1].ActiveTake.Offset);
-            Assert.Equal(new[] { "0-10 False" }, Spans(take.Track));
-            Assert.Equal(0, host.Vegas.Project.Regions.Count);
+            Assert.Equal(Timecode.FromSeconds(2), host.Vegas.Project.Tracks[1].Events[0].ActiveTake.Offset);
+            Assert.Equal(new[] { "0-6 False", "6-10 False" }, Spans(take.Track));
+            Assert.Empty(host.Vegas.Project.Regions);
             host.Close();
         }
 
@@ -108,7 +109,8 @@ namespace Excalibur.Tests
             Subclip sub = (Subclip)clip.ActiveTake.Media;
             Assert.Equal("in", sub.Name);
             Assert.Equal(Timecode.FromSeconds(2), sub.Start);
-            Assert.Equal(0, host.Vegas.Project.Markers.Count + host.Vegas.Project.CommandMarkers.Count);
+            Assert.Empty(host.Vegas.Project.Markers);
+            Assert.Empty(host.Vegas.Project.CommandMarkers);
             host.Close();
         }
 
@@ -251,6 +253,25 @@ namespace Excalibur.Tests
             Assert.True(form.Find<GroupBox>("grpGapWiz").Visible);
             Assert.Equal("00:00:02:00", form.Find<TextBox>("GWDefaultDissolveBox").Text);
             Assert.True(form.Find<CheckBox>("chkMO").Checked);
+            host.Close();
+        }
+
+        [Fact]
+        public void GapOverlapOnSelectedEventsWorksAlikeOnEachTrack()
+        {
+            var host = TestHost.Start();
+            foreach (string name in new[] { "V1", "V2" })
+            {
+                host.Clip(name, true, 0, 2).Track.Selected = true;
+                host.Clip(name, true, 4, 2).Selected = true;
+                host.Clip(name, true, 8, 2).Selected = true;
+            }
+            var form = host.Tool<TimelineForm>("Timeline");
+            form.Find<CheckBox>("chkGapSel").Checked = true;
+            form.Find<TextBox>("GWDefaultDissolveBox").Text = "00:00:01:00";
+            form.Find<Button>("btnGapWiz").PerformClick();
+            foreach (Track track in host.Vegas.Project.Tracks)
+                Assert.Equal(new[] { "0-2 False", "2.999-4.999 True", "3.998-5.998 True" }, Spans(track));
             host.Close();
         }
 

@@ -172,7 +172,7 @@ namespace Excalibur.Timeline
                               {
                                   foreach (TrackEvent ETrackEvent in OrgTrack.Events)
                                   {
-                                      if ((ETrackEvent.Start <= SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) >= SplitPos))
+                                      if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
                                           Timecode TempTime1 = new Timecode(ETrackEvent.Start.ToMilliseconds());
                                           Timecode TempTime = SplitPos - TempTime1;
@@ -190,7 +190,7 @@ namespace Excalibur.Timeline
                               {
                                   foreach (TrackEvent ETrackEvent in OrgTrack.Events)
                                   {
-                                      if ((ETrackEvent.Start <= SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) >= SplitPos))
+                                      if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
                                           Timecode TempTime1 = new Timecode(ETrackEvent.Start.ToMilliseconds());
                                           Timecode TempTime = SplitPos - TempTime1;
@@ -210,7 +210,7 @@ namespace Excalibur.Timeline
                               {
                                   foreach (TrackEvent ETrackEvent in OrgTrack.Events)
                                   {
-                                      if ((ETrackEvent.Start <= SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) >= SplitPos))
+                                      if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
                                           Timecode TempTime1 = new Timecode(ETrackEvent.Start.ToMilliseconds());
                                           Timecode TempTime = SplitPos - TempTime1;
@@ -230,7 +230,7 @@ namespace Excalibur.Timeline
                               {
                                   foreach (TrackEvent ETrackEvent in OrgTrack.Events)
                                   {
-                                      if ((ETrackEvent.Start <= SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) >= SplitPos))
+                                      if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
                                           Timecode TempTime1 = new Timecode(ETrackEvent.Start.ToMilliseconds());
                                           Timecode TempTime = SplitPos - TempTime1;
@@ -680,6 +680,7 @@ namespace Excalibur.Timeline
                 }
             }
 
+            Boolean GWFirsteventStart = GWFirstevent;
             Timecode LastEvent = BasePos;
             foreach (Track Montage in Vegas.Project.Tracks)
             {
@@ -688,6 +689,7 @@ namespace Excalibur.Timeline
 
                 BasePos = DissolveLen;
                 LastEvent = BasePos;
+                GWFirstevent = GWFirsteventStart;
                
                 
                
