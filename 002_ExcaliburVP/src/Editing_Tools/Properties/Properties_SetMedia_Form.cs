@@ -65,17 +65,21 @@ namespace Excalibur.Properties
 							if (SetAlpha)
 							{
 								VideoAlphaType cVideoAlphaType = VideoAlphaType.Undefined;
-								if (AlphaType == 1)
+								if (AlphaType == 0)
 								{
 									cVideoAlphaType = VideoAlphaType.None;
 								}
-								if (AlphaType == 2)
+								if (AlphaType == 1)
 								{
 									cVideoAlphaType = VideoAlphaType.Straight;
 								}
-								if (AlphaType == 3)
+								if (AlphaType == 2)
 								{
 									cVideoAlphaType = VideoAlphaType.Premultiplied;
+								}
+								if (AlphaType == 3)
+								{
+									cVideoAlphaType = VideoAlphaType.PremultipliedDirty;
 								}
 								VideoStream videoStream = (common.GetActiveMediaStream(trackEvent) as VideoStream);
 								videoStream.AlphaChannel = cVideoAlphaType;										
@@ -98,15 +102,15 @@ namespace Excalibur.Properties
 							if (SetFO)
 							{
 								VideoFieldOrder cVideoFieldOrder = VideoFieldOrder.Undefined;
-								if (FOType == 1)
+								if (FOType == 2)
 								{
 									cVideoFieldOrder = VideoFieldOrder.ProgressiveScan;
 								}
-								if (FOType == 2)
+								if (FOType == 1)
 								{
 									cVideoFieldOrder = VideoFieldOrder.UpperFieldFirst;
 								}
-								if (FOType == 3)
+								if (FOType == 0)
 								{
 									cVideoFieldOrder = VideoFieldOrder.LowerFieldFirst;
 								}
