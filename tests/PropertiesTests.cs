@@ -88,5 +88,20 @@ namespace Excalibur.Tests
             Assert.False(v.Mute || v.Locked);
             host.Close();
         }
+
+        [Fact]
+        public void TheNextDockShowsTheGroupLastShown()
+        {
+            var host = TestHost.Start();
+            var form = host.Tool<PropertiesForm>("Properties");
+            form.Find<RadioButton>("rbAudio").Checked = true;
+            SharedVars.Properties = null; // as at the next start
+            using (var next = new Excal(SharedVars.ScriptFile))
+            {
+                Assert.True(next.Find<RadioButton>("rbAudio").Checked);
+                Assert.False(next.Find<RadioButton>("rbVideo").Checked);
+            }
+            host.Close();
+        }
     }
 }

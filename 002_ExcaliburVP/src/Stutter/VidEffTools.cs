@@ -180,12 +180,12 @@ namespace Excalibur.VidEff
                 {
                     foreach (Track track in trackTargets)
                     {
-                        Effect found = FindEffect(track.Effects, effectName);
+                        Effect found = FindEffect(track.Effects, effectName, effectPreset);
                         if (found != null) track.Effects.Remove(found);
                     }
                     foreach (VideoEvent ve in eventTargets)
                     {
-                        Effect found = FindEffect(ve.Effects, effectName);
+                        Effect found = FindEffect(ve.Effects, effectName, effectPreset);
                         if (found != null) ve.Effects.Remove(found);
                     }
                 }
@@ -193,12 +193,12 @@ namespace Excalibur.VidEff
             Vegas.UpdateUI();
         }
 
-        // The first effect of the chain made by the named plug-in, or null
-        private Effect FindEffect(IEnumerable effectChain, string plugInName)
+        // The first effect of the chain made by the named plug-in with that preset (any preset when none is named), or null
+        private Effect FindEffect(IEnumerable effectChain, string plugInName, string presetName)
         {
             foreach (Effect effectModule in effectChain)
             {
-                if (effectModule.PlugIn.Name == plugInName) return effectModule;
+                if (effectModule.PlugIn.Name == plugInName && (presetName.Length < 1 || effectModule.Preset == presetName)) return effectModule;
             }
             return null;
         }
