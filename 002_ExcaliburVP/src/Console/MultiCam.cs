@@ -730,26 +730,26 @@ namespace Excalibur.MultiCam
                 Media noisemed = null;
                 if (AutoPIPSize == 4)
                 {
-                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\4.png"));
+                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "4.png"));
                 }
                 if (AutoPIPSize == 9)
                 {
                     if (ISA)
                     {
-                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\9b.png"));
+                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "9b.png"));
                     }
                     else
                     {
-                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\9.png"));
+                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "9.png"));
                     }
                 }
                 if (AutoPIPSize == 16)
                 {
-                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\16.png"));
+                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "16.png"));
                 }
                 if (AutoPIPSize == 25)
                 {
-                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\25.png"));
+                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "25.png"));
                 }
                 MediaStream TemporaryOverlayMS = noisemed.Streams[0];
 
@@ -1125,6 +1125,7 @@ namespace Excalibur.MultiCam
                 Take oldTake = videoEvent.Takes[0];
                 videoEvent.Takes.Add(newTake);
                 videoEvent.Takes.Remove(oldTake);
+                videoEvent.Name = oldTake.Name;
             }
 
             TalleyWizard(DefDisLenText, DissPos);

@@ -175,7 +175,7 @@ namespace Excalibur.MultiCam
             {
                 ScriptPath = System.IO.Path.GetDirectoryName(SharedVars.ScriptFile);
             }
-            ScriptPath = System.IO.Path.Combine(ScriptPath, "Excalibur\\Tally");
+            ScriptPath = System.IO.Path.Combine(ScriptPath, "Excalibur" + System.IO.Path.DirectorySeparatorChar + "Tally");
             if ((System.IO.Directory.Exists(ScriptPath) == false))
             {
                 return;
