@@ -507,10 +507,11 @@ namespace Excalibur.PipTwirl {
                                 KeyList.Add(keyframe);
                                 keyframe = new VideoMotionKeyframe(Vegas.Transport.LoopRegionStart - videoEvent.Start + SelTime2);
                                 KeyList.Add(keyframe);
-                                Common.ScaleKeyframe(keyframe, pSize, 0);
-                                Common.MoveKeyframe(keyframe, pipLoc, pSize);
+                                VideoMotionKeyframe keyframeIn = keyframe;
                                 keyframe = new VideoMotionKeyframe(Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength - videoEvent.Start - SelTime2);
                                 KeyList.Add(keyframe);
+                                Common.ScaleKeyframe(keyframeIn, pSize, 0);
+                                Common.MoveKeyframe(keyframeIn, pipLoc, pSize);
                                 Common.ScaleKeyframe(keyframe, pSize, 0);
                                 Common.MoveKeyframe(keyframe, pipLoc, pSize);
 
