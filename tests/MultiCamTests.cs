@@ -109,6 +109,30 @@ namespace Excalibur.Tests
             host.Close();
         }
 
+        // Label grammar: camera, then D/B/A and a dissolve length; ">" is a comment; "!" picks transition t1.
+        [Fact]
+        public void MarkerLabelsGiveTheDissolvesCommentsAndTransitions()
+        {
+            var host = TestHost.Start();
+            host.Clip("1", true, 0, 20, "cam1");
+            host.Clip("2", true, 0, 20, "cam2");
+            Mark(host, 0, "1");
+            Mark(host, 5, "2D00:00:01:00");
+            Mark(host, 7, ">x");
+            Mark(host, 10, "1A00:00:02:00!");
+            var form = host.Tool<MultiCamForm>("Multi-Cam");
+            form.Find<RadioButton>("rbMultiCam").Checked = true;
+            form.Find<CheckBox>("chkShowCount").Checked = false;
+            form.Find<ComboBox>("t1box").SelectedItem = "Dissolve:Cross Dissolve";
+            form.Find<Button>("btnMultiCam").PerformClick();
+            var ev = T(host, "Master").Events;
+            Assert.Equal(new[] { "0-5.5 0/0", "4.5-12 1/2", "10-20 2/0" },
+                ev.Select(e => S(e.Start) + "-" + S(e.Start + e.Length) + " " + S(e.FadeIn.Length) + "/" + S(e.FadeOut.Length)).ToArray());
+            Assert.Equal(4.5, S(ev[1].ActiveTake.Offset));
+            Assert.Equal("Dissolve:Cross Dissolve", ev[2].FadeIn.Transition.PlugIn.Name + ":" + ev[2].FadeIn.Transition.Preset);
+            host.Close();
+        }
+
         [Fact]
         public void MultiCamFromTheMenuUsesTheSavedSettings()
         {

@@ -625,7 +625,7 @@ namespace Excalibur
             {
                 evt.AdjustStartLength(evt.Start - before, evt.Length + before, true);
             }
-            Timecode overlap = before;
+            Timecode overlap = before + after;
             if (previous != null)
             {
                 if (after > zero)
