@@ -67,6 +67,25 @@ namespace Excalibur.Tests
         }
 
         [Fact]
+        public void CameraNamesFromFileLettersPutOneCamerasFilesOnOneTrack()
+        {
+            var host = TestHost.Start();
+            string dir = Path.Combine(Path.GetTempPath(), "excalibur-tests");
+            Directory.CreateDirectory(dir);
+            var files = new[] { "Bob1.png", "Ann1.png", "Bob2.png" }.Select(f => Path.Combine(dir, f)).ToArray();
+            foreach (string f in files)
+                using (var bmp = new System.Drawing.Bitmap(720, 480)) bmp.Save(f, System.Drawing.Imaging.ImageFormat.Png);
+            var form = host.Tool<MultiCamForm>("Multi-Cam");
+            form.Find<RadioButton>("rbSetTracks").Checked = true;
+            form.Find<CheckBox>("chkCamName").Checked = true;
+            form.Find<ListBox>("lstCams").Items.AddRange(files);
+            form.Find<Button>("btnSetTracks").PerformClick();
+            Assert.Equal(new[] { "B", "A" }, host.Vegas.Project.Tracks.Select(t => t.Name).ToArray());
+            Assert.Equal(new[] { "0 Bob1.png", "5 Bob2.png" }, T(host, "B").Events.Select(e => S(e.Start) + " " + Path.GetFileName(e.ActiveTake.MediaPath)).ToArray());
+            host.Close();
+        }
+
+        [Fact]
         public void SyncMediaLinesUpTheCamerasAtSyncAndBuildsTheTallyWall()
         {
             var host = TestHost.Start();
@@ -130,6 +149,28 @@ namespace Excalibur.Tests
                 ev.Select(e => S(e.Start) + "-" + S(e.Start + e.Length) + " " + S(e.FadeIn.Length) + "/" + S(e.FadeOut.Length)).ToArray());
             Assert.Equal(4.5, S(ev[1].ActiveTake.Offset));
             Assert.Equal("Dissolve:Cross Dissolve", ev[2].FadeIn.Transition.PlugIn.Name + ":" + ev[2].FadeIn.Transition.Preset);
+            host.Close();
+        }
+
+        [Fact]
+        public void SelectedAreaOnlyRecutsTheLoopRegion()
+        {
+            var host = TestHost.Start();
+            host.Clip("1", true, 0, 20, "cam1");
+            host.Clip("2", true, 0, 20, "cam2");
+            Mark(host, 0, "1");
+            Mark(host, 5, "2");
+            Mark(host, 10, "1");
+            Mark(host, 15, "2");
+            host.Vegas.Transport.LoopRegionStart = Timecode.FromSeconds(3);
+            host.Vegas.Transport.LoopRegionLength = Timecode.FromSeconds(9);
+            var form = host.Tool<MultiCamForm>("Multi-Cam");
+            form.Find<RadioButton>("rbMultiCam").Checked = true;
+            form.Find<CheckBox>("chkShowCount").Checked = false;
+            form.Find<CheckBox>("chkMCSelArea").Checked = true;
+            form.Find<Button>("btnMultiCam").PerformClick();
+            Assert.Equal(new[] { "5-10 cam2", "10-12 cam1" }, T(host, "Master").Events.Select(e => S(e.Start) + "-" + S(e.Start + e.Length) + " " + Path.GetFileNameWithoutExtension(e.ActiveTake.MediaPath)).ToArray());
+            Assert.Equal(new[] { "1", "2", "1", "2" }, host.Vegas.Project.Markers.Select(m => m.Label).ToArray());
             host.Close();
         }
 
