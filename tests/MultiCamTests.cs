@@ -26,7 +26,7 @@ namespace Excalibur.Tests
         static double S(Timecode t) { return Math.Round(t.ToMilliseconds() / 1000, 1); }
 
         // Two cameras on tracks "1" and "2" (20 s each, with sound on "1"), synced with Auto PIP and the red tally.
-        static MultiCamForm Synced(HostForm host)
+        static MultiCamForm Synced(HostForm host, bool render = false)
         {
             host.Clip("1", true, 0, 20, "cam1");
             host.Clip("1", false, 0, 20, "cam1");
@@ -37,6 +37,7 @@ namespace Excalibur.Tests
             var form = host.Tool<MultiCamForm>("Multi-Cam");
             form.Find<RadioButton>("rbSync").Checked = true;
             form.Find<ComboBox>("cmbTColor").SelectedItem = "TallyRed.png";
+            form.Find<CheckBox>("chkSRenderPIP").Checked = render;
             form.Find<Button>("btnSync").PerformClick();
             return form;
         }
@@ -89,7 +90,7 @@ namespace Excalibur.Tests
         public void SyncMediaLinesUpTheCamerasAtSyncAndBuildsTheTallyWall()
         {
             var host = TestHost.Start();
-            Synced(host);
+            Synced(host, true);
             Assert.Equal(11, S(T(host, "1").Events[0].Start));
             Assert.Equal(11, S(T(host, "1", false).Events[0].Start));
             Assert.Equal(10, S(T(host, "2").Events[0].Start));
@@ -103,6 +104,10 @@ namespace Excalibur.Tests
             Assert.Equal("MasterTally", host.Vegas.Project.Tracks[0].Name);
             Assert.EndsWith("4.png", T(host, "MasterOverlay").Events[0].ActiveTake.MediaPath);
             Assert.NotNull(new Common(host.Vegas).FindEnvelope(T(host, "1", false), EnvelopeType.Volume));
+            var pip = T(host, "MasterPIP");
+            Assert.Equal(1, pip.Index);
+            Assert.Equal(Path.Combine(host.Vegas.TemporaryFilesPath, "MC-PIPView.avi"), pip.Events.Single().ActiveTake.MediaPath);
+            Assert.Equal(31, S(pip.Events[0].Length));
             host.Close();
         }
 
