@@ -25,8 +25,9 @@ namespace Excalibur.Tests
 
         static double S(Timecode t) { return Math.Round(t.ToMilliseconds() / 1000, 1); }
 
-        // Two cameras on tracks "1" and "2" (20 s each, with sound on "1"), synced with Auto PIP and the red tally.
-        static MultiCamForm Synced(HostForm host, bool render = false)
+        // Two cameras on tracks "1" and "2" (20 s each, with sound on "1"), synced with Auto PIP and the red tally;
+        // with full, a camera marker placed beforehand and Render PIP too.
+        static MultiCamForm Synced(HostForm host, bool full = false)
         {
             host.Clip("1", true, 0, 20, "cam1");
             host.Clip("1", false, 0, 20, "cam1");
@@ -34,10 +35,11 @@ namespace Excalibur.Tests
             Mark(host, 2, "1S");
             Mark(host, 3, "2S");
             Mark(host, 10, "SYNC");
+            if (full) Mark(host, 25, "2");
             var form = host.Tool<MultiCamForm>("Multi-Cam");
             form.Find<RadioButton>("rbSync").Checked = true;
             form.Find<ComboBox>("cmbTColor").SelectedItem = "TallyRed.png";
-            form.Find<CheckBox>("chkSRenderPIP").Checked = render;
+            form.Find<CheckBox>("chkSRenderPIP").Checked = full;
             form.Find<Button>("btnSync").PerformClick();
             return form;
         }
@@ -94,7 +96,7 @@ namespace Excalibur.Tests
             Assert.Equal(11, S(T(host, "1").Events[0].Start));
             Assert.Equal(11, S(T(host, "1", false).Events[0].Start));
             Assert.Equal(10, S(T(host, "2").Events[0].Start));
-            Assert.Empty(host.Vegas.Project.Markers);
+            Assert.Equal("2", host.Vegas.Project.Markers.Single().Label);
             var wall = T(host, "MasterTally2").Events;
             Assert.Equal(new[] { "1", "2" }, wall.Select(e => e.Name).ToArray());
             Assert.All(wall, e => Assert.EndsWith("TallyRed.png", e.ActiveTake.MediaPath));

@@ -576,14 +576,15 @@ namespace Excalibur.MultiCam
             for (Int32 i = Vegas.Project.Markers.Count - 1; i >= 0; i--)
             {
                 Marker m1 = te[i];
-                if (m1.Label.Length < 2 || m1.Label == null) { m1.Label = "  "; }
-                if (m1.Label.ToUpper() == "SYNC")
+                string mLabel = m1.Label;
+                if (mLabel.Length < 2 || mLabel == null) { mLabel = "  "; }
+                if (mLabel.ToUpper() == "SYNC")
                 {
                     SyncMarkLocatn = m1.Position;
                 }
                 else
                 {
-                    if (m1.Label.ToUpper().Substring(1, 1) == "S")
+                    if (mLabel.ToUpper().Substring(1, 1) == "S")
                     {
                         if (m1.Position > mainSWM)
                         {
@@ -609,7 +610,7 @@ namespace Excalibur.MultiCam
             for (Int32 i = Vegas.Project.Markers.Count - 1; i >= 0; i--)
             {
                 Marker m1 = te[i];
-                if (m1.Label.ToUpper().Substring(1, 1) == "S")
+                if (m1.Label.Length > 1 && m1.Label.ToUpper().Substring(1, 1) == "S")
                 {
                     Timecode m1Loc = m1.Position;
                     string currLabel = m1.Label.ToUpper();
@@ -767,7 +768,7 @@ namespace Excalibur.MultiCam
                 {
                     Marker m1 = te[x5];
                     string currLabel = m1.Label;
-                    if (currLabel.Length < 1 || currLabel == null) { currLabel = "  "; }
+                    if (currLabel.Length < 2 || currLabel == null) { currLabel = "  "; }
                     if (currLabel.ToUpper().Substring(1, 1) == "S" || currLabel.ToUpper() == "SYNC")
                     {
                         Vegas.Project.Markers.Remove(m1);
