@@ -558,7 +558,8 @@ namespace Excalibur
         // Makes the dissolve into evt that its marker label asks for. Label: camera, then D (centred on the cut), B (before it),
         // A (after it) or C (cut), then an optional dissolve length; a bare camera label is a cut. When the second character
         // is none of these, dissPos (0 centred, 1 before, 2 after) gives the kind and halfDissolve half the length.
-        // The event and the one ending where it starts on its track are made to overlap, with matching fades.
+        // The event and the one ending where it starts on its track are made to overlap, with matching fades (MCam places
+        // the first section last, so its fade-in already covers the whole dissolve).
         // mode names the caller's section (B between markers, F the last one, " " a tally copy); each is treated alike.
         public void ProcessDissolve(string label, TrackEvent evt, bool useOverLength, bool doCuttingEdge, Timecode halfDissolve, int dissPos, string mode)
         {
