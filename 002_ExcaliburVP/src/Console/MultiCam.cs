@@ -576,14 +576,15 @@ namespace Excalibur.MultiCam
             for (Int32 i = Vegas.Project.Markers.Count - 1; i >= 0; i--)
             {
                 Marker m1 = te[i];
-                if (m1.Label.Length < 2 || m1.Label == null) { m1.Label = "  "; }
-                if (m1.Label.ToUpper() == "SYNC")
+                string mLabel = m1.Label;
+                if (mLabel.Length < 2 || mLabel == null) { mLabel = "  "; }
+                if (mLabel.ToUpper() == "SYNC")
                 {
                     SyncMarkLocatn = m1.Position;
                 }
                 else
                 {
-                    if (m1.Label.ToUpper().Substring(1, 1) == "S")
+                    if (mLabel.ToUpper().Substring(1, 1) == "S")
                     {
                         if (m1.Position > mainSWM)
                         {
@@ -609,7 +610,7 @@ namespace Excalibur.MultiCam
             for (Int32 i = Vegas.Project.Markers.Count - 1; i >= 0; i--)
             {
                 Marker m1 = te[i];
-                if (m1.Label.ToUpper().Substring(1, 1) == "S")
+                if (m1.Label.Length > 1 && m1.Label.ToUpper().Substring(1, 1) == "S")
                 {
                     Timecode m1Loc = m1.Position;
                     string currLabel = m1.Label.ToUpper();
@@ -730,26 +731,26 @@ namespace Excalibur.MultiCam
                 Media noisemed = null;
                 if (AutoPIPSize == 4)
                 {
-                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\4.png"));
+                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "4.png"));
                 }
                 if (AutoPIPSize == 9)
                 {
                     if (ISA)
                     {
-                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\9b.png"));
+                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "9b.png"));
                     }
                     else
                     {
-                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\9.png"));
+                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "9.png"));
                     }
                 }
                 if (AutoPIPSize == 16)
                 {
-                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\16.png"));
+                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "16.png"));
                 }
                 if (AutoPIPSize == 25)
                 {
-                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur\\25.png"));
+                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "25.png"));
                 }
                 MediaStream TemporaryOverlayMS = noisemed.Streams[0];
 
@@ -767,7 +768,7 @@ namespace Excalibur.MultiCam
                 {
                     Marker m1 = te[x5];
                     string currLabel = m1.Label;
-                    if (currLabel.Length < 1 || currLabel == null) { currLabel = "  "; }
+                    if (currLabel.Length < 2 || currLabel == null) { currLabel = "  "; }
                     if (currLabel.ToUpper().Substring(1, 1) == "S" || currLabel.ToUpper() == "SYNC")
                     {
                         Vegas.Project.Markers.Remove(m1);
@@ -1125,6 +1126,7 @@ namespace Excalibur.MultiCam
                 Take oldTake = videoEvent.Takes[0];
                 videoEvent.Takes.Add(newTake);
                 videoEvent.Takes.Remove(oldTake);
+                videoEvent.Name = oldTake.Name;
             }
 
             TalleyWizard(DefDisLenText, DissPos);
