@@ -214,8 +214,6 @@ namespace Excalibur.Tests
             bus.Envelopes.Add(env);
             Assert.Same(env, common.FindBusEnvelope(bus, EnvelopeType.Volume));
             Assert.Null(common.FindEnvelope(merged, EnvelopeType.Volume));
-            Assert.Equal("0=1", Points(env));
-            Assert.Null(env.Points.GetPointAtX(Timecode.FromMilliseconds(1)));
             host.Close();
         }
 

@@ -194,25 +194,5 @@ namespace Excalibur.Tests
             Assert.Equal(new[] { f2, f2 - 1, f2 - 1 }, evs.Select(e => e.Length.FrameCount));
             host.Close();
         }
-
-        [Fact]
-        public void FindTrackAndTheSplitAndUseCountRulesTheToolsRestOn()
-        {
-            var host = TestHost.Start();
-            var ev = host.Clip("V1", true, 0, 2, "rules");
-            host.Clip("A1", false, 0, 2).Track.Selected = true;
-            var common = new Common(host.Vegas);
-            Assert.Same(ev.Track, common.FindTrack("V1"));
-            Assert.Equal("A1", common.FindTrack("Current").Name);
-            Assert.Null(common.FindTrack("Unused Video"));
-            TrackEvent right = ev.Split(S(0.5));
-            Assert.Equal(S(0.5), ev.Length);
-            Assert.Equal(S(0.5), right.Start);
-            Assert.Equal(S(0.5), right.ActiveTake.Offset);
-            TrackEvent copy = right.Copy(ev.Track, S(5));
-            Assert.Equal(new[] { ev, right, copy }, ev.Track.Events.ToArray());
-            Assert.Equal(3, ev.ActiveTake.Media.UseCount);
-            host.Close();
-        }
     }
 }

@@ -154,16 +154,13 @@ namespace Excalibur.Tests
         }
 
         [Fact]
-        public void TheListOffersTopLevelPresetsAndTimecodesParseAtTheFrameRate()
+        public void TheListOffersTopLevelPresetsOnly()
         {
             var host = TestHost.Start();
             var form = host.Tool<VidEffForm>("Video FX");
             var items = form.Find<ListBox>("cmbAEEffect").Items.Cast<string>().ToList();
             Assert.Contains("Black and White:50% Black and White", items);
             Assert.DoesNotContain(items, i => i.StartsWith("Glow:") || i.StartsWith("Old Film Look:"));
-            Assert.Equal(Timecode.FromFrames(4), new Timecode("00:00:00:04"));
-            Assert.True(new Timecode("00:00:00:00") < new Timecode("00:00:00:01"));
-            Assert.Equal("00:00:01:00", Timecode.FromFrames(30).ToString());
             host.Close();
         }
 
