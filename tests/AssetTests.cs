@@ -211,6 +211,8 @@ namespace Excalibur.Tests
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
                 {
+                    // Mono's dialog warns first when the folder it starts in is missing.
+                    if (dialog.GetType().Name == "MessageBoxForm") { dialog.Close(); continue; }
                     var names = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     var ok = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == okText);
                     if (ok == null || (typed != null && names == null)) continue;
