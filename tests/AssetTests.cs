@@ -160,7 +160,7 @@ namespace Excalibur.Tests
             Assert.Equal("Reel", form.Find<TextBox>("SBBaseBox").Text);
             string dir = Folder();
             form.Find<TextBox>("SBDirBox").Text = dir;
-            Answer(form.Find<Button>("btnSBBrowse"), "OK", null);
+            Answer(form.Find<Button>("btnSBBrowse"), "OK");
             Assert.Equal(dir + Path.DirectorySeparatorChar, form.Find<TextBox>("SBDirBox").Text);
             Assert.Equal(2, form.Find<ComboBox>("cmbSBType").SelectedIndex);
             Assert.Equal("Video for Windows - PAL DV", form.Find<ComboBox>("cmbRegRend").Text);
@@ -196,29 +196,38 @@ namespace Excalibur.Tests
             return Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
         }
 
-        // Clicks the button and answers the open-file dialog it shows: types the files' names and presses Open.
+        // Clicks the button and answers the open-file dialog it shows: types the files' folder and presses Open, then
+        // types their names and presses Open.
         static void PickFiles(Button button, params string[] files)
         {
-            Answer(button, "Open", string.Join(" ", files.Select(f => "\"" + f + "\"")));
+            Answer(button, "Open", Path.GetDirectoryName(files[0]), string.Join(" ", files.Select(f => "\"" + f + "\"")));
         }
 
-        // Clicks the button and, in the dialog it shows, types into the name box (when given) and presses okText.
-        static void Answer(Button button, string okText, string typed)
+        // Clicks the button and, in the dialog it shows, types each text in turn into the name box and presses okText.
+        static void Answer(Button button, string okText, params string[] typed)
         {
             Timer timer = new Timer();
             timer.Interval = 50;
+            bool clicking = false;
+            int next = 0;
             timer.Tick += delegate
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    // Mono's dialog warns first when the folder it starts in is missing.
+                    // Mono's dialog warns when the folder it starts in is missing.
                     if (dialog.GetType().Name == "MessageBoxForm") { dialog.Close(); continue; }
                     var names = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     var ok = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == okText);
-                    if (ok == null || (typed != null && names == null)) continue;
-                    timer.Stop();
-                    if (typed != null) names.Text = typed;
-                    ok.PerformClick();
+                    if (clicking || ok == null || (typed.Length > 0 && names == null)) continue;
+                    // Clicked outside the tick, so that a warning the click shows is closed on a later tick, and
+                    // clicked again till the dialog closes.
+                    clicking = true;
+                    dialog.BeginInvoke((MethodInvoker)delegate
+                    {
+                        if (typed.Length > 0) names.Text = typed[Math.Min(next++, typed.Length - 1)];
+                        ok.PerformClick();
+                        clicking = false;
+                    });
                 }
             };
             timer.Start();
