@@ -213,6 +213,25 @@ namespace Excalibur.Tests
         }
 
         [Fact]
+        public void CameraSwitchPastTheRefreshLimitCutsTheFirstTallyClipAtTheCursor()
+        {
+            var host = TestHost.Start();
+            var form = Synced(host);
+            form.Find<RadioButton>("rbMultiCam").Checked = true;
+            form.Find<TextBox>("txtTallyCam").Text = "1";
+            form.Find<Button>("btnSaveDefaults").PerformClick();
+            Mark(host, 12, "2");
+            Mark(host, 15, "1");
+            form.Find<Button>("btnTalleyWiz").PerformClick();
+            host.Vegas.Transport.CursorPosition = Timecode.FromSeconds(13);
+            host.Menu("Excalibur 6", "Camera Switches", "Cam1c");
+            var tally = T(host, "MasterTally").Events;
+            Assert.Equal(new[] { "12 2", "13 1", "15 1" }, tally.Select(e => S(e.Start) + " " + e.Name).ToArray());
+            Assert.Equal(new[] { 13.0, 15.0 }, tally.Take(2).Select(e => S(e.Start + e.Length)).ToArray());
+            host.Close();
+        }
+
+        [Fact]
         public void TallyOnANeverSyncedProjectSaysSo()
         {
             var host = TestHost.Start();

@@ -53,6 +53,34 @@ namespace Excalibur.Tests
         }
 
         [Fact]
+        public void SavedPlaceComesBackOnAProjectLargerThanTheDefaultFrame()
+        {
+            var host = TestHost.Start();
+            host.Vegas.Project.Video.Width = 1920;
+            host.Vegas.Project.Video.Height = 1080;
+            var form = host.Tool<QLForm>("Quick Label");
+            form.Find<TextBox>("txtXPos").Text = "200";
+            form.Find<TextBox>("txtYPos").Text = "100";
+            form.Find<Button>("btnSaveDefaults").PerformClick();
+            host.Close();
+
+            host = new VegasHost.HostForm(new Vegas(), new string[0]);
+            host.Show();
+            host.Vegas.Project.Video.Width = 1920;
+            host.Vegas.Project.Video.Height = 1080;
+            host.Vegas.Project.Regions.Add(new ScriptPortal.Vegas.Region(new Timecode(0), Timecode.FromSeconds(1), "here"));
+            form = host.Tool<QLForm>("Quick Label");
+            Assert.Equal("200", form.Find<TextBox>("txtXPos").Text);
+            Assert.Equal("100", form.Find<TextBox>("txtYPos").Text);
+            form.Find<CheckBox>("chkAutoRegion").Checked = false;
+            form.Find<Button>("btnQuickLabel").PerformClick();
+            OFXDouble2D loc = ((OFXDouble2DParameter)host.Vegas.Project.Tracks[0].Events[0].ActiveTake.Media.Generator.OFXEffect.FindParameterByName("Location")).Value;
+            Assert.Equal(200.0 / 1920, loc.X, 6);
+            Assert.Equal(1 - 100.0 / 1080, loc.Y, 6);
+            host.Close();
+        }
+
+        [Fact]
         public void CountingLabelsFromTheCursorAndDownOverTheLoopRegion()
         {
             var host = TestHost.Start();

@@ -65,6 +65,8 @@ namespace Excalibur.QL {
 			const string parent = "//ql//add[@key=";
 			
 			ShowParms(SharedVars.QuickLabel, true);
+			tbY.Maximum = SharedVars.Vegas.Project.Video.Height;
+			tbX.Maximum = SharedVars.Vegas.Project.Video.Width;
 			txtXPos.Text = com.ReadParam(cfg, parent + "'xPos']", "70");
 			txtYPos.Text = com.ReadParam(cfg, parent + "'yPos']", "380");
 			chkAutoRegion.Checked = Convert.ToBoolean(com.ReadParam(cfg, parent + "'chkAutoRegion']", "True"));
@@ -83,8 +85,6 @@ namespace Excalibur.QL {
 			chkComment.Checked = Convert.ToBoolean(com.ReadParam(cfg, parent + "'chkComment']", "False"));
 			cmbSepChar.Text = com.ReadParam(cfg, parent + "'sepchar']", "|");
 			
-			tbY.Maximum = SharedVars.Vegas.Project.Video.Height;
-			tbX.Maximum = SharedVars.Vegas.Project.Video.Width;
 			tbY.Value = SharedVars.Vegas.Project.Video.Height - Convert.ToInt32(txtYPos.Text);
 			tbX.Value = Convert.ToInt32(txtXPos.Text);
 			tbY_Scroll(this,EventArgs.Empty);

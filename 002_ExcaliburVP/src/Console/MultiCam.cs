@@ -1065,7 +1065,7 @@ namespace Excalibur.MultiCam
                 return;
             }
 
-            for (Int32 i = MTtrack.Events.Count - 1; i > 0; i--)
+            for (Int32 i = MTtrack.Events.Count - 1; i >= 0; i--)
             {
                 TrackEvent evt = MTtrack.Events[i];
                 if ((evt.Start <= currMark) && ((evt.Start + evt.Length) >= currMark))
