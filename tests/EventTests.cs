@@ -120,6 +120,9 @@ namespace Excalibur.Tests
             var a = (VideoEvent)host.Clip("V1", true, 0, 4);
             a.ReduceInterlace = false;
             a.Selected = true;
+            var b = (VideoEvent)host.Clip("V1", true, 5, 4, "b");
+            b.VideoMotion.Keyframes.Add(new VideoMotionKeyframe(S(2)));
+            b.Selected = true;
             var form = host.Tool<EventForm>("Events");
             form.Find<RadioButton>("rbPBS").Checked = true;
             form.Find<TextBox>("txtPBSDist").Text = "20";
@@ -128,6 +131,14 @@ namespace Excalibur.Tests
             form.Find<CheckBox>("chkAutoPan").Checked = false;
             form.Find<CheckBox>("chkRotate").Checked = false;
             form.Find<CheckBox>("chkRIF").Checked = true;
+            form.Find<TextBox>("txtMaxAngle").Text = "7.5";
+            Assert.Equal(new[] { "The max angle is not a valid number" }, TestHost.Messages(() => form.Find<Button>("btnPBS").PerformClick()));
+            Assert.Single(a.VideoMotion.Keyframes);
+            form.Find<TextBox>("txtMaxAngle").Text = "15";
+            form.Find<TextBox>("txtPBSDist").Text = "";
+            Assert.Equal(new[] { "The distance is not a valid number" }, TestHost.Messages(() => form.Find<Button>("btnPBS").PerformClick()));
+            Assert.Single(a.VideoMotion.Keyframes);
+            form.Find<TextBox>("txtPBSDist").Text = "20";
             form.Find<Button>("btnPBS").PerformClick();
             var keys = a.VideoMotion.Keyframes;
             Assert.Equal(2, keys.Count);
@@ -138,6 +149,10 @@ namespace Excalibur.Tests
             Assert.Equal(360f, keys[1].Center.X, 2);
             Assert.Equal(240f, keys[1].Center.Y, 2);
             Assert.True(a.ReduceInterlace);
+            var bk = b.VideoMotion.Keyframes;
+            Assert.Equal(3, bk.Count);
+            Assert.Equal(720f, Width(bk[1]), 2);
+            Assert.Equal(600f, Width(bk[2]), 2);
             host.Close();
         }
 
@@ -172,9 +187,15 @@ namespace Excalibur.Tests
             logo.Takes.Clear();
             logo.Takes.Add(new Take(new Media(file).Streams[0]));
             logo.Selected = true;
+            var empty = host.Clip("V1", true, 5, 4, "empty");
+            empty.Takes.Clear();
+            empty.Selected = true;
             var form = host.Tool<EventForm>("Events");
             form.Find<RadioButton>("rbLogo").Checked = true;
             form.Find<CheckBox>("chkDoPos").Checked = true;
+            form.Find<TextBox>("txtXPos").Text = "";
+            Assert.Equal(new[] { "The logo position is not a valid number" }, TestHost.Messages(() => form.Find<Button>("btnLogo").PerformClick()));
+            Assert.Equal(120f, Height(logo.VideoMotion.Keyframes[0]), 2);
             form.Find<TextBox>("txtXPos").Text = "500";
             form.Find<TextBox>("txtYPos").Text = "350";
             form.Find<Button>("btnLogo").PerformClick();

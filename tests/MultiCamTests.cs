@@ -25,6 +25,23 @@ namespace Excalibur.Tests
 
         static double S(Timecode t) { return Math.Round(t.ToMilliseconds() / 1000, 1); }
 
+        // The Master track's clips: "start-end file".
+        static string[] Cuts(HostForm host)
+        {
+            return T(host, "Master").Events.Select(e => S(e.Start) + "-" + S(e.Start + e.Length) + " " + Path.GetFileNameWithoutExtension(e.ActiveTake.MediaPath)).ToArray();
+        }
+
+        // Cameras "1" and "2" (20 s each) with markers at the seconds and labels given, on the Multi-Cam job.
+        static MultiCamForm Cameras(HostForm host, params object[] marks)
+        {
+            host.Clip("1", true, 0, 20, "cam1");
+            host.Clip("2", true, 0, 20, "cam2");
+            for (int i = 0; i < marks.Length; i += 2) Mark(host, Convert.ToDouble(marks[i]), (string)marks[i + 1]);
+            var form = host.Tool<MultiCamForm>("Multi-Cam");
+            form.Find<RadioButton>("rbMultiCam").Checked = true;
+            return form;
+        }
+
         // Two cameras on tracks "1" and "2" (20 s each, with sound on "1"), synced with Auto PIP and the red tally;
         // with full, a camera marker placed beforehand and Render PIP too.
         static MultiCamForm Synced(HostForm host, bool full = false)
@@ -114,22 +131,62 @@ namespace Excalibur.Tests
         }
 
         [Fact]
-        public void MultiCamCutsTheMasterTrackAtTheMarkers()
+        public void SyncMediaSaysSoWhenTheTallyImageIsMissing()
         {
             var host = TestHost.Start();
             host.Clip("1", true, 0, 20, "cam1");
             host.Clip("2", true, 0, 20, "cam2");
-            Mark(host, 0, "1");
-            Mark(host, 5, "2");
-            Mark(host, 10, "1");
+            Mark(host, 2, "1S");
+            Mark(host, 3, "2S");
+            Mark(host, 10, "SYNC");
             var form = host.Tool<MultiCamForm>("Multi-Cam");
-            form.Find<RadioButton>("rbMultiCam").Checked = true;
+            form.Find<RadioButton>("rbSync").Checked = true;
+            form.Find<ComboBox>("cmbTColor").SelectedItem = "TallyRed.png";
+            string red = Path.Combine(Path.GetDirectoryName(typeof(MultiCamForm).Assembly.Location), "Excalibur", "Tally", "TallyRed.png");
+            File.Move(red, red + ".off");
+            try
+            {
+                var msgs = TestHost.Messages(() => form.Find<Button>("btnSync").PerformClick());
+                Assert.Single(msgs);
+                Assert.Contains("TallyRed.png", msgs[0]);
+            }
+            finally
+            {
+                File.Move(red + ".off", red);
+            }
+            Assert.Empty(T(host, "MasterTally2").Events);
+            host.Close();
+        }
+
+        [Fact]
+        public void SyncMediaRendersThePipViewWithoutAutoPip()
+        {
+            var host = TestHost.Start();
+            host.Clip("1", true, 0, 20, "cam1");
+            host.Clip("2", true, 0, 20, "cam2");
+            Mark(host, 10, "SYNC");
+            var form = host.Tool<MultiCamForm>("Multi-Cam");
+            form.Find<RadioButton>("rbSync").Checked = true;
+            form.Find<CheckBox>("chkAutoPIP").Checked = false;
+            form.Find<CheckBox>("chkSRenderPIP").Checked = true;
+            form.Find<Button>("btnSync").PerformClick();
+            var pip = T(host, "MasterPIP");
+            Assert.Equal(0, pip.Index);
+            Assert.Equal(Path.Combine(host.Vegas.TemporaryFilesPath, "MC-PIPView.avi"), pip.Events.Single().ActiveTake.MediaPath);
+            host.Close();
+        }
+
+        [Fact]
+        public void MultiCamCutsTheMasterTrackAtTheMarkers()
+        {
+            var host = TestHost.Start();
+            var form = Cameras(host, 0, "1", 5, "2", 10, "1");
             var msgs = TestHost.Messages(() => form.Find<Button>("btnMultiCam").PerformClick());
             Assert.Equal(new[] { "Multi-Cam complete! 2 edits." }, msgs);
             var master = T(host, "Master");
             Assert.Equal(0, master.Index);
             Assert.Equal(new[] { "0-5 cam1", "5-10 cam2", "10-20 cam1" },
-                master.Events.Select(e => S(e.Start) + "-" + S(e.Start + e.Length) + " " + Path.GetFileNameWithoutExtension(e.ActiveTake.MediaPath)).ToArray());
+                Cuts(host));
             Assert.All(master.Events, e => Assert.Equal(2, e.Takes.Count));
             Assert.Equal(5, S(master.Events[1].ActiveTake.Offset));
             host.Close();
@@ -162,22 +219,54 @@ namespace Excalibur.Tests
         [Fact]
         public void SelectedAreaOnlyRecutsTheLoopRegion()
         {
+            // Alternating between the first two cameras gives the same cut here: labels 1, 2, 1, 2.
+            foreach (bool alternate in new[] { false, true })
+            {
+                var host = TestHost.Start();
+                var form = Cameras(host, 0, "1", 5, "2", 10, "1", 15, "2");
+                host.Vegas.Transport.LoopRegionStart = Timecode.FromSeconds(3);
+                host.Vegas.Transport.LoopRegionLength = Timecode.FromSeconds(9);
+                form.Find<CheckBox>("chkShowCount").Checked = false;
+                form.Find<CheckBox>("chkMCSelArea").Checked = true;
+                form.Find<CheckBox>("chkAltCams").Checked = alternate;
+                form.Find<Button>("btnMultiCam").PerformClick();
+                Assert.Equal(new[] { "5-10 cam2", "10-12 cam1" }, Cuts(host));
+                Assert.Equal(new[] { "1", "2", "1", "2" }, host.Vegas.Project.Markers.Select(m => m.Label).ToArray());
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void MultiCamRunsWithNoMarkersOrOneMarkerToAlternate()
+        {
             var host = TestHost.Start();
-            host.Clip("1", true, 0, 20, "cam1");
-            host.Clip("2", true, 0, 20, "cam2");
-            Mark(host, 0, "1");
-            Mark(host, 5, "2");
-            Mark(host, 10, "1");
-            Mark(host, 15, "2");
-            host.Vegas.Transport.LoopRegionStart = Timecode.FromSeconds(3);
-            host.Vegas.Transport.LoopRegionLength = Timecode.FromSeconds(9);
+            var form = Cameras(host);
+            Assert.Equal(new[] { "Multi-Cam complete! 0 edits." }, TestHost.Messages(() => form.Find<Button>("btnMultiCam").PerformClick()));
+            Assert.Empty(T(host, "Master").Events);
+            host.Close();
+
+            host = TestHost.Start();
+            form = Cameras(host, 5, "2");
+            form.Find<CheckBox>("chkAltCams").Checked = true;
+            Assert.Equal(new[] { "Multi-Cam complete! 1 edits." }, TestHost.Messages(() => form.Find<Button>("btnMultiCam").PerformClick()));
+            Assert.Equal(new[] { "5-20 cam2" }, Cuts(host));
+            host.Close();
+        }
+
+        [Fact]
+        public void MultiCamMatchesLowerCaseLabelsToTheCameraTracks()
+        {
+            var host = TestHost.Start();
+            host.Clip("A", true, 0, 20, "camA");
+            host.Clip("B", true, 0, 20, "camB");
+            Mark(host, 0, "a");
+            Mark(host, 5, "b");
+            Mark(host, 10, "a");
             var form = host.Tool<MultiCamForm>("Multi-Cam");
             form.Find<RadioButton>("rbMultiCam").Checked = true;
             form.Find<CheckBox>("chkShowCount").Checked = false;
-            form.Find<CheckBox>("chkMCSelArea").Checked = true;
             form.Find<Button>("btnMultiCam").PerformClick();
-            Assert.Equal(new[] { "5-10 cam2", "10-12 cam1" }, T(host, "Master").Events.Select(e => S(e.Start) + "-" + S(e.Start + e.Length) + " " + Path.GetFileNameWithoutExtension(e.ActiveTake.MediaPath)).ToArray());
-            Assert.Equal(new[] { "1", "2", "1", "2" }, host.Vegas.Project.Markers.Select(m => m.Label).ToArray());
+            Assert.Equal(new[] { "0-5 camA", "5-10 camB", "10-20 camA" }, Cuts(host));
             host.Close();
         }
 
@@ -227,6 +316,11 @@ namespace Excalibur.Tests
             host.Menu("Excalibur 6", "Camera Switches", "Cam1c");
             var tally = T(host, "MasterTally").Events;
             Assert.Equal(new[] { "12 2", "13 1", "15 1" }, tally.Select(e => S(e.Start) + " " + e.Name).ToArray());
+            Assert.Equal(new[] { 13.0, 15.0 }, tally.Take(2).Select(e => S(e.Start + e.Length)).ToArray());
+            // A second switch at the same place replaces the tally clip that starts there.
+            host.Menu("Excalibur 6", "Camera Switches", "Cam2c");
+            tally = T(host, "MasterTally").Events;
+            Assert.Equal(new[] { "12 2", "13 2", "15 1" }, tally.Select(e => S(e.Start) + " " + e.Name).ToArray());
             Assert.Equal(new[] { 13.0, 15.0 }, tally.Take(2).Select(e => S(e.Start + e.Length)).ToArray());
             host.Close();
         }

@@ -77,6 +77,19 @@ namespace Excalibur.Tests
             OFXDouble2D loc = ((OFXDouble2DParameter)host.Vegas.Project.Tracks[0].Events[0].ActiveTake.Media.Generator.OFXEffect.FindParameterByName("Location")).Value;
             Assert.Equal(200.0 / 1920, loc.X, 6);
             Assert.Equal(1 - 100.0 / 1080, loc.Y, 6);
+
+            host.Vegas.Project.Video.Height = 90;
+            host.Tool<TimelineForm>("Timeline");
+            form = host.Tool<QLForm>("Quick Label");
+            Assert.Equal("90", form.Find<TextBox>("txtYPos").Text);
+            form.Find<TextBox>("txtXPos").Text = "";
+            form.Find<Button>("btnSaveDefaults").PerformClick();
+            host.Close();
+
+            host = new VegasHost.HostForm(new Vegas(), new string[0]);
+            host.Show();
+            form = host.Tool<QLForm>("Quick Label");
+            Assert.Equal("0", form.Find<TextBox>("txtXPos").Text);
             host.Close();
         }
 
@@ -104,6 +117,17 @@ namespace Excalibur.Tests
             form.Find<Button>("btnQuickLabel").PerformClick();
             Assert.Equal(new[] { "00:00:05:00@00:00:40:00+00:00:01:00", "00:00:04:00@00:00:41:00+00:00:01:00",
                 "00:00:03:00@00:00:42:00+00:00:01:00", "00:00:02:00@00:00:43:00+00:00:01:00", "00:00:01:00@00:00:44:00+00:00:01:00" }, Labels(host.Vegas.Project.Tracks[0]));
+
+            form.Find<CheckBox>("chkQLRegion").Checked = false;
+            form.Find<TextBox>("txtCStart").Text = "00:00:00:00";
+            form.Find<TextBox>("txtCEnd").Text = "00:00:04:00";
+            foreach (string change in new[] { "00:00:02:00", "-00:00:02:00" })
+            {
+                form.Find<TextBox>("txtCInc").Text = change;
+                form.Find<Button>("btnQuickLabel").PerformClick();
+                Assert.Equal(new[] { "00:00:00:00@00:00:20:00+00:00:02:00", "00:00:02:00@00:00:22:00+00:00:02:00", "00:00:04:00@00:00:24:00+00:00:02:00" },
+                    Labels(host.Vegas.Project.Tracks[0]));
+            }
             host.Close();
         }
 
@@ -114,9 +138,15 @@ namespace Excalibur.Tests
             var form = host.Tool<QLForm>("Quick Label");
             form.Find<CheckBox>("chkAutoRegion").Checked = false;
             Assert.Equal(new[] { "There are no regions on the timeline." }, TestHost.Messages(() => form.Find<Button>("btnQuickLabel").PerformClick()));
+            Assert.Empty(host.Vegas.Project.Tracks);
             form.Find<CheckBox>("chkCount").Checked = true;
             form.Find<TextBox>("txtCInc").Text = "00:00:00:00";
             Assert.Equal(new[] { "The change value cannot be zero" }, TestHost.Messages(() => form.Find<Button>("btnQuickLabel").PerformClick()));
+            Assert.Empty(host.Vegas.Project.Tracks);
+            form.Find<TextBox>("txtCInc").Text = "00:00:01:00";
+            form.Find<TextBox>("txtXPos").Text = "";
+            Assert.Equal(new[] { "The position must be a number" }, TestHost.Messages(() => form.Find<Button>("btnQuickLabel").PerformClick()));
+            Assert.Empty(host.Vegas.Project.Tracks);
             host.Close();
         }
 

@@ -43,6 +43,10 @@ namespace Excalibur.Tests
             Assert.Equal(new[] { 0L, 29, 30, 31 }, evs.Select(e => e.Start.FrameCount));
             Assert.Equal(new[] { 0L, 29, 29, 31 }, evs.Select(e => e.ActiveTake.Offset.FrameCount));
             Assert.Equal(1, evs[2].Length.FrameCount);
+            // A cursor on the end of the selected piece has no frame of it to hide: nothing changes.
+            host.Vegas.Transport.CursorPosition = Timecode.FromFrames(29);
+            Click(host, "btnFrameFix");
+            Assert.Equal(new[] { 0L, 29, 30, 31 }, evs.Select(e => e.Start.FrameCount));
             host.Close();
         }
 
@@ -55,6 +59,7 @@ namespace Excalibur.Tests
             using (var bmp = new System.Drawing.Bitmap(64, 48)) bmp.Save(Path.Combine(dir, "unused.png"));
             TestHost.WriteWav(Path.Combine(dir, "unused.wav"), 3);
             Media png = new Media(Path.Combine(dir, "unused.png")), wav = new Media(Path.Combine(dir, "unused.wav"));
+            host.Vegas.Project.MediaPool.RootMediaBin.Add(png);
             var form = host.Tool<RepairMaintForm>("Repair");
             form.Find<RadioButton>("rbUnused").Checked = true;
             form.Find<CheckBox>("chkFBin").Checked = true;

@@ -57,8 +57,15 @@ namespace Excalibur.Tests
             host.Vegas.Project.CommandMarkers.Add(new CommandMarker(Timecode.FromSeconds(1), MarkerCommandType.Text, ""));
             var form = host.Tool<TimelineForm>("Timeline");
             form.Find<RadioButton>("rbGapWiz").Checked = true;
+            form.Find<TextBox>("GWDefaultDissolveBox").Text = "";
+            Assert.Equal(new[] { "The amount is not a valid timecode." }, TestHost.Messages(() => form.Find<Button>("btnGapWiz").PerformClick()));
+            Assert.Equal(Timecode.FromSeconds(5), b.Start);
             form.Find<TextBox>("GWDefaultDissolveBox").Text = "00:00:01:00";
+            // The amount and the positions are read from 0 whatever the ruler shows.
+            host.Vegas.Project.Ruler.StartTime = Timecode.FromSeconds(3600);
             form.Find<Button>("btnGapWiz").PerformClick();
+            Assert.Equal(Timecode.FromSeconds(3600), host.Vegas.Project.Ruler.StartTime);
+            host.Vegas.Project.Ruler.StartTime = new Timecode(0);
             Assert.Equal(Timecode.FromSeconds(1), a.Start);
             Assert.Equal(Timecode.FromSeconds(3) - new Timecode("00:00:01:00"), b.Start);
             Assert.Equal(Timecode.FromSeconds(4), other.Start);
@@ -77,6 +84,12 @@ namespace Excalibur.Tests
             var form = host.Tool<TimelineForm>("Timeline");
             form.Find<RadioButton>("rbEGC").Checked = true;
             form.Find<CheckBox>("chkEGCPBRate").Checked = true;
+            form.Find<TextBox>("txtEGCGapLen").Text = "abc";
+            host.Vegas.Project.Ruler.StartTime = Timecode.FromSeconds(3600);
+            Assert.Throws<FormatException>(() => form.Find<Button>("btnEGC").PerformClick());
+            Assert.Equal(Timecode.FromSeconds(3600), host.Vegas.Project.Ruler.StartTime);
+            host.Vegas.Project.Ruler.StartTime = new Timecode(0);
+            form.Find<TextBox>("txtEGCGapLen").Text = "00:00:00:00";
             form.Find<Button>("btnEGC").PerformClick();
             Assert.Equal(new[] { "A1", "EGC Audio" }, host.Vegas.Project.Tracks.Select(t => t.Name));
             // At half speed each piece is twice as long; de-gap puts the second right after the first.
@@ -84,6 +97,22 @@ namespace Excalibur.Tests
             Assert.Equal(Timecode.FromSeconds(2), host.Vegas.Project.Tracks[1].Events[0].ActiveTake.Offset);
             Assert.Equal(new[] { "0-6 False", "6-10 False" }, Spans(take.Track));
             Assert.Empty(host.Vegas.Project.Regions);
+            host.Close();
+        }
+
+        [Fact]
+        public void ExtractGoodClipsFromRegionsMovesThePiecesUnlessTheOriginalIsKept()
+        {
+            var host = TestHost.Start();
+            var take = host.Clip("A1", false, 0, 10);
+            take.Track.Selected = true;
+            host.Vegas.Project.Regions.Add(new Region(Timecode.FromSeconds(2), Timecode.FromSeconds(3), "good1"));
+            var form = host.Tool<TimelineForm>("Timeline");
+            form.Find<RadioButton>("rbEGC").Checked = true;
+            form.Find<CheckBox>("chkEGCKeepOrg").Checked = false;
+            form.Find<Button>("btnEGC").PerformClick();
+            Assert.Equal(new[] { "2-5 False" }, Spans(host.Vegas.Project.Tracks[1]));
+            Assert.Equal(new[] { "0-2 False", "5-10 False" }, Spans(take.Track));
             host.Close();
         }
 
@@ -122,6 +151,9 @@ namespace Excalibur.Tests
             ev.Track.Selected = true;
             var form = host.Tool<TimelineForm>("Timeline");
             form.Find<RadioButton>("rbMarkerWiz").Checked = true;
+            form.Find<TextBox>("MarkerIntBox").Text = "00:00:00:00";
+            Assert.Equal(new[] { "The marker interval must be more than zero." }, TestHost.Messages(() => form.Find<Button>("btnMarkerWiz").PerformClick()));
+            Assert.Empty(host.Vegas.Project.Markers);
             form.Find<TextBox>("MarkerIntBox").Text = "00:00:03:00";
             form.Find<CheckBox>("chkSplit").Checked = true;
             form.Find<Button>("btnMarkerWiz").PerformClick();
@@ -241,6 +273,13 @@ namespace Excalibur.Tests
         {
             var host = TestHost.Start();
             var form = host.Tool<TimelineForm>("Timeline");
+            form.Find<RadioButton>("rbMarkerWiz").Checked = true;
+            form.Find<CheckBox>("chkMarkCursor").Checked = true;
+            form.Find<CheckBox>("chkCD").Checked = true;
+            form.Find<Button>("btnSaveDefaults").PerformClick();
+            form.Find<RadioButton>("rbEGC").Checked = true;
+            form.Find<CheckBox>("chkPSelArea").Checked = true;
+            form.Find<Button>("btnSaveDefaults").PerformClick();
             form.Find<RadioButton>("rbGapWiz").Checked = true;
             form.Find<TextBox>("GWDefaultDissolveBox").Text = "00:00:02:00";
             form.Find<CheckBox>("chkMO").Checked = true;
@@ -253,6 +292,9 @@ namespace Excalibur.Tests
             Assert.True(form.Find<GroupBox>("grpGapWiz").Visible);
             Assert.Equal("00:00:02:00", form.Find<TextBox>("GWDefaultDissolveBox").Text);
             Assert.True(form.Find<CheckBox>("chkMO").Checked);
+            Assert.True(form.Find<CheckBox>("chkMarkCursor").Checked);
+            Assert.True(form.Find<CheckBox>("chkCD").Checked);
+            Assert.True(form.Find<CheckBox>("chkPSelArea").Checked);
             host.Close();
         }
 

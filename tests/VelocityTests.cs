@@ -63,6 +63,13 @@ namespace Excalibur.Tests
             Assert.Equal(1.0, points[1].Y);
             Assert.Equal(new Timecode("00:00:02:00"), points[2].X);
             Assert.Equal(2.0, points[2].Y);
+
+            form.Find<CheckBox>("chkVCursor").Checked = false;
+            host.Vegas.Project.Ruler.StartTime = Timecode.FromSeconds(10);
+            form.Find<TextBox>("VSpeedBox").Text = "fast";
+            Assert.Equal(new[] { "The speed fast is not a number and cannot be applied" }, TestHost.Messages(() => form.Find<Button>("btnVelWiz").PerformClick()));
+            Assert.Equal(Timecode.FromSeconds(10), host.Vegas.Project.Ruler.StartTime);
+            Assert.Equal(Timecode.FromSeconds(8), a.Length);
             host.Close();
         }
 
@@ -72,7 +79,7 @@ namespace Excalibur.Tests
             var host = TestHost.Start();
             var a = (VideoEvent)host.Clip("V1", true, 0, 10);
             a.Selected = true;
-            foreach (var m in new[] { "1:200", "3:50", "5:100" })
+            foreach (var m in new[] { "1:200", "3:50", "5:100", "8:Intro" })
             {
                 var marker = new Marker(Timecode.FromSeconds(Convert.ToDouble(m.Split(':')[0])));
                 host.Vegas.Project.Markers.Add(marker);
@@ -87,7 +94,7 @@ namespace Excalibur.Tests
             Assert.Equal(new[] { "00:00:00:00=1", "00:00:01:00=2", "00:00:02:00=0.5", "00:00:06:00=1" }, Points(a));
             var at = new List<Timecode>();
             foreach (Marker m in host.Vegas.Project.Markers) at.Add(m.Position);
-            Assert.Equal(new[] { Timecode.FromSeconds(1), Timecode.FromSeconds(2), Timecode.FromSeconds(6) }, at);
+            Assert.Equal(new[] { Timecode.FromSeconds(1), Timecode.FromSeconds(2), Timecode.FromSeconds(6), Timecode.FromSeconds(9) }, at);
             host.Close();
         }
 

@@ -341,7 +341,7 @@ namespace Excalibur
         // Splits every event of the track that straddles the (timeline) position.
         public void SplitEvents(Track track, Timecode position)
         {
-            foreach (TrackEvent trackEvent in track.Events)
+            foreach (TrackEvent trackEvent in new List<TrackEvent>(track.Events))
             {
                 if (trackEvent.Start < position && trackEvent.Start + trackEvent.Length > position)
                 {
@@ -536,7 +536,7 @@ namespace Excalibur
         // Keeps only the comment markers (">text"); without leaveGt their leading ">" is taken off.
         public void RemoveExtraMarkers(bool leaveGt)
         {
-            foreach (Marker marker in Vegas.Project.Markers)
+            foreach (Marker marker in new List<Marker>(Vegas.Project.Markers))
             {
                 string label = marker.Label == null ? "" : marker.Label;
                 if (label.StartsWith(">") && label.Length > 1)

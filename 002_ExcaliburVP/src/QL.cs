@@ -36,6 +36,7 @@ namespace Excalibur.QL
                 if (Vegas.Project.Regions.Count < 1)
                 {
                     MessageBox.Show("There are no regions on the timeline.");
+                    Vegas.Project.Tracks.Remove(vtPhotos);
                     return;
                 }
                 foreach (ScriptPortal.Vegas.Region vr in Vegas.Project.Regions)
@@ -62,6 +63,7 @@ namespace Excalibur.QL
                 }
                 if(myincrement == new Timecode(0)){
                     MessageBox.Show("The change value cannot be zero");
+                    Vegas.Project.Tracks.Remove(vtPhotos);
                     return;
                 }
                 if (mylen < new Timecode(0))
@@ -73,6 +75,10 @@ namespace Excalibur.QL
                     myincrement = new Timecode(0) - myincrement;
                 }
                 if (doRegDown && myincrement > new Timecode(0))
+                {
+                    myincrement = new Timecode(0) - myincrement;
+                }
+                if (mybreak > myvar && myincrement < new Timecode(0))
                 {
                     myincrement = new Timecode(0) - myincrement;
                 }

@@ -85,8 +85,8 @@ namespace Excalibur.QL {
 			chkComment.Checked = Convert.ToBoolean(com.ReadParam(cfg, parent + "'chkComment']", "False"));
 			cmbSepChar.Text = com.ReadParam(cfg, parent + "'sepchar']", "|");
 			
-			tbY.Value = SharedVars.Vegas.Project.Video.Height - Convert.ToInt32(txtYPos.Text);
-			tbX.Value = Convert.ToInt32(txtXPos.Text);
+			txtYPos_TextChanged(this,EventArgs.Empty);
+			txtXPos_TextChanged(this,EventArgs.Empty);
 			tbY_Scroll(this,EventArgs.Empty);
 			tbX_Scroll(this,EventArgs.Empty);
 
@@ -602,8 +602,11 @@ namespace Excalibur.QL {
 				if (chkAutoRegion.Checked && chkDoRegions.Checked) {
 					myVBTimeline.MarkerWizard(true, false, "00:00:00:00", false, true, true, false, false, false, false, "1", chkComment.Checked);
 				}
-				Single qlRegionX = Convert.ToSingle(txtXPos.Text);
-				Single qlRegionY = Convert.ToSingle(txtYPos.Text);
+				Single qlRegionX, qlRegionY;
+				if (!Single.TryParse(txtXPos.Text, out qlRegionX) || !Single.TryParse(txtYPos.Text, out qlRegionY)) {
+					MessageBox.Show("The position must be a number");
+					return;
+				}
 				myQL.QckL(qlRegionX, qlRegionY, chkDoRegions.Checked, txtQLDir.Text, QLFont.Font, QLColor.Color, 
 				          QLBGColor.Color, chkChromaKey.Checked, chkCount.Checked, txtCStart.Text, txtCEnd.Text, 
 				          txtCInc.Text, chkQLRegion.Checked, chkQLRegDown.Checked, cmbSepChar.Text);

@@ -101,13 +101,14 @@ namespace Excalibur.MultiCam
             //run through and change 1 and 2 to whatever is being used in camera names
 
 
-            if (AltCams && !Abort)
+            if (AltCams && !Abort && Vegas.Project.Markers.Count > 1)
             {
                 String FirstLabel = THESEMarkers[0].Label.ToUpper();
                 String SecondLabel = THESEMarkers[1].Label.ToUpper();
                 Int32 marksCount = Vegas.Project.Markers.Count;
                 for (int counterJ = 2; counterJ < marksCount; counterJ++)
                 {
+                    if (THESEMarkers[counterJ] == MCAMAreaMarker) { continue; }
 
                     if (Powerful == true)
                     {
@@ -192,7 +193,7 @@ namespace Excalibur.MultiCam
 
 
 
-                if (THESEMarkers[0].Position > new Timecode("00:00:00:00"))
+                if (THESEMarkers.Count == 0 || THESEMarkers[0].Position > new Timecode("00:00:00:00"))
                 {
                     Marker FSM1 = new Marker(new Timecode("00:00:00:00")); // Marker Object   
                     Vegas.Project.Markers.Add(FSM1); // place marker in project
@@ -381,7 +382,7 @@ namespace Excalibur.MultiCam
                     {
                         if ((track.Selected) && (track.Name.Length > 0))
                         {
-                            if (track.Name.Substring(0, 1).ToUpper() == PrevMarkLabel.Substring(0, 1))
+                            if (track.Name.Substring(0, 1).ToUpper() == PrevMarkLabel.Substring(0, 1).ToUpper())
                             {
                                 foreach (TrackEvent evt in track.Events)
                                 {
@@ -782,10 +783,10 @@ namespace Excalibur.MultiCam
             //Render PIP out
             if (RenderPIP)
             {
-                var FinalRenderFilePath = Vegas.TemporaryFilesPath + "MC-PIPView" + FullVRenderer.FileExtension.Substring(1, 4);
+                var FinalRenderFilePath = Vegas.TemporaryFilesPath + "MC-PIPView" + FullVRenderer.FileExtension.Substring(1);
                 common.DoRender(FinalRenderFilePath, FullVRenderer, FullVTemplate, new Timecode("00:00:00:00"), Vegas.Project.Length, false, false);
 
-                Track PIPTrack = new VideoTrack(common.FindTrack("MasterTally").Index + 1, "MasterPIP");
+                Track PIPTrack = new VideoTrack(common.FindTrack("MasterTally") == null ? 0 : common.FindTrack("MasterTally").Index + 1, "MasterPIP");
                 Vegas.Project.Tracks.Add(PIPTrack);
                 MediaStream TemporaryOverlayMS = (new Media(FinalRenderFilePath)).Streams.GetItemByMediaType(MediaType.Video, 0);
                 if (!(null == TemporaryOverlayMS))
@@ -1068,7 +1069,7 @@ namespace Excalibur.MultiCam
             for (Int32 i = MTtrack.Events.Count - 1; i >= 0; i--)
             {
                 TrackEvent evt = MTtrack.Events[i];
-                if ((evt.Start <= currMark) && ((evt.Start + evt.Length) >= currMark))
+                if ((evt.Start < currMark) && ((evt.Start + evt.Length) > currMark))
                 {
                     Timecode evtStart = new Timecode(evt.Start.ToMilliseconds());
                     Timecode refCM = currMark - evtStart;
@@ -1080,7 +1081,7 @@ namespace Excalibur.MultiCam
             Timecode nextEventStart = Vegas.Project.Length;
             Boolean foundStart = false;
 
-            foreach (TrackEvent evt in MTtrack.Events)
+            foreach (TrackEvent evt in new List<TrackEvent>(MTtrack.Events))
             {
                 if (foundStart) { nextEventStart = evt.Start; break; }
                 if (evt.Start.ToMilliseconds() == currMark.ToMilliseconds()) { MTtrack.Events.Remove(evt); foundStart = true; }

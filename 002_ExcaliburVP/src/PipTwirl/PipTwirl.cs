@@ -295,8 +295,8 @@ namespace Excalibur.PipTwirl {
                     }
                     Vegas.UpdateUI();
                 }
-            } catch {
-
+            } catch (Exception e) {
+                MessageBox.Show(e.Message);
             }
         }
 
@@ -461,6 +461,7 @@ namespace Excalibur.PipTwirl {
             PlugInNode borderPlugIn = Vegas.VideoFX.GetChildByClassID(new Guid(BorderClassID));
             if (null == borderPlugIn) {
                 MessageBox.Show("could not find a plug-in named: '" + BorderName + "'");
+                if (pipborder > 0) return;
             }
 
             //we need to loop thru the tracks first

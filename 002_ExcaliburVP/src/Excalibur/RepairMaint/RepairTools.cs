@@ -123,6 +123,7 @@ namespace Excalibur.RepairMaint {
                         if(hour>12) hour -= 12;
                         amorpm = "PM";
                 }
+                if(ampm && hour==0) hour = 12;
                 
                 int minute = dtNow.Minute;
                 int second = dtNow.Second;
@@ -183,8 +184,8 @@ namespace Excalibur.RepairMaint {
                 
                 foreach(Track track in Vegas.Project.Tracks) {
                         
-                        foreach(TrackEvent te in track.Events) {
-                                if(te.Selected && te.Start <= cursor && (te.Start+te.Length) >= cursor) {
+                        foreach(TrackEvent te in new List<TrackEvent>(track.Events)) {
+                                if(te.Selected && te.Start < cursor && (te.Start+te.Length) > cursor) {
 
                                         
                                         prevTE = te;
@@ -318,7 +319,7 @@ namespace Excalibur.RepairMaint {
                 TrackEvent newEvent = null;
                 MediaStream newstream = null;
 
-                foreach(Track allTracks in Vegas.Project.Tracks) {
+                foreach(Track allTracks in new List<Track>(Vegas.Project.Tracks)) {
                         foreach(TrackEvent allTE in allTracks.Events) {
                                 if(allTE.Selected) {
                                         te = allTE;
@@ -477,8 +478,9 @@ namespace Excalibur.RepairMaint {
         
         MediaBin FindBin(string binName)
         {
-                foreach(MediaBin mb in Vegas.Project.MediaPool.RootMediaBin) {
-                        if(mb.Name == binName) {
+                foreach(IMediaBinNode node in Vegas.Project.MediaPool.RootMediaBin) {
+                        MediaBin mb = node as MediaBin;
+                        if(mb != null && mb.Name == binName) {
                                 Vegas.Project.MediaPool.RootMediaBin.Remove(mb);
                                 break;
                         }

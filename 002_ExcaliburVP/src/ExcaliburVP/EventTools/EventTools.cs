@@ -305,7 +305,13 @@ namespace Excalibur.EventTools
             bool ZoomIn = true;
             float startPos = 100;
             if (zDir == 1) ZoomIn = false;
-            startPos += Convert.ToSingle(PBSDist);
+            float dist;
+            if (!float.TryParse(PBSDist, out dist))
+            {
+                MessageBox.Show("The distance is not a valid number");
+                return;
+            }
+            startPos += dist;
             foreach (Track evntTrack in Vegas.Project.Tracks)
             {
                 foreach (TrackEvent currEvent in evntTrack.Events)
@@ -361,7 +367,7 @@ namespace Excalibur.EventTools
                         {
 
                             // Select END
-                            VideoMotionKeyframe currEndKeyframe = keyframes[1];
+                            VideoMotionKeyframe currEndKeyframe = endKeyframe;
                             VE.ScaleKeyframe(currEndKeyframe, startPos, prot);
 
                             float vidLTRBz = Math.Abs(currEndKeyframe.TopRight.X - currEndKeyframe.TopLeft.X);
@@ -443,7 +449,7 @@ namespace Excalibur.EventTools
                             VE.PanKeyframe(currEndKeyframe, panh, Horiz);
 
                             // Select End Keyframe
-                            currEndKeyframe = keyframes[1];
+                            currEndKeyframe = endKeyframe;
                             VE.PanKeyframe(currEndKeyframe, off, Horiz);
                         }
                         if (zDir == 2) ZoomIn = !ZoomIn;
@@ -554,6 +560,7 @@ namespace Excalibur.EventTools
                     {
                         if (currEvent.Selected == true)
                         {
+                            if (VE.GetActiveMediaStream(currEvent) == null) continue;
                             VideoMotionKeyframes keyframes = (currEvent as VideoEvent).VideoMotion.Keyframes;
                             for (int i = keyframes.Count - 1; i >= 0; i--)
                             {
@@ -584,7 +591,7 @@ namespace Excalibur.EventTools
                 Timecode markPos = currMarker.Position;
                 foreach (Track evntTrack in Vegas.Project.Tracks)
                 {
-                    foreach (TrackEvent currEvent in evntTrack.Events)
+                    foreach (TrackEvent currEvent in new ArrayList(evntTrack.Events))
                     {
                         if (currEvent.Selected && currEvent.Start < markPos
                             && (currEvent.Start + currEvent.Length) > markPos)

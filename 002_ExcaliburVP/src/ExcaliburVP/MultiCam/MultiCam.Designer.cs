@@ -316,7 +316,7 @@ namespace Excalibur.MultiCam
                     }
                     if ((cmbSRenderType.SelectedIndex < 0))
                     {
-                        cmbSRenderType.SelectedIndex = 1;
+                        cmbSRenderType.SelectedIndex = Math.Min(1, cmbSRenderType.Items.Count - 1);
                     }
                 }
             }

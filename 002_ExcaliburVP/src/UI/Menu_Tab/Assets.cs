@@ -26,14 +26,14 @@ namespace Excalibur.Asset
             //  Render Full Project Video
             if (FVR > 0)
             {
-                FullPath = FolderPath + FullName + FullVRenderer.FileExtension.Substring(1, 4);
+                FullPath = FolderPath + FullName + FullVRenderer.FileExtension.Substring(1);
                 common.DoRender(FullPath, FullVRenderer, FullVTemplate, new Timecode("00:00:00:00"), Vegas.Project.Length, IncMarkers, SetStretch);
             }
 
             //  Render Full Project Audio
             if (FAR > 0)
             {
-                FullPath = FolderPath + FullName + FullARenderer.FileExtension.Substring(1, 4);
+                FullPath = FolderPath + FullName + FullARenderer.FileExtension.Substring(1);
                 common.DoRender(FullPath, FullARenderer, FullATemplate, new Timecode("00:00:00:00"), Vegas.Project.Length, IncMarkers, SetStretch);
             }
 
@@ -51,16 +51,16 @@ namespace Excalibur.Asset
                     {
                         if (SeqNum == true)
                         {
-                            FullPath = FolderPath + reg.Label + common.LeadingZero(seq) + RegionRenderer.FileExtension.Substring(1, 4);
+                            FullPath = FolderPath + CkFilename(reg.Label) + common.LeadingZero(seq) + RegionRenderer.FileExtension.Substring(1);
                         }
                         else
                         {
-                            FullPath = FolderPath + reg.Label + RegionRenderer.FileExtension.Substring(1, 4);
+                            FullPath = FolderPath + CkFilename(reg.Label) + RegionRenderer.FileExtension.Substring(1);
                         }
                     }
                     else
                     {
-                        FullPath = FolderPath + "Region" + common.LeadingZero(seq) + Path.GetFileName(Vegas.Project.FilePath) + RegionRenderer.FileExtension.Substring(1, 4);
+                        FullPath = FolderPath + "Region" + common.LeadingZero(seq) + Path.GetFileName(Vegas.Project.FilePath) + RegionRenderer.FileExtension.Substring(1);
                     }
 
                     common.DoRender(FullPath, RegionRenderer, RegionTemplate, regStart, regLength, IncMarkers, SetStretch);
@@ -93,11 +93,11 @@ namespace Excalibur.Asset
                     {
                         if (SeqNum == true)
                         {
-                            FullPath = FolderPath + mark.Label + common.LeadingZero(seq) + ".jpg";
+                            FullPath = FolderPath + CkFilename(mark.Label) + common.LeadingZero(seq) + ".jpg";
                         }
                         else
                         {
-                            FullPath = FolderPath + mark.Label + ".jpg";
+                            FullPath = FolderPath + CkFilename(mark.Label) + ".jpg";
                         }
                     }
                     else

@@ -126,7 +126,7 @@ namespace Excalibur.Timeline
               MarkerList sMarkers = Vegas.Project.Markers;
               RegionList sRegions = Vegas.Project.Regions;
 
-              foreach (Track CurTrack in Vegas.Project.Tracks)
+              foreach (Track CurTrack in new ArrayList(Vegas.Project.Tracks))
               {
                   if (CurTrack.Selected)
                   {
@@ -170,7 +170,7 @@ namespace Excalibur.Timeline
 
                               if (!EGCSelArea || ((SplitPos >= StartPos) & (SplitPos <= EndPos)))
                               {
-                                  foreach (TrackEvent ETrackEvent in OrgTrack.Events)
+                                  foreach (TrackEvent ETrackEvent in new ArrayList(OrgTrack.Events))
                                   {
                                       if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
@@ -188,7 +188,7 @@ namespace Excalibur.Timeline
 
                               if (!EGCSelArea || ((SplitPos >= StartPos) & (SplitPos <= EndPos)))
                               {
-                                  foreach (TrackEvent ETrackEvent in OrgTrack.Events)
+                                  foreach (TrackEvent ETrackEvent in new ArrayList(OrgTrack.Events))
                                   {
                                       if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
@@ -208,7 +208,7 @@ namespace Excalibur.Timeline
 
                               if (!EGCSelArea || ((SplitPos >= StartPos) & (SplitPos <= EndPos)))
                               {
-                                  foreach (TrackEvent ETrackEvent in OrgTrack.Events)
+                                  foreach (TrackEvent ETrackEvent in new ArrayList(OrgTrack.Events))
                                   {
                                       if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
@@ -228,7 +228,7 @@ namespace Excalibur.Timeline
 
                               if (!EGCSelArea || ((SplitPos >= StartPos) & (SplitPos <= EndPos)))
                               {
-                                  foreach (TrackEvent ETrackEvent in OrgTrack.Events)
+                                  foreach (TrackEvent ETrackEvent in new ArrayList(OrgTrack.Events))
                                   {
                                       if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
@@ -266,7 +266,7 @@ namespace Excalibur.Timeline
 
                               if (!EGCSelArea || ((SplitPos >= StartPos) & (SplitPos <= EndPos)))
                               {
-                                  foreach (TrackEvent e in OrgTrack.Events)
+                                  foreach (TrackEvent e in new ArrayList(OrgTrack.Events))
                                   {
                                       if (e.Start.ToString() == SplitPos.ToString())
                                       {
@@ -325,7 +325,7 @@ namespace Excalibur.Timeline
 
                               if (!EGCSelArea || ((SplitPos >= StartPos) & (SplitPos <= EndPos)))
                               {
-                                  foreach (TrackEvent e in OrgTrack.Events)
+                                  foreach (TrackEvent e in new ArrayList(OrgTrack.Events))
                                   {
                                       if (e.Start.ToString() == SplitPos.ToString())
                                       {
@@ -361,6 +361,7 @@ namespace Excalibur.Timeline
                                               NewClip = e.Copy(EGCTrack, EventStart);
                                           }
                                           if (EGCPBRate) { gCommon.SetPBRate(NewClip, Convert.ToSingle(PBRate)); }
+                                          OrgTrack.Events.Remove(e);
                                       }
                                   }
                               }
@@ -600,6 +601,7 @@ namespace Excalibur.Timeline
                 }
 
                 if (doFill) { MarkerInt = RegLen; }
+                if (MarkerInt <= new Timecode(0)) { MessageBox.Show("The marker interval must be more than zero."); return; }
 
                 while (MarkPos < Pend)
                 {
@@ -635,7 +637,7 @@ namespace Excalibur.Timeline
                         {
                             if (CurTrack.Selected)
                             {
-                                foreach (TrackEvent E in CurTrack.Events)
+                                foreach (TrackEvent E in new ArrayList(CurTrack.Events))
                                 {
                                     if (E.Start < MarkPos && E.Start + E.Length > MarkPos)
                                     {

@@ -79,9 +79,11 @@ namespace Excalibur.Velocity
 
             float Vel = 0;
 
-            if (VSpeedBox.Length > 0)
+            if (VSpeedBox.Length > 0 && !Single.TryParse(VSpeedBox, out Vel))
             {
-                Vel = Convert.ToSingle(VSpeedBox.ToString());
+                MessageBox.Show("The speed " + VSpeedBox + " is not a number and cannot be applied");
+                Vegas.Project.Ruler.StartTime = CurrentPos;
+                return;
             }
 
             ScriptPortal.Vegas.Timecode LastMarkerTC = null;
@@ -136,7 +138,7 @@ namespace Excalibur.Velocity
                                         // Didn't find one at position 0, so we're going to create our own.
                                         if (pEnvP == (ScriptPortal.Vegas.EnvelopePoint)null)
                                         {
-                                            Veemon.SetVelocityPoint(evnt.Start, VelScale.ToString());
+                                            Veemon.SetVelocityPoint(evnt.Start, Vel.ToString());
                                         }
                                         else
                                         {
@@ -165,6 +167,9 @@ namespace Excalibur.Velocity
                     ScriptPortal.Vegas.Timecode MarkerTC = Mark.Position;
                     String MarkerValue = Mark.Label;
 
+                    float MarkerSpeed;
+                    if (!Single.TryParse(MarkerValue, out MarkerSpeed))
+                    { continue; }
                     if (Convert.ToSingle(MarkerValue) < 1)
                     { MarkerValue = "1"; }
                     if (Convert.ToSingle(MarkerValue) > 300)

@@ -138,6 +138,7 @@ namespace Excalibur.Timeline {
             chkEGCSubClip.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkEGCSubClip']", "False"));
             chkEGCPBRate.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkEGCPBRate']", "False"));
             numPBRate.Text = cm.ReadParam(config, cfgSym + "'numPBRate']", ".50");
+            chkPSelArea.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkPSelArea']", "False"));
 
             chkdmABC.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkdmABC']", "False"));
             chkdmSel.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkdmSel']", "False"));
@@ -150,7 +151,9 @@ namespace Excalibur.Timeline {
             chkMarkEvents.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkMarkEvents']", "False"));
             chkMarkRenum.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkMarkRenum']", "False"));
             MarkerIntBox.Text = cm.ReadParam(config, cfgSym + "'MarkerIntBox']", "00:00:05:00");
+            chkMarkCursor.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkMarkCursor']", "False"));
             chkRegions.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkRegions']", "False"));
+            chkCD.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkCD']", "False"));
             chkTake.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkTake']", "False"));
             chkSplit.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkSplit']", "False"));
             chkSelArea.Checked = Convert.ToBoolean(cm.ReadParam(config, cfgSym + "'chkSelArea']", "False"));
@@ -200,6 +203,7 @@ namespace Excalibur.Timeline {
                 config.SetValue(cfgSym + "'chkEGCSubClip']", chkEGCSubClip.Checked.ToString());
                 config.SetValue(cfgSym + "'chkEGCPBRate']", chkEGCPBRate.Checked.ToString());
                 config.SetValue(cfgSym + "'numPBRate']", numPBRate.Text);
+                config.SetValue(cfgSym + "'chkPSelArea']", chkPSelArea.Checked.ToString());
             }
             if (rbDelMark.Checked) {
                 config.SetValue(cfgSym + "'chkdmABC']", chkdmABC.Checked.ToString());
@@ -214,7 +218,9 @@ namespace Excalibur.Timeline {
                 config.SetValue(cfgSym + "'chkMarkEvents']", chkMarkEvents.Checked.ToString());
                 config.SetValue(cfgSym + "'chkMarkRenum']", chkMarkRenum.Checked.ToString());
                 config.SetValue(cfgSym + "'MarkerIntBox']", MarkerIntBox.Text);
+                config.SetValue(cfgSym + "'chkMarkCursor']", chkMarkCursor.Checked.ToString());
                 config.SetValue(cfgSym + "'chkRegions']", chkRegions.Checked.ToString());
+                config.SetValue(cfgSym + "'chkCD']", chkCD.Checked.ToString());
                 config.SetValue(cfgSym + "'chkTake']", chkTake.Checked.ToString());
                 config.SetValue(cfgSym + "'chkSplit']", chkSplit.Checked.ToString());
                 config.SetValue(cfgSym + "'chkSelArea']", chkSelArea.Checked.ToString());
@@ -1468,8 +1474,11 @@ namespace Excalibur.Timeline {
             using (UndoBlock undo = new UndoBlock("Extract Good Clips")) {
                 Timecode StartTime = SharedVars.Vegas.Project.Ruler.StartTime;
                 SharedVars.Vegas.Project.Ruler.StartTime = new Timecode(0.00);
-                tm.EGC(chkEGCKeepOrg.Checked, chkEGCDelMarks.Checked, chkEGCMC.Checked, chkEGCDeGap.Checked, chkEGCCursor.Checked, txtEGCGapLen.Text, chkEGCSubClip.Checked, chkEGCPBRate.Checked, numPBRate.Text, chkPSelArea.Checked);
-                SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
+                try {
+                    tm.EGC(chkEGCKeepOrg.Checked, chkEGCDelMarks.Checked, chkEGCMC.Checked, chkEGCDeGap.Checked, chkEGCCursor.Checked, txtEGCGapLen.Text, chkEGCSubClip.Checked, chkEGCPBRate.Checked, numPBRate.Text, chkPSelArea.Checked);
+                } finally {
+                    SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
+                }
             }
             Common cm = new Common(SharedVars.Vegas);
             cm.FocusToVegas();
@@ -1526,8 +1535,11 @@ namespace Excalibur.Timeline {
             using (UndoBlock undo = new UndoBlock("Create Markers")) {
                 Timecode StartTime = SharedVars.Vegas.Project.Ruler.StartTime;
                 SharedVars.Vegas.Project.Ruler.StartTime = new Timecode(0.00);
-                tm.MarkerWizard(chkMarkEvents.Checked, chkMarkRenum.Checked, MarkerIntBox.Text, chkMarkCursor.Checked, chkRegions.Checked, chkTake.Checked, chkSplit.Checked, chkSelArea.Checked, chkCD.Checked, chkMFill.Checked, txtMFill.Text, chkComment.Checked);
-                SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
+                try {
+                    tm.MarkerWizard(chkMarkEvents.Checked, chkMarkRenum.Checked, MarkerIntBox.Text, chkMarkCursor.Checked, chkRegions.Checked, chkTake.Checked, chkSplit.Checked, chkSelArea.Checked, chkCD.Checked, chkMFill.Checked, txtMFill.Text, chkComment.Checked);
+                } finally {
+                    SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
+                }
             }
             Common cm = new Common(SharedVars.Vegas);
             cm.FocusToVegas();
@@ -1535,11 +1547,16 @@ namespace Excalibur.Timeline {
 
         void btnGapWiz_Click(object sender, System.EventArgs e) {
             Timeline tm = new Timeline(SharedVars.Vegas);
-            Timecode tempAmt = new Timecode(GWDefaultDissolveBox.Text);
+            Timecode StartTime = SharedVars.Vegas.Project.Ruler.StartTime;
+            SharedVars.Vegas.Project.Ruler.StartTime = new Timecode(0.00);
+            Timecode tempAmt;
+            try { tempAmt = new Timecode(GWDefaultDissolveBox.Text); }
+            catch { SharedVars.Vegas.Project.Ruler.StartTime = StartTime; MessageBox.Show("The amount is not a valid timecode."); return; }
             if (chkDG.Checked) tempAmt = new Timecode(0.00) - tempAmt;
             using (UndoBlock undo = new UndoBlock("Gap/Overlap")) {
                 tm.GapWizard(false, true, chkMO.Checked, tempAmt, chkGapSel.Checked, chkIgnoreCommand.Checked);
             }
+            SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
             Common cm = new Common(SharedVars.Vegas);
             cm.FocusToVegas();
         }
@@ -1549,8 +1566,11 @@ namespace Excalibur.Timeline {
             using (UndoBlock undo = new UndoBlock("Four Points")) {
                 Timecode StartTime = SharedVars.Vegas.Project.Ruler.StartTime;
                 SharedVars.Vegas.Project.Ruler.StartTime = new Timecode(0.00);
-                tm.FPWizard(chkVolume.Checked, chkVelocity.Checked, chkComposite.Checked, txtFPDist.Text, chkTrk.Checked, chkSelTrack.Checked);
-                SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
+                try {
+                    tm.FPWizard(chkVolume.Checked, chkVelocity.Checked, chkComposite.Checked, txtFPDist.Text, chkTrk.Checked, chkSelTrack.Checked);
+                } finally {
+                    SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
+                }
             }
             Common cm = new Common(SharedVars.Vegas);
             cm.FocusToVegas();

@@ -1180,7 +1180,13 @@ namespace Excalibur.EventTools
             EventTools EventTools = new EventTools(SharedVars.Vegas);
 
             int ipctRotate = Convert.ToInt32(txtPctRotate.Text);
-            int iMaxAngle = Convert.ToInt32(txtMaxAngle.Text);
+            int iMaxAngle;
+            if (!int.TryParse(txtMaxAngle.Text, out iMaxAngle))
+            {
+                System.Windows.Forms.MessageBox.Show("The max angle is not a valid number");
+
+                return;
+            }
 
             using (new UndoBlock("Video Scrapbook"))
             {
@@ -1219,8 +1225,13 @@ namespace Excalibur.EventTools
         {
             EventTools EventTools = new EventTools(SharedVars.Vegas);
 
-            float xpos = Convert.ToSingle(txtXPos.Text);
-            float ypos = Convert.ToSingle(txtYPos.Text);
+            float xpos, ypos;
+            if (!float.TryParse(txtXPos.Text, out xpos) || !float.TryParse(txtYPos.Text, out ypos))
+            {
+                System.Windows.Forms.MessageBox.Show("The logo position is not a valid number");
+
+                return;
+            }
 
             using (new UndoBlock("Logo Resize/Position"))
             {
