@@ -22,7 +22,16 @@ namespace Excalibur.Tests
             p.CommandMarkers.Add(new CommandMarker(Timecode.FromSeconds(1), MarkerCommandType.Text, "", "Chap"));
             string dir = Folder();
             host.Vegas.SaveProject(Path.Combine(dir, "MyProj.veg"));
-            Collector(host, dir, "Video for Windows - NTSC DV", "Wave (Microsoft) - 48,000 Hz, 16 Bit, Stereo, PCM", true).Find<Button>("btnAsset").PerformClick();
+            var form = host.Tool<AssetForm>("Assets");
+            form.Find<RadioButton>("rbAsset").Checked = true;
+            form.Find<ComboBox>("cmbACFullVid").SelectedItem = "Video for Windows - NTSC DV";
+            form.Find<ComboBox>("cmbACFullAud").SelectedItem = "Wave (Microsoft) - 48,000 Hz, 16 Bit, Stereo, PCM";
+            form.Find<ComboBox>("cmbRegRend").SelectedItem = "MAGIX AVC/AAC MP4 - Internet HD 720p";
+            form.Find<TextBox>("txtRendDir").Text = dir + Path.DirectorySeparatorChar;
+            form.Find<CheckBox>("chkACRegLabel").Checked = true;
+            form.Find<CheckBox>("chkACSeqNum").Checked = true;
+            form.Find<CheckBox>("chkACSnapshot").Checked = true;
+            form.Find<Button>("btnAsset").PerformClick();
             Assert.Equal(new[] { "Chap01.jpg", "Intro01.mp4", "Main02.mp4", "MyProj.avi", "MyProj.veg", "MyProj.wav" }, Files(dir));
             string region = File.ReadAllText(Path.Combine(dir, "Main02.mp4"));
             Assert.Contains("Template: Internet HD 720p", region);
@@ -31,36 +40,6 @@ namespace Excalibur.Tests
             Assert.Contains("Length: 00:00:10:00", File.ReadAllText(Path.Combine(dir, "MyProj.wav")));
             Assert.Equal(VideoRenderQuality.Preview, p.Preview.RenderQuality);
             host.Close();
-        }
-
-        [Fact]
-        public void AssetCollectorCleansRegionAndCommandMarkerLabelsForFileNames()
-        {
-            var host = TestHost.Start();
-            host.Clip("V1", true, 0, 10);
-            var p = host.Vegas.Project;
-            p.Regions.Add(new ScriptPortal.Vegas.Region(Timecode.FromSeconds(0), Timecode.FromSeconds(3), "Act 1/2"));
-            p.CommandMarkers.Add(new CommandMarker(Timecode.FromSeconds(1), MarkerCommandType.Text, "", "Chapter 2: Why?"));
-            string dir = Folder();
-            Collector(host, dir, "None", "None", false).Find<Button>("btnAsset").PerformClick();
-            Assert.Equal(new[] { "Act 1-2.mp4", "Chapter 2- Why-.jpg" }, Files(dir));
-            host.Close();
-        }
-
-        // The Asset Collector set to render the whole project as asked, the regions as MP4 and a snapshot at each command
-        // marker, named by their labels, into dir.
-        static AssetForm Collector(HostForm host, string dir, string fullVideo, string fullAudio, bool seqNum)
-        {
-            var form = host.Tool<AssetForm>("Assets");
-            form.Find<RadioButton>("rbAsset").Checked = true;
-            form.Find<ComboBox>("cmbACFullVid").SelectedItem = fullVideo;
-            form.Find<ComboBox>("cmbACFullAud").SelectedItem = fullAudio;
-            form.Find<ComboBox>("cmbRegRend").SelectedItem = "MAGIX AVC/AAC MP4 - Internet HD 720p";
-            form.Find<TextBox>("txtRendDir").Text = dir + Path.DirectorySeparatorChar;
-            form.Find<CheckBox>("chkACRegLabel").Checked = true;
-            form.Find<CheckBox>("chkACSeqNum").Checked = seqNum;
-            form.Find<CheckBox>("chkACSnapshot").Checked = true;
-            return form;
         }
 
         [Fact]

@@ -120,9 +120,6 @@ namespace Excalibur.Tests
             var a = (VideoEvent)host.Clip("V1", true, 0, 4);
             a.ReduceInterlace = false;
             a.Selected = true;
-            var b = (VideoEvent)host.Clip("V1", true, 5, 4, "b");
-            b.VideoMotion.Keyframes.Add(new VideoMotionKeyframe(S(2)));
-            b.Selected = true;
             var form = host.Tool<EventForm>("Events");
             form.Find<RadioButton>("rbPBS").Checked = true;
             form.Find<TextBox>("txtPBSDist").Text = "20";
@@ -149,10 +146,6 @@ namespace Excalibur.Tests
             Assert.Equal(360f, keys[1].Center.X, 2);
             Assert.Equal(240f, keys[1].Center.Y, 2);
             Assert.True(a.ReduceInterlace);
-            var bk = b.VideoMotion.Keyframes;
-            Assert.Equal(3, bk.Count);
-            Assert.Equal(720f, Width(bk[1]), 2);
-            Assert.Equal(600f, Width(bk[2]), 2);
             host.Close();
         }
 

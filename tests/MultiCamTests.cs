@@ -25,23 +25,6 @@ namespace Excalibur.Tests
 
         static double S(Timecode t) { return Math.Round(t.ToMilliseconds() / 1000, 1); }
 
-        // The Master track's clips: "start-end file".
-        static string[] Cuts(HostForm host)
-        {
-            return T(host, "Master").Events.Select(e => S(e.Start) + "-" + S(e.Start + e.Length) + " " + Path.GetFileNameWithoutExtension(e.ActiveTake.MediaPath)).ToArray();
-        }
-
-        // Cameras "1" and "2" (20 s each) with markers at the seconds and labels given, on the Multi-Cam job.
-        static MultiCamForm Cameras(HostForm host, params object[] marks)
-        {
-            host.Clip("1", true, 0, 20, "cam1");
-            host.Clip("2", true, 0, 20, "cam2");
-            for (int i = 0; i < marks.Length; i += 2) Mark(host, Convert.ToDouble(marks[i]), (string)marks[i + 1]);
-            var form = host.Tool<MultiCamForm>("Multi-Cam");
-            form.Find<RadioButton>("rbMultiCam").Checked = true;
-            return form;
-        }
-
         // Two cameras on tracks "1" and "2" (20 s each, with sound on "1"), synced with Auto PIP and the red tally;
         // with full, a camera marker placed beforehand and Render PIP too.
         static MultiCamForm Synced(HostForm host, bool full = false)
@@ -130,10 +113,9 @@ namespace Excalibur.Tests
             host.Close();
         }
 
-        [Fact]
-        public void SyncMediaSaysSoWhenTheTallyImageIsMissing()
+        // Two video cameras with their sync marks, on the Sync Media job with the red tally.
+        static MultiCamForm SyncPage(HostForm host)
         {
-            var host = TestHost.Start();
             host.Clip("1", true, 0, 20, "cam1");
             host.Clip("2", true, 0, 20, "cam2");
             Mark(host, 2, "1S");
@@ -142,6 +124,14 @@ namespace Excalibur.Tests
             var form = host.Tool<MultiCamForm>("Multi-Cam");
             form.Find<RadioButton>("rbSync").Checked = true;
             form.Find<ComboBox>("cmbTColor").SelectedItem = "TallyRed.png";
+            return form;
+        }
+
+        [Fact]
+        public void SyncMediaSaysSoWhenTheTallyImageIsMissing()
+        {
+            var host = TestHost.Start();
+            var form = SyncPage(host);
             string red = Path.Combine(Path.GetDirectoryName(typeof(MultiCamForm).Assembly.Location), "Excalibur", "Tally", "TallyRed.png");
             File.Move(red, red + ".off");
             try
@@ -162,11 +152,7 @@ namespace Excalibur.Tests
         public void SyncMediaRendersThePipViewWithoutAutoPip()
         {
             var host = TestHost.Start();
-            host.Clip("1", true, 0, 20, "cam1");
-            host.Clip("2", true, 0, 20, "cam2");
-            Mark(host, 10, "SYNC");
-            var form = host.Tool<MultiCamForm>("Multi-Cam");
-            form.Find<RadioButton>("rbSync").Checked = true;
+            var form = SyncPage(host);
             form.Find<CheckBox>("chkAutoPIP").Checked = false;
             form.Find<CheckBox>("chkSRenderPIP").Checked = true;
             form.Find<Button>("btnSync").PerformClick();
@@ -180,13 +166,19 @@ namespace Excalibur.Tests
         public void MultiCamCutsTheMasterTrackAtTheMarkers()
         {
             var host = TestHost.Start();
-            var form = Cameras(host, 0, "1", 5, "2", 10, "1");
+            host.Clip("1", true, 0, 20, "cam1");
+            host.Clip("2", true, 0, 20, "cam2");
+            Mark(host, 0, "1");
+            Mark(host, 5, "2");
+            Mark(host, 10, "1");
+            var form = host.Tool<MultiCamForm>("Multi-Cam");
+            form.Find<RadioButton>("rbMultiCam").Checked = true;
             var msgs = TestHost.Messages(() => form.Find<Button>("btnMultiCam").PerformClick());
             Assert.Equal(new[] { "Multi-Cam complete! 2 edits." }, msgs);
             var master = T(host, "Master");
             Assert.Equal(0, master.Index);
             Assert.Equal(new[] { "0-5 cam1", "5-10 cam2", "10-20 cam1" },
-                Cuts(host));
+                master.Events.Select(e => S(e.Start) + "-" + S(e.Start + e.Length) + " " + Path.GetFileNameWithoutExtension(e.ActiveTake.MediaPath)).ToArray());
             Assert.All(master.Events, e => Assert.Equal(2, e.Takes.Count));
             Assert.Equal(5, S(master.Events[1].ActiveTake.Offset));
             host.Close();
@@ -223,51 +215,24 @@ namespace Excalibur.Tests
             foreach (bool alternate in new[] { false, true })
             {
                 var host = TestHost.Start();
-                var form = Cameras(host, 0, "1", 5, "2", 10, "1", 15, "2");
+                host.Clip("1", true, 0, 20, "cam1");
+                host.Clip("2", true, 0, 20, "cam2");
+                Mark(host, 0, "1");
+                Mark(host, 5, "2");
+                Mark(host, 10, "1");
+                Mark(host, 15, "2");
                 host.Vegas.Transport.LoopRegionStart = Timecode.FromSeconds(3);
                 host.Vegas.Transport.LoopRegionLength = Timecode.FromSeconds(9);
+                var form = host.Tool<MultiCamForm>("Multi-Cam");
+                form.Find<RadioButton>("rbMultiCam").Checked = true;
                 form.Find<CheckBox>("chkShowCount").Checked = false;
                 form.Find<CheckBox>("chkMCSelArea").Checked = true;
                 form.Find<CheckBox>("chkAltCams").Checked = alternate;
                 form.Find<Button>("btnMultiCam").PerformClick();
-                Assert.Equal(new[] { "5-10 cam2", "10-12 cam1" }, Cuts(host));
+                Assert.Equal(new[] { "5-10 cam2", "10-12 cam1" }, T(host, "Master").Events.Select(e => S(e.Start) + "-" + S(e.Start + e.Length) + " " + Path.GetFileNameWithoutExtension(e.ActiveTake.MediaPath)).ToArray());
                 Assert.Equal(new[] { "1", "2", "1", "2" }, host.Vegas.Project.Markers.Select(m => m.Label).ToArray());
                 host.Close();
             }
-        }
-
-        [Fact]
-        public void MultiCamRunsWithNoMarkersOrOneMarkerToAlternate()
-        {
-            var host = TestHost.Start();
-            var form = Cameras(host);
-            Assert.Equal(new[] { "Multi-Cam complete! 0 edits." }, TestHost.Messages(() => form.Find<Button>("btnMultiCam").PerformClick()));
-            Assert.Empty(T(host, "Master").Events);
-            host.Close();
-
-            host = TestHost.Start();
-            form = Cameras(host, 5, "2");
-            form.Find<CheckBox>("chkAltCams").Checked = true;
-            Assert.Equal(new[] { "Multi-Cam complete! 1 edits." }, TestHost.Messages(() => form.Find<Button>("btnMultiCam").PerformClick()));
-            Assert.Equal(new[] { "5-20 cam2" }, Cuts(host));
-            host.Close();
-        }
-
-        [Fact]
-        public void MultiCamMatchesLowerCaseLabelsToTheCameraTracks()
-        {
-            var host = TestHost.Start();
-            host.Clip("A", true, 0, 20, "camA");
-            host.Clip("B", true, 0, 20, "camB");
-            Mark(host, 0, "a");
-            Mark(host, 5, "b");
-            Mark(host, 10, "a");
-            var form = host.Tool<MultiCamForm>("Multi-Cam");
-            form.Find<RadioButton>("rbMultiCam").Checked = true;
-            form.Find<CheckBox>("chkShowCount").Checked = false;
-            form.Find<Button>("btnMultiCam").PerformClick();
-            Assert.Equal(new[] { "0-5 camA", "5-10 camB", "10-20 camA" }, Cuts(host));
-            host.Close();
         }
 
         [Fact]

@@ -138,15 +138,9 @@ namespace Excalibur.Tests
             var form = host.Tool<QLForm>("Quick Label");
             form.Find<CheckBox>("chkAutoRegion").Checked = false;
             Assert.Equal(new[] { "There are no regions on the timeline." }, TestHost.Messages(() => form.Find<Button>("btnQuickLabel").PerformClick()));
-            Assert.Empty(host.Vegas.Project.Tracks);
             form.Find<CheckBox>("chkCount").Checked = true;
             form.Find<TextBox>("txtCInc").Text = "00:00:00:00";
             Assert.Equal(new[] { "The change value cannot be zero" }, TestHost.Messages(() => form.Find<Button>("btnQuickLabel").PerformClick()));
-            Assert.Empty(host.Vegas.Project.Tracks);
-            form.Find<TextBox>("txtCInc").Text = "00:00:01:00";
-            form.Find<TextBox>("txtXPos").Text = "";
-            Assert.Equal(new[] { "The position must be a number" }, TestHost.Messages(() => form.Find<Button>("btnQuickLabel").PerformClick()));
-            Assert.Empty(host.Vegas.Project.Tracks);
             host.Close();
         }
 

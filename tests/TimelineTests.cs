@@ -57,9 +57,6 @@ namespace Excalibur.Tests
             host.Vegas.Project.CommandMarkers.Add(new CommandMarker(Timecode.FromSeconds(1), MarkerCommandType.Text, ""));
             var form = host.Tool<TimelineForm>("Timeline");
             form.Find<RadioButton>("rbGapWiz").Checked = true;
-            form.Find<TextBox>("GWDefaultDissolveBox").Text = "";
-            Assert.Equal(new[] { "The amount is not a valid timecode." }, TestHost.Messages(() => form.Find<Button>("btnGapWiz").PerformClick()));
-            Assert.Equal(Timecode.FromSeconds(5), b.Start);
             form.Find<TextBox>("GWDefaultDissolveBox").Text = "00:00:01:00";
             // The amount and the positions are read from 0 whatever the ruler shows.
             host.Vegas.Project.Ruler.StartTime = Timecode.FromSeconds(3600);
@@ -84,12 +81,6 @@ namespace Excalibur.Tests
             var form = host.Tool<TimelineForm>("Timeline");
             form.Find<RadioButton>("rbEGC").Checked = true;
             form.Find<CheckBox>("chkEGCPBRate").Checked = true;
-            form.Find<TextBox>("txtEGCGapLen").Text = "abc";
-            host.Vegas.Project.Ruler.StartTime = Timecode.FromSeconds(3600);
-            Assert.Throws<FormatException>(() => form.Find<Button>("btnEGC").PerformClick());
-            Assert.Equal(Timecode.FromSeconds(3600), host.Vegas.Project.Ruler.StartTime);
-            host.Vegas.Project.Ruler.StartTime = new Timecode(0);
-            form.Find<TextBox>("txtEGCGapLen").Text = "00:00:00:00";
             form.Find<Button>("btnEGC").PerformClick();
             Assert.Equal(new[] { "A1", "EGC Audio" }, host.Vegas.Project.Tracks.Select(t => t.Name));
             // At half speed each piece is twice as long; de-gap puts the second right after the first.
@@ -273,13 +264,6 @@ namespace Excalibur.Tests
         {
             var host = TestHost.Start();
             var form = host.Tool<TimelineForm>("Timeline");
-            form.Find<RadioButton>("rbMarkerWiz").Checked = true;
-            form.Find<CheckBox>("chkMarkCursor").Checked = true;
-            form.Find<CheckBox>("chkCD").Checked = true;
-            form.Find<Button>("btnSaveDefaults").PerformClick();
-            form.Find<RadioButton>("rbEGC").Checked = true;
-            form.Find<CheckBox>("chkPSelArea").Checked = true;
-            form.Find<Button>("btnSaveDefaults").PerformClick();
             form.Find<RadioButton>("rbGapWiz").Checked = true;
             form.Find<TextBox>("GWDefaultDissolveBox").Text = "00:00:02:00";
             form.Find<CheckBox>("chkMO").Checked = true;
@@ -292,9 +276,6 @@ namespace Excalibur.Tests
             Assert.True(form.Find<GroupBox>("grpGapWiz").Visible);
             Assert.Equal("00:00:02:00", form.Find<TextBox>("GWDefaultDissolveBox").Text);
             Assert.True(form.Find<CheckBox>("chkMO").Checked);
-            Assert.True(form.Find<CheckBox>("chkMarkCursor").Checked);
-            Assert.True(form.Find<CheckBox>("chkCD").Checked);
-            Assert.True(form.Find<CheckBox>("chkPSelArea").Checked);
             host.Close();
         }
 

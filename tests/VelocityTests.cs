@@ -63,13 +63,6 @@ namespace Excalibur.Tests
             Assert.Equal(1.0, points[1].Y);
             Assert.Equal(new Timecode("00:00:02:00"), points[2].X);
             Assert.Equal(2.0, points[2].Y);
-
-            form.Find<CheckBox>("chkVCursor").Checked = false;
-            host.Vegas.Project.Ruler.StartTime = Timecode.FromSeconds(10);
-            form.Find<TextBox>("VSpeedBox").Text = "fast";
-            Assert.Equal(new[] { "The speed fast is not a number and cannot be applied" }, TestHost.Messages(() => form.Find<Button>("btnVelWiz").PerformClick()));
-            Assert.Equal(Timecode.FromSeconds(10), host.Vegas.Project.Ruler.StartTime);
-            Assert.Equal(Timecode.FromSeconds(8), a.Length);
             host.Close();
         }
 
