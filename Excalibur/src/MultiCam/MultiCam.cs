@@ -26,9 +26,9 @@ namespace Excalibur.MultiCam
             Boolean useOverLength = true;
             Boolean doCuttingEdge = false;
             Boolean OKRender = true;
-            Boolean Powerful = true;
+            Boolean useFirstLabel = true;
 
-            string cURRLabel = null;
+            string currMarkLabel = null;
             Boolean Abort = false;
 
             Timecode LoopStart = Vegas.Transport.LoopRegionStart;
@@ -43,13 +43,13 @@ namespace Excalibur.MultiCam
 
             //Hold any MCAM Area Marcker Here
             Marker MCAMAreaMarker = null;
-            MarkerList THESEMarkers = Vegas.Project.Markers;
+            MarkerList markers = Vegas.Project.Markers;
 
             string PrevMarkLabel = null;
-            string cMarkLabel = "";
+            string firstMarkLabel = "";
             Timecode BlackFramePosition = null;
             string LastEventMarkLabel = null;
-            Boolean AMovieWasFound = false;
+            Boolean endMarkerFound = false;
             Track gotTrack = null;
             TrackEvent newEvent = null;
             TrackEvent GEvent = null;
@@ -76,13 +76,13 @@ namespace Excalibur.MultiCam
                 else
                 {
                     int marksCount = Vegas.Project.Markers.Count;
-                    bool ExactPlacement = false;
+                    bool markerAtLoopEnd = false;
                     for (int n = 0; n < marksCount; n++)
                     {
-                        double thisMarkPosition = LoopStart.ToMilliseconds() + LoopLength.ToMilliseconds();
-                        if (Math.Abs(THESEMarkers[n].Position.ToMilliseconds() - thisMarkPosition) < .01) { ExactPlacement = true; }
+                        double loopEndMs = LoopStart.ToMilliseconds() + LoopLength.ToMilliseconds();
+                        if (Math.Abs(markers[n].Position.ToMilliseconds() - loopEndMs) < .01) { markerAtLoopEnd = true; }
                     }
-                    if (ExactPlacement)
+                    if (markerAtLoopEnd)
                     {
                         MCAMAreaMarker = new Marker(LoopStart + LoopLength + Timecode.FromFrames(1));
                     }
@@ -103,22 +103,22 @@ namespace Excalibur.MultiCam
 
             if (AltCams && !Abort && Vegas.Project.Markers.Count > 1)
             {
-                String FirstLabel = THESEMarkers[0].Label.ToUpper();
-                String SecondLabel = THESEMarkers[1].Label.ToUpper();
+                String FirstLabel = markers[0].Label.ToUpper();
+                String SecondLabel = markers[1].Label.ToUpper();
                 Int32 marksCount = Vegas.Project.Markers.Count;
                 for (int counterJ = 2; counterJ < marksCount; counterJ++)
                 {
-                    if (THESEMarkers[counterJ] == MCAMAreaMarker) { continue; }
+                    if (markers[counterJ] == MCAMAreaMarker) { continue; }
 
-                    if (Powerful == true)
+                    if (useFirstLabel == true)
                     {
-                        THESEMarkers[counterJ].Label = FirstLabel;
+                        markers[counterJ].Label = FirstLabel;
                     }
                     else
                     {
-                        THESEMarkers[counterJ].Label = SecondLabel;
+                        markers[counterJ].Label = SecondLabel;
                     }
-                    Powerful = !Powerful;
+                    useFirstLabel = !useFirstLabel;
                 }
             }
 
@@ -129,15 +129,15 @@ namespace Excalibur.MultiCam
 
                 for (Int32 counterJ = 0; counterJ <= Vegas.Project.Markers.Count - 1; counterJ++)
                 {
-                    if (THESEMarkers[counterJ].Label.Length == 0)
+                    if (markers[counterJ].Label.Length == 0)
                     {
-                        THESEMarkers[counterJ].Label = ">";
+                        markers[counterJ].Label = ">";
                     }
 
-                    string currMark = THESEMarkers[counterJ].Label.Substring(0, 1).ToUpper();
+                    string currMark = markers[counterJ].Label.Substring(0, 1).ToUpper();
                     if (currMark == currLabel)
                     {
-                        msg.Append(THESEMarkers[counterJ - 1].Position.ToString() + " and " + THESEMarkers[counterJ].Position.ToString() + "\n");
+                        msg.Append(markers[counterJ - 1].Position.ToString() + " and " + markers[counterJ].Position.ToString() + "\n");
                         Abort = true;
                     }
                     currLabel = currMark;
@@ -171,7 +171,7 @@ namespace Excalibur.MultiCam
 
                 editcounter = 0;
                 LastEventMarkLabel = null;
-                AMovieWasFound = false;
+                endMarkerFound = false;
                 PrevMarkLabel = null;
                 common.selectNamedVideoTracks(useOverLength);
 
@@ -193,7 +193,7 @@ namespace Excalibur.MultiCam
 
 
 
-                if (THESEMarkers.Count == 0 || THESEMarkers[0].Position > new Timecode("00:00:00:00"))
+                if (markers.Count == 0 || markers[0].Position > new Timecode("00:00:00:00"))
                 {
                     Marker FSM1 = new Marker(new Timecode("00:00:00:00")); // Marker Object   
                     Vegas.Project.Markers.Add(FSM1); // place marker in project
@@ -211,7 +211,7 @@ namespace Excalibur.MultiCam
                             Marker CopyLabelFrom = null;
                             for (Int32 counterJ = 0; counterJ < Vegas.Project.Markers.Count; counterJ++)
                             {
-                                Marker m1 = THESEMarkers[counterJ];
+                                Marker m1 = markers[counterJ];
                                 thisMarkPos = m1.Position;
                                 if (thisMarkPos <= evnt.Start)
                                 {
@@ -256,7 +256,7 @@ namespace Excalibur.MultiCam
                 //copy the section before each marker to the Master track
                 for (int counterJ = 0; counterJ < Vegas.Project.Markers.Count; counterJ++)
                 {
-                    thisMarkPos = THESEMarkers[counterJ].Position;
+                    thisMarkPos = markers[counterJ].Position;
                     GEvent = null;
 
                     if (EndPosition == null && BlackRefPosition != null)
@@ -266,29 +266,29 @@ namespace Excalibur.MultiCam
 
                     if (thisMarkPos.ToString() == BlackFramePosition.ToString())
                     {
-                        PrevMarkLabel = THESEMarkers[counterJ].Label;
+                        PrevMarkLabel = markers[counterJ].Label;
                         BlackRefPosition = thisMarkPos;
                         EndPosition = null;
                     }
 
-                    if (THESEMarkers[counterJ].Label.Length == 0)
+                    if (markers[counterJ].Label.Length == 0)
                     {
-                        THESEMarkers[counterJ].Label = ">";
+                        markers[counterJ].Label = ">";
                     }
 
                     if (thisMarkPos > BlackFramePosition)
                     {
-                        if (!AMovieWasFound)
+                        if (!endMarkerFound)
                         {
-                            if (!(THESEMarkers[counterJ].Label.Substring(0, 1).ToUpper() == ">"))
+                            if (!(markers[counterJ].Label.Substring(0, 1).ToUpper() == ">"))
                             {
                                 Vegas.Transport.CursorPosition = thisMarkPos;
 
-                                cURRLabel = THESEMarkers[counterJ].Label;
+                                currMarkLabel = markers[counterJ].Label;
 
-                                if (cURRLabel == "END")
+                                if (currMarkLabel == "END")
                                 {
-                                    AMovieWasFound = true;
+                                    endMarkerFound = true;
                                 }
 
                                 foreach (Track track in Vegas.Project.Tracks)
@@ -326,11 +326,11 @@ namespace Excalibur.MultiCam
                                     common.ProcessDissolve(LastEventMarkLabel, GEvent, useOverLength, doCuttingEdge, DefaultDissolveLength, DissPos, "B");
                                     common.ProcessTransition(LastEventMarkLabel, GEvent, t1, t2, t3, t4);
                                 }
-                                LastEventMarkLabel = cURRLabel;
+                                LastEventMarkLabel = currMarkLabel;
                                 BeginAtTimeRef = thisMarkPos;
                                 if (editcounter == 0)
                                 {
-                                    cMarkLabel = LastEventMarkLabel;
+                                    firstMarkLabel = LastEventMarkLabel;
                                 }
                                 editcounter++;
                             }
@@ -341,13 +341,13 @@ namespace Excalibur.MultiCam
 
                 //here's where we set the last section in the Master track
                 GEvent = null;
-                if (cURRLabel != null)
+                if (currMarkLabel != null)
                 {
                     foreach (Track track in Vegas.Project.Tracks)
                     {
                         if (track.Selected)
                         {
-                            if (track.Name.Substring(0, 1).ToUpper() == cURRLabel.Substring(0, 1).ToUpper())
+                            if (track.Name.Substring(0, 1).ToUpper() == currMarkLabel.Substring(0, 1).ToUpper())
                             {
                                 foreach (TrackEvent evt in track.Events)
                                 {
@@ -368,8 +368,8 @@ namespace Excalibur.MultiCam
                     len = GEvent.Length - thisMarkPos + GEvent.Start;
 
                     GEvent = common.DuplicateToMaster(GEvent, gotTrack, pos, len);
-                    common.ProcessDissolve(cURRLabel, GEvent, useOverLength, doCuttingEdge, DefaultDissolveLength, DissPos, "F");
-                    common.ProcessTransition(cURRLabel, GEvent, t1, t2, t3, t4);
+                    common.ProcessDissolve(currMarkLabel, GEvent, useOverLength, doCuttingEdge, DefaultDissolveLength, DissPos, "F");
+                    common.ProcessTransition(currMarkLabel, GEvent, t1, t2, t3, t4);
                 }
 
 
@@ -400,18 +400,18 @@ namespace Excalibur.MultiCam
                 {
                     GEvent = common.DuplicateToMaster(GEvent, gotTrack, BlackRefPosition, EndPosition);
                     GEvent.FadeOut.Length = new Timecode(0);
-                    if ((useOverLength) && ((cMarkLabel.Length > 1)) && ((!(cMarkLabel.ToUpper().Substring(1, 1) == "D"))) && ((!(cMarkLabel.ToUpper().Substring(1, 1) == "C"))) && ((!(cMarkLabel.ToUpper().Substring(1, 1) == "A"))) && ((!(cMarkLabel.ToUpper().Substring(1, 1) == "B"))))
+                    if ((useOverLength) && ((firstMarkLabel.Length > 1)) && ((!(firstMarkLabel.ToUpper().Substring(1, 1) == "D"))) && ((!(firstMarkLabel.ToUpper().Substring(1, 1) == "C"))) && ((!(firstMarkLabel.ToUpper().Substring(1, 1) == "A"))) && ((!(firstMarkLabel.ToUpper().Substring(1, 1) == "B"))))
                     {
                         switch (DissPos)
                         {
                             case 0:
-                                cMarkLabel = cMarkLabel.Substring(0, 1) + "D" + cMarkLabel.Substring(1);
+                                firstMarkLabel = firstMarkLabel.Substring(0, 1) + "D" + firstMarkLabel.Substring(1);
                                 break;
                             case 1:
-                                cMarkLabel = cMarkLabel.Substring(0, 1) + "B" + cMarkLabel.Substring(1);
+                                firstMarkLabel = firstMarkLabel.Substring(0, 1) + "B" + firstMarkLabel.Substring(1);
                                 break;
                             case 2:
-                                cMarkLabel = cMarkLabel.Substring(0, 1) + "A" + cMarkLabel.Substring(1);
+                                firstMarkLabel = firstMarkLabel.Substring(0, 1) + "A" + firstMarkLabel.Substring(1);
                                 break;
                         }
                     }
@@ -419,52 +419,52 @@ namespace Excalibur.MultiCam
 
                     if (doCuttingEdge)
                     {
-                        if (cMarkLabel.Length > 1)
+                        if (firstMarkLabel.Length > 1)
                         {
                             switch (DissPos)
                             {
                                 case 0:
-                                    cMarkLabel = cMarkLabel.Substring(0, 1) + "D" + cMarkLabel.Substring(1);
+                                    firstMarkLabel = firstMarkLabel.Substring(0, 1) + "D" + firstMarkLabel.Substring(1);
                                     break;
                                 case 1:
-                                    cMarkLabel = cMarkLabel.Substring(0, 1) + "B" + cMarkLabel.Substring(1);
+                                    firstMarkLabel = firstMarkLabel.Substring(0, 1) + "B" + firstMarkLabel.Substring(1);
                                     break;
                                 case 2:
-                                    cMarkLabel = cMarkLabel.Substring(0, 1) + "A" + cMarkLabel.Substring(1);
+                                    firstMarkLabel = firstMarkLabel.Substring(0, 1) + "A" + firstMarkLabel.Substring(1);
                                     break;
                             }
                         }
                         else
                         {
 
-                            cMarkLabel = cMarkLabel.Substring(0, 1) + "C";
+                            firstMarkLabel = firstMarkLabel.Substring(0, 1) + "C";
 
                         }
                     }
 
 
-                    if (cMarkLabel.Length > 1)
+                    if (firstMarkLabel.Length > 1)
                     {
-                        if ((cMarkLabel.ToUpper().Substring(1, 1) == "D") || (cMarkLabel.ToUpper().Substring(1, 1) == "A"))
+                        if ((firstMarkLabel.ToUpper().Substring(1, 1) == "D") || (firstMarkLabel.ToUpper().Substring(1, 1) == "A"))
                         {
                             double addlEventStart = GEvent.Start.ToMilliseconds();
-                            double addlEventEnd = GEvent.Length.ToMilliseconds();
-                            double adlPos = 0;
-                            adlPos = (DefaultDissolveLength.ToMilliseconds());
-                            if ((cMarkLabel.Length > 2) && (!cMarkLabel.Substring(2).Equals("")))
+                            double addlEventLength = GEvent.Length.ToMilliseconds();
+                            double halfDissolveMs = 0;
+                            halfDissolveMs = (DefaultDissolveLength.ToMilliseconds());
+                            if ((firstMarkLabel.Length > 2) && (!firstMarkLabel.Substring(2).Equals("")))
                             {
-                                adlPos = ((new Timecode(cMarkLabel.Substring(2)).ToMilliseconds()) / 2);
-                                Timecode adl = new Timecode(adlPos);
+                                halfDissolveMs = ((new Timecode(firstMarkLabel.Substring(2)).ToMilliseconds()) / 2);
+                                Timecode adl = new Timecode(halfDissolveMs);
                             }
                             addlEventStart = GEvent.Start.ToMilliseconds();
-                            addlEventEnd = GEvent.Length.ToMilliseconds();
-                            addlEventEnd = addlEventEnd + adlPos;
-                            if (cMarkLabel.ToUpper().Substring(1, 1) == "A")
+                            addlEventLength = GEvent.Length.ToMilliseconds();
+                            addlEventLength = addlEventLength + halfDissolveMs;
+                            if (firstMarkLabel.ToUpper().Substring(1, 1) == "A")
                             {
-                                addlEventEnd = addlEventEnd + adlPos;
+                                addlEventLength = addlEventLength + halfDissolveMs;
 
                             }
-                            GEvent.AdjustStartLength(new Timecode(addlEventStart), new Timecode(addlEventEnd), true);
+                            GEvent.AdjustStartLength(new Timecode(addlEventStart), new Timecode(addlEventLength), true);
                         }
                     }
                 }
@@ -572,11 +572,11 @@ namespace Excalibur.MultiCam
             // Find SYNC sequence offset marker FIRST (Sync might not be first marker)
             Timecode mainSWM = Zero;
             Timecode SyncMarkLocatn = Zero;
-            MarkerList te = Vegas.Project.Markers;
+            MarkerList markers = Vegas.Project.Markers;
 
             for (Int32 i = Vegas.Project.Markers.Count - 1; i >= 0; i--)
             {
-                Marker m1 = te[i];
+                Marker m1 = markers[i];
                 string mLabel = m1.Label;
                 if (mLabel.Length < 2 || mLabel == null) { mLabel = "  "; }
                 if (mLabel.ToUpper() == "SYNC")
@@ -595,11 +595,11 @@ namespace Excalibur.MultiCam
                 }
             }
 
-            CommandMarkerList cma = Vegas.Project.CommandMarkers;
+            CommandMarkerList commandMarkers = Vegas.Project.CommandMarkers;
             Timecode CM1loc = Zero;
             for (Int32 i = Vegas.Project.CommandMarkers.Count - 1; i >= 0; i--)
             {
-                Marker cm1 = cma[i];
+                Marker cm1 = commandMarkers[i];
                 if (CM1loc == Zero)
                 {
                     CM1loc = cm1.Position;
@@ -610,7 +610,7 @@ namespace Excalibur.MultiCam
 
             for (Int32 i = Vegas.Project.Markers.Count - 1; i >= 0; i--)
             {
-                Marker m1 = te[i];
+                Marker m1 = markers[i];
                 if (m1.Label.Length > 1 && m1.Label.ToUpper().Substring(1, 1) == "S")
                 {
                     Timecode m1Loc = m1.Position;
@@ -697,24 +697,23 @@ namespace Excalibur.MultiCam
             if (AutoPIP)
             {
                 common.selectNamedVideoTracks(true);
-                Track MT2 = common.FindTrack("MasterTally2");
-                if (MT2 == null)
+                Track tallyTrack = common.FindTrack("MasterTally2");
+                if (tallyTrack == null)
                 {
-                    MT2 = new VideoTrack((999), "MasterTally2");
-                    Vegas.Project.Tracks.Add(MT2);
-                    MT2.Selected = false;
+                    tallyTrack = new VideoTrack((999), "MasterTally2");
+                    Vegas.Project.Tracks.Add(tallyTrack);
+                    tallyTrack.Selected = false;
                 }
 
                 Vegas.UpdateUI();
                 // passed: map size, placement, vital
-                Excalibur.PipTwirl.PipTwirl pippin = new Excalibur.PipTwirl.PipTwirl(Vegas);
-                pippin.MakeWall(pipmap, pipmap, false, 0, true, false, true, ScriptFile, TColor, false, true);
+                new Excalibur.PipTwirl.PipTwirl(Vegas).MakeWall(pipmap, pipmap, false, 0, true, false, true, ScriptFile, TColor, false, true);
 
-                MT2 = common.FindTrack("MasterTally");
-                if (null == MT2)
+                tallyTrack = common.FindTrack("MasterTally");
+                if (null == tallyTrack)
                 {
-                    MT2 = new VideoTrack(0, "MasterTally");
-                    Vegas.Project.Tracks.Add(MT2);
+                    tallyTrack = new VideoTrack(0, "MasterTally");
+                    Vegas.Project.Tracks.Add(tallyTrack);
                 }
             }
 
@@ -729,31 +728,31 @@ namespace Excalibur.MultiCam
                     Vegas.Project.Tracks.Add(MO);
                 }
 
-                Media noisemed = null;
+                Media overlayMedia = null;
                 if (AutoPIPSize == 4)
                 {
-                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "4.png"));
+                    overlayMedia = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "4.png"));
                 }
                 if (AutoPIPSize == 9)
                 {
                     if (ISA)
                     {
-                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "9b.png"));
+                        overlayMedia = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "9b.png"));
                     }
                     else
                     {
-                        noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "9.png"));
+                        overlayMedia = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "9.png"));
                     }
                 }
                 if (AutoPIPSize == 16)
                 {
-                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "16.png"));
+                    overlayMedia = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "16.png"));
                 }
                 if (AutoPIPSize == 25)
                 {
-                    noisemed = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "25.png"));
+                    overlayMedia = new Media(Path.Combine(Path.GetDirectoryName(ScriptFile), "Excalibur" + Path.DirectorySeparatorChar + "25.png"));
                 }
-                MediaStream TemporaryOverlayMS = noisemed.Streams[0];
+                MediaStream TemporaryOverlayMS = overlayMedia.Streams[0];
 
                 VideoEvent newEvent2 = new VideoEvent(new Timecode(0), Vegas.Project.Length);
                 MO.Events.Add(newEvent2);
@@ -765,9 +764,9 @@ namespace Excalibur.MultiCam
 
             if (ClearMarkers)
             {
-                for (Int32 x5 = Vegas.Project.Markers.Count - 1; x5 >= 0; x5--)
+                for (Int32 i = Vegas.Project.Markers.Count - 1; i >= 0; i--)
                 {
-                    Marker m1 = te[x5];
+                    Marker m1 = markers[i];
                     string currLabel = m1.Label;
                     if (currLabel.Length < 2 || currLabel == null) { currLabel = "  "; }
                     if (currLabel.ToUpper().Substring(1, 1) == "S" || currLabel.ToUpper() == "SYNC")
@@ -829,12 +828,12 @@ namespace Excalibur.MultiCam
                     CameraName = NamesMultic[i];
                 }
 
-                Media mockumentary = new Media(filename);
+                Media fileMedia = new Media(filename);
                 fileAudioEvt = null;
                 fileVideoEvt = null;
 
-                MediaStream audioStream = mockumentary.Streams.GetItemByMediaType(MediaType.Audio, 0);
-                MediaStream videoStream = mockumentary.Streams.GetItemByMediaType(MediaType.Video, 0);
+                MediaStream audioStream = fileMedia.Streams.GetItemByMediaType(MediaType.Audio, 0);
+                MediaStream videoStream = fileMedia.Streams.GetItemByMediaType(MediaType.Video, 0);
 
                 if (CamNames)
                 {
@@ -994,9 +993,7 @@ namespace Excalibur.MultiCam
                 TrackEvent evt = MTtrack.Events[i];
                 if ((evt.Start <= currMark) && ((evt.Start + evt.Length) >= currMark))
                 {
-                    Timecode evtStart = new Timecode(evt.Start.ToMilliseconds());
-                    Timecode refCM = currMark - evtStart;
-                    evt.Split(refCM);
+                    evt.Split(currMark - new Timecode(evt.Start.ToMilliseconds()));
                     break;
                 }
             }
@@ -1071,9 +1068,7 @@ namespace Excalibur.MultiCam
                 TrackEvent evt = MTtrack.Events[i];
                 if ((evt.Start < currMark) && ((evt.Start + evt.Length) > currMark))
                 {
-                    Timecode evtStart = new Timecode(evt.Start.ToMilliseconds());
-                    Timecode refCM = currMark - evtStart;
-                    evt.Split(refCM);
+                    evt.Split(currMark - new Timecode(evt.Start.ToMilliseconds()));
                     break;
                 }
             }
@@ -1104,8 +1099,7 @@ namespace Excalibur.MultiCam
 
         public void TallyReset(String TColor, String ScriptFile, String DefDisLenText, Int32 DissPos)
         {
-            Common common = new Common(Vegas);
-            Track MT2track = common.FindTrack("MasterTally2");
+            Track MT2track = new Common(Vegas).FindTrack("MasterTally2");
             if (MT2track == null)
             {
                 MessageBox.Show("Sync has not yet been run so there is nothing to reset.");
@@ -1120,10 +1114,10 @@ namespace Excalibur.MultiCam
 
             if (!File.Exists(TFile)) { MessageBox.Show("Unable to locate the tally file"); return; }
 
-            MediaStream TemporaryOverlayMS = (new Media(TFile)).Streams[0];
+            MediaStream tallyStream = (new Media(TFile)).Streams[0];
             foreach (VideoEvent videoEvent in MT2track.Events)
             {
-                Take newTake = new Take(TemporaryOverlayMS);
+                Take newTake = new Take(tallyStream);
                 Take oldTake = videoEvent.Takes[0];
                 videoEvent.Takes.Add(newTake);
                 videoEvent.Takes.Remove(oldTake);
@@ -1146,7 +1140,6 @@ namespace Excalibur.MultiCam
             common.selectNamedVideoTracks(true);
 
             Timecode thisMarkerTimecode = currMark;
-            string currMText = Camera;
             Int32 markerCount = SharedVars.Vegas.Project.Markers.Count;
             MarkerList mrkrs = SharedVars.Vegas.Project.Markers;
             Marker MarkInUse = null;
@@ -1179,7 +1172,7 @@ namespace Excalibur.MultiCam
             {
                 if (markerCount > cCam)
                 {
-                    multicam.SetTalley(thisMarkerTimecode, currMText, DefaultDissolveLength, DissPos);
+                    multicam.SetTalley(thisMarkerTimecode, Camera, DefaultDissolveLength, DissPos);
                 }
                 else
                 {
@@ -1233,10 +1226,10 @@ namespace Excalibur.MultiCam
 
 
             string JSName = "Cam" + LabelRefinement + ".js";
-            string ConN = JSName + ".config";
+            string configName = JSName + ".config";
             string CamCollection = Path.Combine(Path.GetDirectoryName(ScriptFile), "Cams");
             JSName = Path.Combine(CamCollection, JSName);
-            string ConN2 = Path.Combine(CamCollection, ConN);
+            string configPath = Path.Combine(CamCollection, configName);
 
             System.IO.FileStream newFile = new System.IO.FileStream(JSName, System.IO.FileMode.OpenOrCreate);
             System.IO.StreamWriter myStream = new System.IO.StreamWriter(newFile);
@@ -1259,7 +1252,7 @@ namespace Excalibur.MultiCam
 
 
 
-            System.IO.FileStream newFile2 = new System.IO.FileStream(ConN2, System.IO.FileMode.OpenOrCreate);
+            System.IO.FileStream newFile2 = new System.IO.FileStream(configPath, System.IO.FileMode.OpenOrCreate);
             System.IO.StreamWriter myStream2 = new System.IO.StreamWriter(newFile2);
 
             myStream2.WriteLine("<?xml version=\"1.0\"?>");

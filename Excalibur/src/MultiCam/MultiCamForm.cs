@@ -919,8 +919,7 @@ namespace Excalibur.MultiCam
             {
                 mc.SyncWizard(chkAutoPIP.Checked, numAngles, chkSAutoSel.Checked, true, chkAddOverlay.Checked, SharedVars.ScriptFile, tColor, chkVolEnv.Checked, true, chkSRenderPIP.Checked, FullVRenderer[cmbSRenderType.SelectedIndex], FullVTemplate[cmbSRenderType.SelectedIndex]);
             }
-            Common sCommon = new Common(SharedVars.Vegas);
-            sCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
         
         private void btnTalleyWiz_Click(object sender, System.EventArgs e)
@@ -933,8 +932,7 @@ namespace Excalibur.MultiCam
                 mc.TalleyWizard(this.DefaultDissolveBox.Text, cmbDissPos.SelectedIndex);
                 SharedVars.Vegas.Project.Ruler.StartTime = tmpStart;
             }
-            Common sCommon = new Common(SharedVars.Vegas);
-            sCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
         
         private void btnMultiCam_Click(object sender, System.EventArgs e)
@@ -947,8 +945,7 @@ namespace Excalibur.MultiCam
                 mc.MCam(this.DefaultDissolveBox.Text, chkMCSelArea.Checked, chkStartPos.Checked, chkAltCams.Checked, t1box.Text, t2box.Text, t3box.Text, t4box.Text, chkRemMark.Checked, false, chkMTTakes.Checked, chkConsec.Checked, chkLMark.Checked, chkClearMaster.Checked, cmbDissPos.SelectedIndex, chkRemTracks.Checked, chkShowCount.Checked);
                 SharedVars.Vegas.Project.Ruler.StartTime = tmpStart;
             }
-            Common sCommon = new Common(SharedVars.Vegas);
-            sCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
         
         private void btnAdd_Click(object sender, System.EventArgs e)
@@ -985,8 +982,7 @@ namespace Excalibur.MultiCam
             {
                 mc.SetTracks(lstCams.SelectedItems, chkCamName.Checked);
             }
-            Common sCommon = new Common(SharedVars.Vegas);
-            sCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
         
         private void PIPBox_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -1004,8 +1000,7 @@ namespace Excalibur.MultiCam
                 mc.TallyReset(Tcolor, SharedVars.ScriptFile, DefaultDissolveBox.Text, cmbDissPos.SelectedIndex);
                 SharedVars.Vegas.Project.Ruler.StartTime = tmpStart;
             }
-            Common sCommon = new Common(SharedVars.Vegas);
-            sCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
         
         private void MultiCamForm_TabIndexChanged(object sender, System.EventArgs e)
@@ -1031,8 +1026,7 @@ namespace Excalibur.MultiCam
                     {
                         cm.SetCamTalley(cCamera, this.DefaultDissolveBox.Text, this.cmbDissPos.SelectedIndex, this.txtTallyCam.Text);
                     }
-                    Common cmCommon = new Common(SharedVars.Vegas);
-                    cmCommon.FocusToVegas();
+                    new Common(SharedVars.Vegas).FocusToVegas();
                 }
                 if ((this.Tag.ToString().ToUpper() == "MC-MULTI-CAM"))
                 {
