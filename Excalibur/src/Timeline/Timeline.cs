@@ -28,19 +28,19 @@ namespace Excalibur.Timeline
                         E.Selected = false;
                     }
 
-                    Boolean TO = false;
+                    Boolean DoTrack = false;
                     if (STR)
                         {
                             if (CurTrack.Selected == true)
                             {
-                                TO = true;
+                                DoTrack = true;
                             }
                         }
                     else
                         {
-                            TO = true;
+                            DoTrack = true;
                         }
-                    if (TO == true)
+                    if (DoTrack == true)
                     {
                         if (SPC)
                         {
@@ -157,7 +157,7 @@ namespace Excalibur.Timeline
                           OrgTrack = SaveTrack;
                       }
 
-                      //Split at all Regions, Markers and MegaMarkers.
+                      //Split at all Regions, Markers and Command Markers.
                       Timecode StartPos = Vegas.Transport.LoopRegionStart;
                       Timecode EndPos = Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength;
 
@@ -174,9 +174,7 @@ namespace Excalibur.Timeline
                                   {
                                       if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
-                                          Timecode TempTime1 = new Timecode(ETrackEvent.Start.ToMilliseconds());
-                                          Timecode TempTime = SplitPos - TempTime1;
-                                          ETrackEvent.Split(TempTime);
+                                          ETrackEvent.Split(SplitPos - new Timecode(ETrackEvent.Start.ToMilliseconds()));
                                       }
                                   }
                               }
@@ -192,9 +190,7 @@ namespace Excalibur.Timeline
                                   {
                                       if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
-                                          Timecode TempTime1 = new Timecode(ETrackEvent.Start.ToMilliseconds());
-                                          Timecode TempTime = SplitPos - TempTime1;
-                                          ETrackEvent.Split(TempTime);
+                                          ETrackEvent.Split(SplitPos - new Timecode(ETrackEvent.Start.ToMilliseconds()));
                                       }
                                   }
                               }
@@ -212,9 +208,7 @@ namespace Excalibur.Timeline
                                   {
                                       if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
-                                          Timecode TempTime1 = new Timecode(ETrackEvent.Start.ToMilliseconds());
-                                          Timecode TempTime = SplitPos - TempTime1;
-                                          ETrackEvent.Split(TempTime);
+                                          ETrackEvent.Split(SplitPos - new Timecode(ETrackEvent.Start.ToMilliseconds()));
                                       }
                                   }
                               }
@@ -223,8 +217,7 @@ namespace Excalibur.Timeline
                           for (int x = 0; x < Vegas.Project.Regions.Count; x++)
                           {
                               Region TempRegion = sRegions[x];
-                              Timecode TempStart = TempRegion.Position;
-                              Timecode SplitPos = TempStart + TempRegion.Length;
+                              Timecode SplitPos = TempRegion.Position + TempRegion.Length;
 
                               if (!EGCSelArea || ((SplitPos >= StartPos) & (SplitPos <= EndPos)))
                               {
@@ -232,9 +225,7 @@ namespace Excalibur.Timeline
                                   {
                                       if ((ETrackEvent.Start < SplitPos) & ((ETrackEvent.Start + ETrackEvent.Length) > SplitPos))
                                       {
-                                          Timecode TempTime1 = new Timecode(ETrackEvent.Start.ToMilliseconds());
-                                          Timecode TempTime = SplitPos - TempTime1;
-                                          ETrackEvent.Split(TempTime);
+                                          ETrackEvent.Split(SplitPos - new Timecode(ETrackEvent.Start.ToMilliseconds()));
                                       }
                                   }
                               }
@@ -254,7 +245,7 @@ namespace Excalibur.Timeline
                       }
                       Vegas.Project.Tracks.Add(EGCTrack);
 
-                      //Move all Events that start on Regions, Markers and MegaMarkers.
+                      //Move all Events that start on Regions, Markers and Command Markers.
                       if (EGCMC)
                       {
 
@@ -391,7 +382,7 @@ namespace Excalibur.Timeline
         {
 
             Timecode StartPos = Vegas.Transport.LoopRegionStart;
-            Timecode EndPos = Vegas.Transport.LoopRegionLength;
+            Timecode SelLength = Vegas.Transport.LoopRegionLength;
             CommandMarkerList sCMarkers = Vegas.Project.CommandMarkers;
             MarkerList sMarkers = Vegas.Project.Markers;
             RegionList sRegions = Vegas.Project.Regions;
@@ -402,11 +393,11 @@ namespace Excalibur.Timeline
                 for (int x = Vegas.Project.Markers.Count - 1; x >= 0; x--)
                 {
                     Marker m = sMarkers[x];
-                    Timecode SplitPos = m.Position;
+                    Timecode MarkPos = m.Position;
 
                     if (dmSEL)
                     {
-                        if (SplitPos >= StartPos & SplitPos <= StartPos + EndPos)
+                        if (MarkPos >= StartPos & MarkPos <= StartPos + SelLength)
                         {
                             Vegas.Project.Markers.Remove(m);
                         }
@@ -415,11 +406,11 @@ namespace Excalibur.Timeline
                     else
                     {
 
-                        if (dmAAC & SplitPos >= Vegas.Transport.CursorPosition)
+                        if (dmAAC & MarkPos >= Vegas.Transport.CursorPosition)
                         {
                             Vegas.Project.Markers.Remove(m);
                         }
-                        if (dmABC & SplitPos <= Vegas.Transport.CursorPosition)
+                        if (dmABC & MarkPos <= Vegas.Transport.CursorPosition)
                         {
                             Vegas.Project.Markers.Remove(m);
                         }
@@ -433,21 +424,21 @@ namespace Excalibur.Timeline
                 for (int x = Vegas.Project.CommandMarkers.Count - 1; x >= 0; x--)
                 {
                     Marker m = sCMarkers[x];
-                    Timecode SplitPos = m.Position;
+                    Timecode MarkPos = m.Position;
                     if (dmSEL)
                     {
-                        if (SplitPos >= StartPos & SplitPos <= StartPos + EndPos)
+                        if (MarkPos >= StartPos & MarkPos <= StartPos + SelLength)
                         {
                             Vegas.Project.CommandMarkers.Remove(m);
                         }
                     }
                     else
                     {
-                        if (dmAAC & SplitPos >= Vegas.Transport.CursorPosition)
+                        if (dmAAC & MarkPos >= Vegas.Transport.CursorPosition)
                         {
                             Vegas.Project.CommandMarkers.Remove(m);
                         }
-                        if (dmABC & SplitPos <= Vegas.Transport.CursorPosition)
+                        if (dmABC & MarkPos <= Vegas.Transport.CursorPosition)
                         {
                             Vegas.Project.CommandMarkers.Remove(m);
                         }
@@ -459,21 +450,21 @@ namespace Excalibur.Timeline
                 for (int x = Vegas.Project.Regions.Count - 1; x >= 0; x--)
                 {
                     Marker m = sRegions[x];
-                    Timecode SplitPos = m.Position;
+                    Timecode MarkPos = m.Position;
                     if (dmSEL)
                     {
-                        if (SplitPos >= StartPos & SplitPos <= StartPos + EndPos)
+                        if (MarkPos >= StartPos & MarkPos <= StartPos + SelLength)
                         {
                             Vegas.Project.Regions.Remove(m);
                         }
                     }
                     else
                     {
-                        if (dmAAC & SplitPos >= Vegas.Transport.CursorPosition)
+                        if (dmAAC & MarkPos >= Vegas.Transport.CursorPosition)
                         {
                             Vegas.Project.Regions.Remove(m);
                         }
-                        if (dmABC & SplitPos <= Vegas.Transport.CursorPosition)
+                        if (dmABC & MarkPos <= Vegas.Transport.CursorPosition)
                         {
                             Vegas.Project.Regions.Remove(m);
                         }
@@ -485,21 +476,21 @@ namespace Excalibur.Timeline
                 for (int x = Vegas.Project.CDTracks.Count - 1; x >= 0; x--)
                 {
                     Marker m = sCDTracks[x];
-                    Timecode SplitPos = m.Position;
+                    Timecode MarkPos = m.Position;
                     if (dmSEL)
                     {
-                        if (SplitPos >= StartPos & SplitPos <= StartPos + EndPos)
+                        if (MarkPos >= StartPos & MarkPos <= StartPos + SelLength)
                         {
                             Vegas.Project.CDTracks.Remove(m);
                         }
                     }
                     else
                     {
-                        if (dmAAC & SplitPos >= Vegas.Transport.CursorPosition)
+                        if (dmAAC & MarkPos >= Vegas.Transport.CursorPosition)
                         {
                             Vegas.Project.CDTracks.Remove(m);
                         }
-                        if (dmABC & SplitPos <= Vegas.Transport.CursorPosition)
+                        if (dmABC & MarkPos <= Vegas.Transport.CursorPosition)
                         {
                             Vegas.Project.CDTracks.Remove(m);
                         }
@@ -509,7 +500,7 @@ namespace Excalibur.Timeline
         }
 
         public void MarkerWizard(Boolean MarkEvents, Boolean MarkRenum, String MarkInt, Boolean MarkCursor, Boolean doRegion,
-            Boolean useTake, Boolean doSplit, Boolean SelArea, Boolean doCD, Boolean doFill, String FillQty, Boolean chkComment)
+            Boolean useTake, Boolean doSplit, Boolean SelArea, Boolean doCD, Boolean doFill, String FillQty, Boolean useComment)
         {
             Excalibur.Common gCommon = new Excalibur.Common(Vegas);
             Marker MyMarker = null;
@@ -539,7 +530,7 @@ namespace Excalibur.Timeline
                                     {
                                         String EventName = "";
                                         if (useTake) { EventName = E.ActiveTake.Name; }
-                                        if (chkComment) { EventName = E.ActiveTake.Media.Comment; }
+                                        if (useComment) { EventName = E.ActiveTake.Media.Comment; }
                                         if (doRegion)
                                         {
                                             MyRegion = new Region(E.Start, E.Length, EventName);
@@ -641,8 +632,7 @@ namespace Excalibur.Timeline
                                 {
                                     if (E.Start < MarkPos && E.Start + E.Length > MarkPos)
                                     {
-                                        Timecode TmpPos = MarkPos - E.Start;
-                                        E.Split(TmpPos);
+                                        E.Split(MarkPos - E.Start);
                                     }
                                 }
                             }
@@ -656,9 +646,9 @@ namespace Excalibur.Timeline
         public void GapWizard(Boolean degap, Boolean DoDissolve, Boolean MaintainOverlaps, Timecode GWDefaultDissolve, Boolean GapSel, Boolean IgnoreCommand)
         {
             Timecode UseDiss = GWDefaultDissolve;
-            Timecode DissolveLen = new Timecode("00:00:00:00");
-            Timecode BasePos = DissolveLen;
-            Timecode SplitAt = null;
+            Timecode StartBasePos = new Timecode("00:00:00:00");
+            Timecode BasePos = StartBasePos;
+            Timecode ShiftBy = null;
             Take T = null;
             Timecode OffsetStart = null;
             TrackEvent TE1 = null;
@@ -677,7 +667,7 @@ namespace Excalibur.Timeline
                 for (int x = (Vegas.Project.CommandMarkers.Count - 1); x >= 0; x--)
                 {
                     BasePos = sCMarkers[x].Position;
-                    DissolveLen = BasePos;
+                    StartBasePos = BasePos;
                     GWFirstevent = true;
                 }
             }
@@ -689,7 +679,7 @@ namespace Excalibur.Timeline
 
                 
 
-                BasePos = DissolveLen;
+                BasePos = StartBasePos;
                 LastEvent = BasePos;
                 GWFirstevent = GWFirsteventStart;
                
@@ -723,20 +713,20 @@ namespace Excalibur.Timeline
                                     {
                                         if (DoDissolve)
                                         {
-                                            SplitAt = RippleEvent.Start - (LastEvent - UseDiss);  //Event start to long on event - Transition.
+                                            ShiftBy = RippleEvent.Start - (LastEvent - UseDiss);  //Event start to long on event - Transition.
 
                                             //Check if new start does not go beyond "basepos"
-                                            if (RippleEvent.Start - SplitAt < BasePos)
+                                            if (RippleEvent.Start - ShiftBy < BasePos)
                                             {
-                                                SplitAt = RippleEvent.Start - BasePos;
+                                                ShiftBy = RippleEvent.Start - BasePos;
                                             }
                                         }
                                         else
                                         {
-                                            SplitAt = RippleEvent.Start - LastEvent;
+                                            ShiftBy = RippleEvent.Start - LastEvent;
                                         }
 
-                                        RippleEvent.Start = RippleEvent.Start - SplitAt;
+                                        RippleEvent.Start = RippleEvent.Start - ShiftBy;
                                         T.Offset = OffsetStart;
 
 
@@ -750,7 +740,7 @@ namespace Excalibur.Timeline
                                                 {  //Don't mess with currently editing event)
                                                     T = TE2.ActiveTake;
                                                     OffsetStart = T.Offset;
-                                                    TE2.Start = TE2.Start - SplitAt;
+                                                    TE2.Start = TE2.Start - ShiftBy;
                                                     T.Offset = OffsetStart;
                                                 }
                                             }
@@ -768,10 +758,10 @@ namespace Excalibur.Timeline
                         else
                         {
                             //Using new ArrayList to loop, requires a bit more memory!!! but problems with old code!
-                            System.Collections.ArrayList L = new System.Collections.ArrayList(Montage.Events);
+                            System.Collections.ArrayList EventList = new System.Collections.ArrayList(Montage.Events);
 
                             TE2 = null;
-                            foreach (TrackEvent RippleEvent in L)
+                            foreach (TrackEvent RippleEvent in EventList)
                             {
                                 if (GapSel == false || RippleEvent.Selected)
                                 {
@@ -782,21 +772,21 @@ namespace Excalibur.Timeline
                                     }
                                     if (DoDissolve)
                                     {
-                                        SplitAt = RippleEvent.Start - (LastEvent - UseDiss);  //Event start to long on event - Transition.
+                                        ShiftBy = RippleEvent.Start - (LastEvent - UseDiss);  //Event start to long on event - Transition.
 
                                         //Check if new start does not go beyond "basepos"
-                                        if (RippleEvent.Start - SplitAt < BasePos)
+                                        if (RippleEvent.Start - ShiftBy < BasePos)
                                         {
-                                            SplitAt = RippleEvent.Start - BasePos;
+                                            ShiftBy = RippleEvent.Start - BasePos;
                                         }
                                     }
                                     else
                                     {
-                                        SplitAt = RippleEvent.Start - LastEvent;
+                                        ShiftBy = RippleEvent.Start - LastEvent;
                                     }
 
                                     TE2 = Montage.Events[RippleEvent.Index];
-                                    TE2.Start = RippleEvent.Start - SplitAt;
+                                    TE2.Start = RippleEvent.Start - ShiftBy;
                                         
                                     T = TE2.ActiveTake;
                                     OffsetStart = T.Offset;
@@ -828,7 +818,7 @@ namespace Excalibur.Timeline
 
                                 TrackEvent TE = Montage.Events[x + 1];
 
-                                SplitAt = EventOffset - TE.Start;
+                                ShiftBy = EventOffset - TE.Start;
                                 if (EventOffset > TE.Start)
                                 {
                                     for (int y = Montage.Events.Count - 1; y > x; y--)
@@ -837,7 +827,7 @@ namespace Excalibur.Timeline
                                         TE = Montage.Events[y];
                                         T = TE.ActiveTake;
                                         OffsetStart = T.Offset;
-                                        TE.Start = TE.Start + SplitAt;
+                                        TE.Start = TE.Start + ShiftBy;
                                         T.Offset = OffsetStart;
                                     }
 
@@ -850,7 +840,7 @@ namespace Excalibur.Timeline
                                         TE = Montage.Events[y];
                                         T = TE.ActiveTake;
                                         OffsetStart = T.Offset;
-                                        TE.Start = TE.Start + SplitAt;
+                                        TE.Start = TE.Start + ShiftBy;
                                         T.Offset = OffsetStart;
                                     }
 
@@ -939,11 +929,11 @@ namespace Excalibur.Timeline
 
                         foreach (Envelope env in CurTrack.Envelopes)
                         {
-                            double CompOrgVal = env.ValueAt(Vegas.Transport.LoopRegionStart);
-                            gCommon.SetPoint(env, Vegas.Transport.LoopRegionStart, CompOrgVal);
-                            gCommon.SetPoint(env, Vegas.Transport.LoopRegionStart + tFP, CompOrgVal);
-                            gCommon.SetPoint(env, Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength - tFP, CompOrgVal);
-                            gCommon.SetPoint(env, Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength, CompOrgVal);
+                            double EnvOrgVal = env.ValueAt(Vegas.Transport.LoopRegionStart);
+                            gCommon.SetPoint(env, Vegas.Transport.LoopRegionStart, EnvOrgVal);
+                            gCommon.SetPoint(env, Vegas.Transport.LoopRegionStart + tFP, EnvOrgVal);
+                            gCommon.SetPoint(env, Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength - tFP, EnvOrgVal);
+                            gCommon.SetPoint(env, Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength, EnvOrgVal);
                         }
                     }
 
@@ -960,29 +950,29 @@ namespace Excalibur.Timeline
             {
                 case 0:  //From Marker
                 
-                    int TotCount1 = SharedVars.Vegas.Project.Markers.Count;
-                    MarkerList sMarkers1 = SharedVars.Vegas.Project.Markers;
-                    for (int x = 0; x < TotCount1; x++)
+                    int MarkerCount = SharedVars.Vegas.Project.Markers.Count;
+                    MarkerList sMarkers = SharedVars.Vegas.Project.Markers;
+                    for (int x = 0; x < MarkerCount; x++)
                     {
-                        Timecode StartPos = sMarkers1[x].Position;
-                        Timecode EndPos = SharedVars.Vegas.Project.Length - StartPos;
-                        if (x < TotCount1 - 1)
+                        Timecode StartPos = sMarkers[x].Position;
+                        Timecode MarkLen = SharedVars.Vegas.Project.Length - StartPos;
+                        if (x < MarkerCount - 1)
                         {
-                            EndPos = sMarkers1[x + 1].Position - StartPos;
+                            MarkLen = sMarkers[x + 1].Position - StartPos;
                         }
 
                         String MarkText = "";
-                        if (copyText) { MarkText = sMarkers1[x].Label; }
-                        gCommon.AddMarker(ConvTo, StartPos, EndPos, MarkText);
+                        if (copyText) { MarkText = sMarkers[x].Label; }
+                        gCommon.AddMarker(ConvTo, StartPos, MarkLen, MarkText);
 
                     }
 
 
                     if (DelOldMarkers)
                     {
-                        for (int x = TotCount1 - 1; x >= 0; x--)
+                        for (int x = MarkerCount - 1; x >= 0; x--)
                         {
-                            SharedVars.Vegas.Project.Markers.Remove(sMarkers1[x]);
+                            SharedVars.Vegas.Project.Markers.Remove(sMarkers[x]);
 
                         }
                     }
@@ -990,22 +980,22 @@ namespace Excalibur.Timeline
                     break;
                 
                 case 1:  //From Region
-                    int TotCount2 = SharedVars.Vegas.Project.Regions.Count;
-                    RegionList sMarkers2 = SharedVars.Vegas.Project.Regions;
-                    for (int x = 0; x < TotCount2; x++)
+                    int RegionCount = SharedVars.Vegas.Project.Regions.Count;
+                    RegionList sRegions = SharedVars.Vegas.Project.Regions;
+                    for (int x = 0; x < RegionCount; x++)
                     {
-                        Region m = sMarkers2[x];
+                        Region m = sRegions[x];
 
                         String MarkText = "";
-                        if (copyText) { MarkText = ((Marker)sMarkers2[x]).Label; }
+                        if (copyText) { MarkText = sRegions[x].Label; }
                         gCommon.AddMarker(ConvTo, m.Position, m.Length,  MarkText);
 
                     }
                     if (DelOldMarkers)
                     {
-                        for (int x = TotCount2 - 1; x >= 0; x--)
+                        for (int x = RegionCount - 1; x >= 0; x--)
                         {
-                            SharedVars.Vegas.Project.Regions.Remove(sMarkers2[x]);
+                            SharedVars.Vegas.Project.Regions.Remove(sRegions[x]);
 
                         }
 
@@ -1013,21 +1003,21 @@ namespace Excalibur.Timeline
 
                     break;
 
-                case 2: //From MegaMarker
-                    int TotCount3 = SharedVars.Vegas.Project.CommandMarkers.Count;
-                    CommandMarkerList sMarkers3 = SharedVars.Vegas.Project.CommandMarkers;
-                    for (int x = 0; x < TotCount3; x++)
+                case 2: //From Command Marker
+                    int CMarkerCount = SharedVars.Vegas.Project.CommandMarkers.Count;
+                    CommandMarkerList sCMarkers = SharedVars.Vegas.Project.CommandMarkers;
+                    for (int x = 0; x < CMarkerCount; x++)
                     {
-                        Timecode StartPos = sMarkers3[x].Position;
-                        Timecode EndPos = SharedVars.Vegas.Project.Length - StartPos;
-                        if (x < TotCount3 - 1)
+                        Timecode StartPos = sCMarkers[x].Position;
+                        Timecode MarkLen = SharedVars.Vegas.Project.Length - StartPos;
+                        if (x < CMarkerCount - 1)
                         {
-                            EndPos = sMarkers3[x + 1].Position - StartPos;
+                            MarkLen = sCMarkers[x + 1].Position - StartPos;
                         }
 
                         String MarkText = "";
-                        if (copyText) { MarkText = sMarkers3[x].Label; }
-                        gCommon.AddMarker(ConvTo, StartPos, EndPos, MarkText);
+                        if (copyText) { MarkText = sCMarkers[x].Label; }
+                        gCommon.AddMarker(ConvTo, StartPos, MarkLen, MarkText);
 
                     }
 
@@ -1036,17 +1026,17 @@ namespace Excalibur.Timeline
 
                     if (DelOldMarkers)
                     {
-                        for (int x = TotCount3 - 1; x >= 0; x--)
+                        for (int x = CMarkerCount - 1; x >= 0; x--)
                         {
-                            SharedVars.Vegas.Project.CommandMarkers.Remove(sMarkers3[x]);
+                            SharedVars.Vegas.Project.CommandMarkers.Remove(sCMarkers[x]);
                         }
                     }
 
                     break;
                 case 3: //From CD
-                    int TotCount4 = SharedVars.Vegas.Project.CDTracks.Count;
+                    int CDTrackCount = SharedVars.Vegas.Project.CDTracks.Count;
                     CDRegionList sCDTracks = SharedVars.Vegas.Project.CDTracks;
-                    for (int x = 0; x < TotCount4; x++)
+                    for (int x = 0; x < CDTrackCount; x++)
                     {
                         Marker m = sCDTracks[x];
 
@@ -1057,7 +1047,7 @@ namespace Excalibur.Timeline
                     }
                     if (DelOldMarkers)
                     {
-                        for (int x = TotCount4 - 1; x >= 0; x--)
+                        for (int x = CDTrackCount - 1; x >= 0; x--)
                         {
                             SharedVars.Vegas.Project.CDTracks.Remove(sCDTracks[x]);
 

@@ -1446,8 +1446,7 @@ namespace Excalibur.Timeline {
             using (UndoBlock undo = new UndoBlock("Select Events")) {
                 tm.SelEvents(chkABC.Checked, chkSEL.Checked, chkAAC.Checked, chkSTR.Checked, chkIUC.Checked, chkSPC.Checked);
             }
-            Common cm = new Common(SharedVars.Vegas);
-            cm.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         void chkSEL_CheckedChanged(object sender, System.EventArgs e) {
@@ -1480,8 +1479,7 @@ namespace Excalibur.Timeline {
                     SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
                 }
             }
-            Common cm = new Common(SharedVars.Vegas);
-            cm.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         void btnDelMark_Click(object sender, System.EventArgs e) {
@@ -1492,8 +1490,7 @@ namespace Excalibur.Timeline {
                 tm.DelMarks(chkdmABC.Checked, chkdmSel.Checked, chkdmAAC.Checked, chkdmMrk.Checked, chkdmCMrk.Checked, chkdmReg.Checked, chkdmCD.Checked);
                 SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
             }
-            Common cm = new Common(SharedVars.Vegas);
-            cm.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         void chkdmABC_CheckedChanged(object sender, System.EventArgs e) {
@@ -1541,8 +1538,7 @@ namespace Excalibur.Timeline {
                     SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
                 }
             }
-            Common cm = new Common(SharedVars.Vegas);
-            cm.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         void btnGapWiz_Click(object sender, System.EventArgs e) {
@@ -1557,8 +1553,7 @@ namespace Excalibur.Timeline {
                 tm.GapWizard(false, true, chkMO.Checked, tempAmt, chkGapSel.Checked, chkIgnoreCommand.Checked);
             }
             SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
-            Common cm = new Common(SharedVars.Vegas);
-            cm.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         void btnFourPts_Click(object sender, System.EventArgs e) {
@@ -1572,8 +1567,7 @@ namespace Excalibur.Timeline {
                     SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
                 }
             }
-            Common cm = new Common(SharedVars.Vegas);
-            cm.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         void btnConvMark_Click(object sender, EventArgs e) {
@@ -1588,8 +1582,7 @@ namespace Excalibur.Timeline {
                 tm.ConvertMarkers(cmbConvFrom.SelectedIndex, cmbConvTo.SelectedIndex, chkDelOldMarkers.Checked, chkCopyText.Checked);
                 SharedVars.Vegas.Project.Ruler.StartTime = StartTime;
             }
-            Common cm = new Common(SharedVars.Vegas);
-            cm.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         void ChkGapSelCheckedChanged(object sender, EventArgs e) {
