@@ -1113,9 +1113,7 @@ namespace Excalibur.EventTools
                 EventTools.MatchAspect();
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnUnsplit_Click(object sender, EventArgs e)
@@ -1127,9 +1125,7 @@ namespace Excalibur.EventTools
                 EventTools.Unsplit();
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnRandom_Click(object sender, EventArgs e)
@@ -1141,9 +1137,7 @@ namespace Excalibur.EventTools
                 EventTools.Randomize();
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
 
@@ -1156,9 +1150,7 @@ namespace Excalibur.EventTools
                 EventTools.FadeWiz(txtFadeIn.Text, txtFadeOut.Text, chkDoFront.Checked, chkDoEnd.Checked, chkNoFront.Checked, chkNoEnd.Checked, chkDoIn.Checked, cmbIn.SelectedIndex, chkDoOut.Checked, cmbOut.SelectedIndex);
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnOverlap_Click(object sender, EventArgs e)
@@ -1170,9 +1162,7 @@ namespace Excalibur.EventTools
                 EventTools.Overlap(txtOverlap.Text, cmbOverType.SelectedIndex, chkSync.Checked);
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnPBS_Click(object sender, EventArgs e)
@@ -1193,9 +1183,7 @@ namespace Excalibur.EventTools
                 EventTools.ZoomWizard(txtPBSDist.Text, cmbPBSDir.SelectedIndex, chkMatchAspect.Checked, chkAutoPan.Checked, chkRIF.Checked, chkRotate.Checked, iMaxAngle, ipctRotate);
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
 
         }
 
@@ -1216,9 +1204,7 @@ namespace Excalibur.EventTools
                 EventTools.Transitions(chkATFadeIn.Checked, chkATFadeOut.Checked, cmbVidEff.Items);
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnLogo_Click(object sender, EventArgs e)
@@ -1238,9 +1224,7 @@ namespace Excalibur.EventTools
                 EventTools.Logo(chkDoPos.Checked, xpos, ypos);
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
 
         }
 
@@ -1253,9 +1237,7 @@ namespace Excalibur.EventTools
                 EventTools.MarkerSplit();
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnMarker_Click(object sender, EventArgs e)
@@ -1267,9 +1249,7 @@ namespace Excalibur.EventTools
                 EventTools.EventsToMarkers();
             }
 
-            Common Common = new Common(SharedVars.Vegas);
-
-            Common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)

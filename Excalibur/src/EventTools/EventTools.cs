@@ -47,19 +47,19 @@ namespace Excalibur.EventTools
         }
         public void Unsplit()
         {
-            bool didNm = false;
+            bool foundSelected = false;
             TrackEvent saveEvent = null;
             Timecode lengthOfEvent = new Timecode("00:00:00:00");
             foreach (Track curTrack in Vegas.Project.Tracks)
             {
                 bool save = false;
-                didNm = false;
+                foundSelected = false;
                 for (int z = 0; z < curTrack.Events.Count; z++)
                 {
                     var track_event = curTrack.Events[z];
                     if (track_event.Selected)
                     {
-                        didNm = true;
+                        foundSelected = true;
                         if (save)
                         {
                             Take currTake = track_event.ActiveTake;
@@ -78,19 +78,19 @@ namespace Excalibur.EventTools
                         }
                     }
                 }
-                if (didNm) saveEvent.Length = lengthOfEvent;
+                if (foundSelected) saveEvent.Length = lengthOfEvent;
             }
-            if (didNm) saveEvent.Length = lengthOfEvent;
+            if (foundSelected) saveEvent.Length = lengthOfEvent;
         }
 
         public void Randomize()
         {
             Timecode zero = new Timecode("00:00:00:00");
-            int m = 0, u;
-            var pos = zero;
+            int selectedCount = 0, selectedIndex;
+            var savedOffset = zero;
             Random rand = new Random();
             Timecode st = zero;
-            m = 0;
+            selectedCount = 0;
             foreach (Track evntTrack in Vegas.Project.Tracks)
             {
                 if (evntTrack.Selected == true)
@@ -99,40 +99,40 @@ namespace Excalibur.EventTools
                     {
                         if (currEvent.Selected == true)
                         {
-                            if (m == 0) st = currEvent.Start;
-                            m++;
+                            if (selectedCount == 0) st = currEvent.Start;
+                            selectedCount++;
                         }
                     }
                 }
             }
-            if (m < 2)
+            if (selectedCount < 2)
             {
                 MessageBox.Show("Not enough events were selected");
                 return;
             }
-            int[] random_nums = new int[m + 1];
-            TrackEvent[] Events = new TrackEvent[m + 1];
+            int[] random_nums = new int[selectedCount + 1];
+            TrackEvent[] Events = new TrackEvent[selectedCount + 1];
 
-            int zz = 0;
+            int slot = 0;
 
-            for (int Options = 0; Options <= m; Options++)
+            for (int i = 0; i <= selectedCount; i++)
             {
-                random_nums[Options] = zz;
+                random_nums[i] = slot;
             }
 
-            for (int i = 1; i <= m; i++)
+            for (int i = 1; i <= selectedCount; i++)
             {
 
-                zz = Convert.ToInt32(rand.Next(1, m + 1));
-                while (random_nums[zz] != 0)
-                    zz = Convert.ToInt32(rand.Next(1, m + 1));
-                random_nums[zz] = i;
+                slot = rand.Next(1, selectedCount + 1);
+                while (random_nums[slot] != 0)
+                    slot = rand.Next(1, selectedCount + 1);
+                random_nums[slot] = i;
             }
 
 
-            for (int r = 1; r <= m; r++)
+            for (int r = 1; r <= selectedCount; r++)
             {
-                u = 0;
+                selectedIndex = 0;
                 foreach (Track evntTrack in Vegas.Project.Tracks)
                 {
                     if (evntTrack.Selected == true)
@@ -141,8 +141,8 @@ namespace Excalibur.EventTools
                         {
                             if (currEvent.Selected == true)
                             {
-                                u++;
-                                if (u == random_nums[r])
+                                selectedIndex++;
+                                if (selectedIndex == random_nums[r])
                                 { Events[r] = currEvent; }
                             }
                         }
@@ -152,16 +152,16 @@ namespace Excalibur.EventTools
 
             }
 
-            for (int r = 1; r <= m; r++)
+            for (int r = 1; r <= selectedCount; r++)
             {
-                Take newtake = Events[r].ActiveTake;
-                pos = newtake.Offset;
+                Take activeTake = Events[r].ActiveTake;
+                savedOffset = activeTake.Offset;
                 Events[r].Start = st;
-                newtake.Offset = pos;
+                activeTake.Offset = savedOffset;
                 st = st + Events[r].Length;
             }
 
-            for (int i = 1; i <= m; i++)
+            for (int i = 1; i <= selectedCount; i++)
             {
                 Events[i].FadeIn.Length = zero; Events[i].FadeOut.Length = zero;
             }
@@ -318,11 +318,11 @@ namespace Excalibur.EventTools
                 {
                     if (currEvent.Selected == true && currEvent.IsVideo() && (currEvent.Takes).Count > 0)
                     {
-                        VideoEvent saveEvent = (VideoEvent)currEvent;
+                        VideoEvent videoEvent = (VideoEvent)currEvent;
 
-                        VideoMotionKeyframes keyframes = saveEvent.VideoMotion.Keyframes;
+                        VideoMotionKeyframes keyframes = videoEvent.VideoMotion.Keyframes;
                         VideoMotionKeyframe origKeyframe = keyframes[0];
-                        if (RIF) saveEvent.ReduceInterlace = true;
+                        if (RIF) videoEvent.ReduceInterlace = true;
 
                         float ltrbDiff = Math.Abs(origKeyframe.TopRight.X - origKeyframe.TopLeft.X);
                         float tbDiff = Math.Abs(origKeyframe.BottomLeft.Y - origKeyframe.TopLeft.Y);
@@ -357,21 +357,21 @@ namespace Excalibur.EventTools
                         VideoMotionKeyframe endKeyframe = new VideoMotionKeyframe(currEvent.Length);
 
                         keyframes.Add(endKeyframe);
-                        int randa = rand.Next();
-                        randa = rand.Next(0, 100);
+                        int rotateRoll = rand.Next();
+                        rotateRoll = rand.Next(0, 100);
                         float prot = 0;
-                        if (Rotate && randa <= PctRotate && MaxAngle > 0)
+                        if (Rotate && rotateRoll <= PctRotate && MaxAngle > 0)
                             prot = rand.Next(0, Convert.ToInt16(MaxAngle));
 
                         if (ZoomIn)
                         {
 
                             // Select END
-                            VideoMotionKeyframe currEndKeyframe = endKeyframe;
-                            VE.ScaleKeyframe(currEndKeyframe, startPos, prot);
+                            VideoMotionKeyframe currKeyframe = endKeyframe;
+                            VE.ScaleKeyframe(currKeyframe, startPos, prot);
 
-                            float vidLTRBz = Math.Abs(currEndKeyframe.TopRight.X - currEndKeyframe.TopLeft.X);
-                            float vidTBz = Math.Abs(currEndKeyframe.BottomLeft.Y - currEndKeyframe.TopLeft.Y);
+                            float vidLTRBz = Math.Abs(currKeyframe.TopRight.X - currKeyframe.TopLeft.X);
+                            float vidTBz = Math.Abs(currKeyframe.BottomLeft.Y - currKeyframe.TopLeft.Y);
 
                             float bothh;
                             float bothw;
@@ -386,10 +386,10 @@ namespace Excalibur.EventTools
                                 bothw = Math.Abs((ltrbDiff - vidLTRB) / 2f);
                             }
                             float off, panh;
-                            panh = Convert.ToSingle(Convert.ToSingle(rand.Next(Convert.ToInt16(bothh / 2f), Convert.ToInt16(bothh))));
-                            off = Convert.ToSingle(Convert.ToSingle(rand.Next(Convert.ToInt16(bothw / 2f), Convert.ToInt16(bothw)))) * -1f;
+                            panh = Convert.ToSingle(rand.Next(Convert.ToInt16(bothh / 2f), Convert.ToInt16(bothh)));
+                            off = Convert.ToSingle(rand.Next(Convert.ToInt16(bothw / 2f), Convert.ToInt16(bothw))) * -1f;
 
-                            if (Convert.ToInt32(rand.Next(1, 100)) < 25)
+                            if (rand.Next(1, 100) < 25)
                             {
                                 panh *= -1;
                                 off *= -1;
@@ -400,22 +400,22 @@ namespace Excalibur.EventTools
                                 panh = 0;
                                 off = 0;
                             }
-                            VE.PanKeyframe(currEndKeyframe, panh, Horiz);
+                            VE.PanKeyframe(currKeyframe, panh, Horiz);
 
 
                             // Select START
-                            currEndKeyframe = keyframes[0];
+                            currKeyframe = keyframes[0];
 
-                            VE.PanKeyframe(currEndKeyframe, off, Horiz);
+                            VE.PanKeyframe(currKeyframe, off, Horiz);
 
                         }
                         else  // ZOOM OUT
                         {
-                            VideoMotionKeyframe currEndKeyframe = keyframes[0];
-                            VE.ScaleKeyframe(currEndKeyframe, startPos, prot);
+                            VideoMotionKeyframe currKeyframe = keyframes[0];
+                            VE.ScaleKeyframe(currKeyframe, startPos, prot);
 
-                            float vidLTRBz = Math.Abs(currEndKeyframe.TopRight.X - currEndKeyframe.TopLeft.X);
-                            float vidTBz = Math.Abs(currEndKeyframe.BottomLeft.Y - currEndKeyframe.TopLeft.Y);
+                            float vidLTRBz = Math.Abs(currKeyframe.TopRight.X - currKeyframe.TopLeft.X);
+                            float vidTBz = Math.Abs(currKeyframe.BottomLeft.Y - currKeyframe.TopLeft.Y);
 
                             float bothh;
                             float bothw;
@@ -431,10 +431,10 @@ namespace Excalibur.EventTools
                             }
 
                             float panh, off;
-                            panh = Convert.ToSingle(Convert.ToSingle(rand.Next(Convert.ToInt16(bothh / 2f), Convert.ToInt16(bothh))));
-                            off = Convert.ToSingle(Convert.ToSingle(rand.Next(Convert.ToInt16(bothw / 2f), Convert.ToInt16(bothw)))) * -1f;
+                            panh = Convert.ToSingle(rand.Next(Convert.ToInt16(bothh / 2f), Convert.ToInt16(bothh)));
+                            off = Convert.ToSingle(rand.Next(Convert.ToInt16(bothw / 2f), Convert.ToInt16(bothw))) * -1f;
 
-                            if (Convert.ToInt32(rand.Next(1, 100)) < 25)
+                            if (rand.Next(1, 100) < 25)
                             {
                                 panh *= -1;
                                 off *= -1;
@@ -446,15 +446,15 @@ namespace Excalibur.EventTools
                                 off = 0;
                             }
 
-                            VE.PanKeyframe(currEndKeyframe, panh, Horiz);
+                            VE.PanKeyframe(currKeyframe, panh, Horiz);
 
                             // Select End Keyframe
-                            currEndKeyframe = endKeyframe;
-                            VE.PanKeyframe(currEndKeyframe, off, Horiz);
+                            currKeyframe = endKeyframe;
+                            VE.PanKeyframe(currKeyframe, off, Horiz);
                         }
                         if (zDir == 2) ZoomIn = !ZoomIn;
                         if (zDir == 3)
-                            ZoomIn = Convert.ToInt32(rand.Next(1, 100)) >= 50;
+                            ZoomIn = rand.Next(1, 100) >= 50;
                     }
                 }
             }
@@ -463,46 +463,46 @@ namespace Excalibur.EventTools
         public void Transitions(bool doIN, bool doOUT, ListBox.ObjectCollection AEEffects)
         {
             Random rand = new Random();
-            string[] presetty = new string[999];
+            string[] presetNames = new string[999];
             PlugInNode[] TransNode = new PlugInNode[999];
-            int tempx;
-            int loc = 0;
+            int transIndex;
+            int transCount = 0;
             foreach (string LBItem in AEEffects)
             {
-                string tCount;
-                string objeto = LBItem + ":";
-                tCount = "";
-                string tTemp = "";
+                string transName;
+                string itemText = LBItem + ":";
+                transName = "";
+                string presetName = "";
                 int i = 0;
-                bool j = true;
-                for (; i < objeto.Length; i++)
+                bool inName = true;
+                for (; i < itemText.Length; i++)
                 {
-                    if (objeto.Substring(i, 1) == ":") j = false;
+                    if (itemText.Substring(i, 1) == ":") inName = false;
                     else
-                        if (j == true)
+                        if (inName == true)
                     {
-                        tCount += objeto.Substring(i, 1);
+                        transName += itemText.Substring(i, 1);
                     }
                     else
-                        if (objeto.Substring(i, 1) == ":")
+                        if (itemText.Substring(i, 1) == ":")
                     {
-                        i = objeto.Length;
+                        i = itemText.Length;
                     }
                     else
                     {
-                        tTemp += objeto.Substring(i, 1);
+                        presetName += itemText.Substring(i, 1);
                     }
                 }
 
-                if (tCount.Length > 1)
+                if (transName.Length > 1)
                 {
-                    PlugInNode PINode = Vegas.Transitions.GetChildByName(tCount);
-                    loc++;
-                    TransNode[loc] = PINode;
-                    presetty[loc] = tTemp;
+                    PlugInNode PINode = Vegas.Transitions.GetChildByName(transName);
+                    transCount++;
+                    TransNode[transCount] = PINode;
+                    presetNames[transCount] = presetName;
                 }
             }
-            tempx = rand.Next();
+            transIndex = rand.Next();
 
             foreach (Track evntTrack in Vegas.Project.Tracks)
             {
@@ -512,29 +512,29 @@ namespace Excalibur.EventTools
                     {
                         if (currEvent.Selected == true)
                         {
-                            tempx = Convert.ToInt32((rand.Next(90, (loc * 100 + 15))) / 100);
-                            if (tempx < 1) tempx = 1;
-                            if (tempx > loc) tempx = loc;
+                            transIndex = (rand.Next(90, (transCount * 100 + 15))) / 100;
+                            if (transIndex < 1) transIndex = 1;
+                            if (transIndex > transCount) transIndex = transCount;
 
-                            Effect E = new Effect(TransNode[tempx]);
+                            Effect E = new Effect(TransNode[transIndex]);
 
                             if (doIN == true)
                             {
                                 currEvent.FadeIn.Transition = E;
-                                if (presetty[tempx].Length > 1)
-                                    E.Preset = presetty[tempx];
+                                if (presetNames[transIndex].Length > 1)
+                                    E.Preset = presetNames[transIndex];
                             }
-                            tempx = Convert.ToInt32((rand.Next(90, (loc * 100 + 15))) / 100);
-                            if (tempx < 1) tempx = 1;
-                            if (tempx > loc) tempx = loc;
+                            transIndex = (rand.Next(90, (transCount * 100 + 15))) / 100;
+                            if (transIndex < 1) transIndex = 1;
+                            if (transIndex > transCount) transIndex = transCount;
 
-                            Effect E2 = new Effect(TransNode[tempx]);
+                            Effect E2 = new Effect(TransNode[transIndex]);
 
                             if (doOUT == true)
                             {
                                 currEvent.FadeOut.Transition = E2;
-                                if (presetty[tempx].Length > 1)
-                                    E2.Preset = presetty[tempx];
+                                if (presetNames[transIndex].Length > 1)
+                                    E2.Preset = presetNames[transIndex];
                             }
                         }
                     }
@@ -596,8 +596,7 @@ namespace Excalibur.EventTools
                         if (currEvent.Selected && currEvent.Start < markPos
                             && (currEvent.Start + currEvent.Length) > markPos)
                         {
-                            Timecode useTc = markPos - currEvent.Start;
-                            currEvent.Split(useTc);
+                            currEvent.Split(markPos - currEvent.Start);
                         }
                     }
                 }
