@@ -3,7 +3,7 @@ namespace ScriptPortal.Vegas
 {
     public enum MediaType { Unknown, Video, Audio }
     public enum CurveType { None, Linear, Fast, Slow, Sharp, Smooth, Hold }
-    public enum EnvelopeType { Volume, Pan, Velocity, Composite, Mute, FadeToColor, VideoPlaybackRate = Velocity }
+    public enum EnvelopeType { Volume, Pan, Velocity, Composite, Mute, FadeToColor }
     public enum ChannelRemapping { None, DisableLeft, DisableRight, MuteLeft, MuteRight, Mono, Swap, Left, Right }
     public enum MarkerCommandType { Text, URL, Caption, WMT, Title, Author, Copyright, Rating, Description, Generic }
     public enum VideoAlphaType { Undefined, None, Straight, Premultiplied, PremultipliedDirty }

@@ -72,10 +72,10 @@ namespace Excalibur.Asset
             //  Create Snapshot of Commands Markers
             if (ACSnapshot)
             {
-                VideoRenderQuality x = Vegas.Project.Preview.RenderQuality;
-                bool y = Vegas.Project.Preview.FullSize;
-                VideoFieldOrder br = Vegas.Project.Video.FieldOrder;
-                VideoDeinterlaceMethod zz = Vegas.Project.Video.DeinterlaceMethod;
+                VideoRenderQuality savedRenderQuality = Vegas.Project.Preview.RenderQuality;
+                bool savedFullSize = Vegas.Project.Preview.FullSize;
+                VideoFieldOrder savedFieldOrder = Vegas.Project.Video.FieldOrder;
+                VideoDeinterlaceMethod savedDeinterlaceMethod = Vegas.Project.Video.DeinterlaceMethod;
 
                 Vegas.Project.Preview.RenderQuality = VideoRenderQuality.Best;
                 Vegas.Project.Preview.FullSize = true;
@@ -113,10 +113,10 @@ namespace Excalibur.Asset
                     seq++;
                 }
 
-                Vegas.Project.Preview.RenderQuality = x;
-                Vegas.Project.Preview.FullSize = y;
-                Vegas.Project.Video.FieldOrder = br;
-                Vegas.Project.Video.DeinterlaceMethod = zz;
+                Vegas.Project.Preview.RenderQuality = savedRenderQuality;
+                Vegas.Project.Preview.FullSize = savedFullSize;
+                Vegas.Project.Video.FieldOrder = savedFieldOrder;
+                Vegas.Project.Video.DeinterlaceMethod = savedDeinterlaceMethod;
             }
 
         }
@@ -130,7 +130,6 @@ namespace Excalibur.Asset
             int CntMarker = 0;
             RenderTemplate AVITemplate = null;
             Timecode StoryLength = new Timecode(SBLen);
-            Renderer AVIRendererv = AVIRenderer;
             VideoRenderQuality Quality = Vegas.Project.Preview.RenderQuality;
             bool FullSize = Vegas.Project.Preview.FullSize;
             VideoPreviewSize PreviewSize = Vegas.Project.Preview.PreviewSize;
@@ -404,7 +403,7 @@ namespace Excalibur.Asset
                             }
                         }
                         CurFile = FolderPath + CkFilename(CurFile) + ".avi";
-                        common.DoRender(CurFile, AVIRendererv, AVITemplate, markTime, StoryLength, true, false);
+                        common.DoRender(CurFile, AVIRenderer, AVITemplate, markTime, StoryLength, true, false);
                         if (MSMP)
                         {
                             Media StoryMedia = new Media(CurFile);
@@ -439,7 +438,7 @@ namespace Excalibur.Asset
                             }
                         }
                         CurFile = FolderPath + CkFilename(CurFile) + ".avi";
-                        common.DoRender(CurFile, AVIRendererv, AVITemplate, regStart, StoryLength, true, false);
+                        common.DoRender(CurFile, AVIRenderer, AVITemplate, regStart, StoryLength, true, false);
                         if (MSMP)
                         {
                             Media StoryMedia = new Media(CurFile);
@@ -463,7 +462,7 @@ namespace Excalibur.Asset
                         }
 
                         CurFile = FolderPath + CkFilename(CurFile) + ".avi";
-                        common.DoRender(CurFile, AVIRendererv, AVITemplate, Loop, StoryLength, true, false);
+                        common.DoRender(CurFile, AVIRenderer, AVITemplate, Loop, StoryLength, true, false);
                         if (MSMP)
                         {
                             Media StoryMedia = new Media(CurFile);
@@ -536,10 +535,10 @@ namespace Excalibur.Asset
                         {
                             if (TE.Selected)
                             {
-                                VideoMotionKeyframes Keyframe = (TE as VideoEvent).VideoMotion.Keyframes;
-                                for (int i = Keyframe.Count - 1; i >= 0; i--)
+                                VideoMotionKeyframes keyframes = (TE as VideoEvent).VideoMotion.Keyframes;
+                                for (int i = keyframes.Count - 1; i >= 0; i--)
                                 {
-                                    VideoMotionKeyframe kf = Keyframe[i];
+                                    VideoMotionKeyframe kf = keyframes[i];
                                     float x = 0.0f;
                                     float y = -1.0f;
                                     VideoMotionVertex v = new VideoMotionVertex(x, y);
@@ -554,12 +553,12 @@ namespace Excalibur.Asset
             Vegas.UpdateUI();
         }
 
-        public string CkFilename(string CamName)
+        public string CkFilename(string name)
         {
             string CkName = "";
-            for (int Add = 0; Add < CamName.Length; Add++)
+            for (int i = 0; i < name.Length; i++)
             {
-                switch (CamName.Substring(Add, 1))
+                switch (name.Substring(i, 1))
                 {
                     case "!":
                         CkName = CkName + "1";
@@ -594,7 +593,7 @@ namespace Excalibur.Asset
                         CkName = CkName + "-";
                         break;
                     default:
-                        CkName = CkName + CamName.Substring(Add, 1);
+                        CkName = CkName + name.Substring(i, 1);
                         break;
                 }
             }

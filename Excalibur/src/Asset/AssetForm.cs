@@ -964,14 +964,12 @@ namespace Excalibur.Asset
 
 		private void btnSBBrowse_Click(object sender, System.EventArgs e)
 		{
-			Common common = new Common(SharedVars.Vegas);
-			SBDirBox.Text = common.GetSaveDir(SBDirBox.Text);
+			SBDirBox.Text = new Common(SharedVars.Vegas).GetSaveDir(SBDirBox.Text);
 		}
 
 		private void btnACBrowse_Click(object sender, System.EventArgs e)
 		{
-			Common common = new Common(SharedVars.Vegas);
-			txtRendDir.Text = common.GetSaveDir(txtRendDir.Text);
+			txtRendDir.Text = new Common(SharedVars.Vegas).GetSaveDir(txtRendDir.Text);
 		}
 
 		private void btnStory_Click(object sender, System.EventArgs e)
@@ -991,8 +989,7 @@ namespace Excalibur.Asset
 
 				SharedVars.Vegas.Project.Ruler.StartTime = sTime;
 			}
-			Common common = new Common(SharedVars.Vegas);
-			common.FocusToVegas();
+			new Common(SharedVars.Vegas).FocusToVegas();
 		}
 
 		private void btnAsset_Click(object sender, System.EventArgs e)
@@ -1012,8 +1009,7 @@ namespace Excalibur.Asset
 
 				SharedVars.Vegas.Project.Ruler.StartTime = sTime;
 			}
-			Common common = new Common(SharedVars.Vegas);
-			common.FocusToVegas();
+			new Common(SharedVars.Vegas).FocusToVegas();
 		}
 
 		private void chk1Aud_CheckedChanged(object sender, System.EventArgs e)
@@ -1070,8 +1066,7 @@ namespace Excalibur.Asset
 			{
 				asset.RIImport(chk1Aud.Checked, chk4Aud.Checked, chkAdjHeight.Checked, filearray);
 			}
-			Common common = new Common(SharedVars.Vegas);
-			common.FocusToVegas();
+			new Common(SharedVars.Vegas).FocusToVegas();
 		}
 
 		private void AssetForm_TabIndexChanged(object sender, System.EventArgs e)

@@ -45,10 +45,9 @@ namespace Excalibur.Velocity
             Velocity velocity = new Velocity(SharedVars.Vegas);
             using (new ScriptPortal.Vegas.UndoBlock("Playback Rate"))
             {
-                velocity.SetRate(numPBpbRate.Text.ToString());
+                velocity.SetRate(numPBpbRate.Text);
             }
-            Common vGsCommon = new Common(SharedVars.Vegas);
-            vGsCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void chkFreeze_CheckedChanged(object sender, EventArgs e)
@@ -70,8 +69,7 @@ namespace Excalibur.Velocity
             {
                 velocity.Duration(DurLenBox.Text, chkPDur.Checked);
             }
-            Common vGsCommon = new Common(SharedVars.Vegas);
-            vGsCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
         private void btnDeSquiggle_Click(object sender, EventArgs e)
         {
@@ -80,8 +78,7 @@ namespace Excalibur.Velocity
             {
                 velocity.DeSquiggle();
             }
-            Common vGsCommon = new Common(SharedVars.Vegas);
-            vGsCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnVelWiz_Click(object sender, EventArgs e)
@@ -92,11 +89,10 @@ namespace Excalibur.Velocity
                 //* lets set the start time of the playhead to zero to ensure proper calculations
                 Timecode saveStart = SharedVars.Vegas.Project.Ruler.StartTime;
                 SharedVars.Vegas.Project.Ruler.StartTime = new Timecode(0d);
-                velocity.VelWiz(chkFreeze.Checked, chkVMark.Checked, VSpeedBox.Text.ToString(), chkVCursor.Checked);
+                velocity.VelWiz(chkFreeze.Checked, chkVMark.Checked, VSpeedBox.Text, chkVCursor.Checked);
                 SharedVars.Vegas.Project.Ruler.StartTime = saveStart;
             }
-            Common vGsCommon = new Common(SharedVars.Vegas);
-            vGsCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnUnderSample_Click(object sender, EventArgs e)
@@ -104,10 +100,9 @@ namespace Excalibur.Velocity
             Velocity velocity = new Velocity(SharedVars.Vegas);
             using (new ScriptPortal.Vegas.UndoBlock("Undersample Rate"))
             {
-                velocity.USRate(numUnderSample.Text.ToString());
+                velocity.USRate(numUnderSample.Text);
             }
-            Common vGsCommon = new Common(SharedVars.Vegas);
-            vGsCommon.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void VelDurForm_TabIndexChanged(object sender, EventArgs e)
@@ -177,22 +172,22 @@ namespace Excalibur.Velocity
             {
                 xCfg.SetValue(vGsKey + "'chkFreeze']", chkFreeze.Checked.ToString());
                 xCfg.SetValue(vGsKey + "'chkVMark']", chkVMark.Checked.ToString());
-                xCfg.SetValue(vGsKey + "'VSpeedBox']", VSpeedBox.Text.ToString());
+                xCfg.SetValue(vGsKey + "'VSpeedBox']", VSpeedBox.Text);
                 xCfg.SetValue(vGsKey + "'chkVCursor']", chkVCursor.Checked.ToString());
                 
             }
             if (rbDurWiz.Checked)
             {
-                xCfg.SetValue(vGsKey + "'DurLenBox']", DurLenBox.Text.ToString());
+                xCfg.SetValue(vGsKey + "'DurLenBox']", DurLenBox.Text);
                 xCfg.SetValue(vGsKey + "'chkPDur']", chkPDur.Checked.ToString());            
             }
             if (rbPlayBack.Checked)
             {
-                xCfg.SetValue(vGsKey + "'numPBpbRate']", numPBpbRate.Text.ToString());           
+                xCfg.SetValue(vGsKey + "'numPBpbRate']", numPBpbRate.Text);           
             }
             if (rbUnderSample.Checked)
             {
-                xCfg.SetValue(vGsKey + "'numUnderSample']", numUnderSample.Text.ToString());          
+                xCfg.SetValue(vGsKey + "'numUnderSample']", numUnderSample.Text);          
             }
         }
 

@@ -13,7 +13,7 @@ namespace Excalibur.Velocity
         }
         public void SetRate(String PBRate)
         {
-            Common Veemon = new Common(Vegas);       // For common functions
+            Common common = new Common(Vegas);       // For common functions
             float SPB = Convert.ToSingle(PBRate);
             foreach (ScriptPortal.Vegas.Track track in Vegas.Project.Tracks)
             {
@@ -23,7 +23,7 @@ namespace Excalibur.Velocity
                     // Check the current event is selected otherwise skip the clip
                     if (evnt.Selected == true)
                     {
-                        Veemon.SetPBRate(evnt, SPB);
+                        common.SetPBRate(evnt, SPB);
                     }
                 }
             }
@@ -71,7 +71,7 @@ namespace Excalibur.Velocity
 
         public void VelWiz(Boolean Freeze, Boolean VMark, String VSpeedBox, Boolean VCursor)
         {
-            Common Veemon = new Common(Vegas);       // For common functions
+            Common common = new Common(Vegas);       // For common functions
 
             // When making velocity keyframes you need to keep track of the position of the previous keyframe because they usually have to end up on the same frame for things to work.
             ScriptPortal.Vegas.Timecode CurrentPos = Vegas.Project.Ruler.StartTime;
@@ -105,8 +105,8 @@ namespace Excalibur.Velocity
 
                 if (VCursor == true)
                 {
-                    Veemon.SetVelocityPoint(new ScriptPortal.Vegas.Timecode(Vegas.Transport.CursorPosition.ToMilliseconds() - 1), "");          // Reset to default for time before 
-                    Veemon.SetVelocityPoint(Vegas.Transport.CursorPosition, Vel.ToString());
+                    common.SetVelocityPoint(new ScriptPortal.Vegas.Timecode(Vegas.Transport.CursorPosition.ToMilliseconds() - 1), "");          // Reset to default for time before 
+                    common.SetVelocityPoint(Vegas.Transport.CursorPosition, Vel.ToString());
 
                 }
                 else
@@ -119,14 +119,14 @@ namespace Excalibur.Velocity
                             {
                                 if (evnt.Selected == true)
                                 {
-                                    double NewLength = evnt.Length.ToMilliseconds();
+                                    double OldLength = evnt.Length.ToMilliseconds();
 
                                     ScriptPortal.Vegas.VideoEvent VideoEvent = ((ScriptPortal.Vegas.VideoEvent)evnt);
-                                    ScriptPortal.Vegas.Envelope VideoEnv = Veemon.FindVEEnvelope(VideoEvent, ScriptPortal.Vegas.EnvelopeType.VideoPlaybackRate);
+                                    ScriptPortal.Vegas.Envelope VideoEnv = common.FindVEEnvelope(VideoEvent, ScriptPortal.Vegas.EnvelopeType.Velocity);
                                     if (null == VideoEnv)
                                     {
                                         // Not yet found, create a new Velocity envelope
-                                        VideoEnv = new ScriptPortal.Vegas.Envelope(ScriptPortal.Vegas.EnvelopeType.VideoPlaybackRate);
+                                        VideoEnv = new ScriptPortal.Vegas.Envelope(ScriptPortal.Vegas.EnvelopeType.Velocity);
                                         VideoEvent.Envelopes.Add(VideoEnv);
                                     }
 
@@ -136,9 +136,9 @@ namespace Excalibur.Velocity
                                     ScriptPortal.Vegas.EnvelopePoint pEnvP = VideoEnv.Points.GetPointAtX(VKeyPosition);
                                     {
                                         // Didn't find one at position 0, so we're going to create our own.
-                                        if (pEnvP == (ScriptPortal.Vegas.EnvelopePoint)null)
+                                        if (pEnvP == null)
                                         {
-                                            Veemon.SetVelocityPoint(evnt.Start, Vel.ToString());
+                                            common.SetVelocityPoint(evnt.Start, Vel.ToString());
                                         }
                                         else
                                         {
@@ -149,7 +149,7 @@ namespace Excalibur.Velocity
 
                                     // Actual speed adjustments happen in following statement.
                                     if (SpeedRed > 5f)
-                                    { evnt.Length = new ScriptPortal.Vegas.Timecode(NewLength / ((double)SpeedRed / 100)); }
+                                    { evnt.Length = new ScriptPortal.Vegas.Timecode(OldLength / ((double)SpeedRed / 100)); }
                                 }
                             }
                         }
@@ -160,9 +160,9 @@ namespace Excalibur.Velocity
             {
                 ScriptPortal.Vegas.MarkerList Markers = Vegas.Project.Markers;
 
-                for (int i2 = 0; i2 < Vegas.Project.Markers.Count; i2++)
+                for (int i = 0; i < Vegas.Project.Markers.Count; i++)
                 {
-                    ScriptPortal.Vegas.Marker Mark = Markers[i2];
+                    ScriptPortal.Vegas.Marker Mark = Markers[i];
 
                     ScriptPortal.Vegas.Timecode MarkerTC = Mark.Position;
                     String MarkerValue = Mark.Label;
@@ -178,13 +178,13 @@ namespace Excalibur.Velocity
 
                     if (LastMarkerTC == null)
                     {
-                        Veemon.SetVelocityPoint(MarkerTC, MarkerValue);
-                        MarkerTC = Veemon.AdjustMarkers(null, MarkerTC, null, MarkerValue);
+                        common.SetVelocityPoint(MarkerTC, MarkerValue);
+                        MarkerTC = common.AdjustMarkers(null, MarkerTC, null, MarkerValue);
                     }
                     else
                     {
-                        MarkerTC = Veemon.AdjustMarkers(LastMarkerTC, MarkerTC, LastMarkerValue, MarkerValue);
-                        Veemon.SetVelocityPoint(MarkerTC, MarkerValue);
+                        MarkerTC = common.AdjustMarkers(LastMarkerTC, MarkerTC, LastMarkerValue, MarkerValue);
+                        common.SetVelocityPoint(MarkerTC, MarkerValue);
                     }
 
                     LastMarkerTC = MarkerTC;
