@@ -16,56 +16,54 @@ namespace Excalibur.Audio
         {
             foreach (var AudioEffect in AEEffects)
             {
-                var effectList = (string)AudioEffect + "|";
+                var effectEntry = (string)AudioEffect + "|";
                 var effectName = "";
                 var effectPreset = "";
                 var pos = 0;
                 var doName = true;
-                while (pos < effectList.Length)
+                while (pos < effectEntry.Length)
                 {
-                    if (effectList.Substring(pos, 1) == "|")
+                    if (effectEntry.Substring(pos, 1) == "|")
                     {
                         doName = false;
                     }
                     else if (doName)
                     {
-                        effectName += effectList.Substring(pos, 1);
+                        effectName += effectEntry.Substring(pos, 1);
                     }
-                    else if (effectList.Substring(pos, 1) == "|")
+                    else if (effectEntry.Substring(pos, 1) == "|")
                     {
-                        pos = effectList.Length;
+                        pos = effectEntry.Length;
                     }
                     else
                     {
-                        effectPreset += effectList.Substring(pos, 1);
+                        effectPreset += effectEntry.Substring(pos, 1);
                     }
                     pos++;
                 }
                 if (effectName.Length > 1)
                 {
-                    var addName = effectName;
-                    var addPreset = effectPreset;
-                    var plugIn = Vegas.AudioFX.GetChildByName(addName);
-                    foreach (Track VMvoiceTrack in Vegas.Project.Tracks)
+                    var plugIn = Vegas.AudioFX.GetChildByName(effectName);
+                    foreach (Track thisTrack in Vegas.Project.Tracks)
                     {
-                        if (VMvoiceTrack.Selected && VMvoiceTrack.IsAudio())
+                        if (thisTrack.Selected && thisTrack.IsAudio())
                         {
                             if (AddEff)
                             {
                                 var effectAdded = new Effect(plugIn);
-                                VMvoiceTrack.Effects.Add(effectAdded);
-                                if (addPreset.Length > 1)
+                                thisTrack.Effects.Add(effectAdded);
+                                if (effectPreset.Length > 1)
                                 {
-                                    effectAdded.Preset = addPreset;
+                                    effectAdded.Preset = effectPreset;
                                 }
                             }
                             else
                             {
-                                foreach (Effect VMeffectModule in VMvoiceTrack.Effects)
+                                foreach (Effect VMeffectModule in thisTrack.Effects)
                                 {
                                     if (VMeffectModule.PlugIn.Name == effectName)
                                     {
-                                        VMvoiceTrack.Effects.Remove(VMeffectModule);
+                                        thisTrack.Effects.Remove(VMeffectModule);
                                         break;
                                     }
                                 }
@@ -103,7 +101,7 @@ namespace Excalibur.Audio
             Vegas.Project.Tracks.Add(TmpVoiceTrack);
             foreach (string VoiceSourceTrack in VTrack)
             {
-                var thisTrack = objCommon.FindTrack(VoiceSourceTrack.ToString());
+                var thisTrack = objCommon.FindTrack(VoiceSourceTrack);
                 objCommon.CopyTrack(thisTrack, TmpVoiceTrack, BlueCat, BCSen);
             }
             if (doVOBus)
@@ -117,7 +115,7 @@ namespace Excalibur.Audio
                 }
                 foreach (string VoiceMasterTrack in MTrack)
                 {
-                    var thisTrack = objCommon.FindTrack(VoiceMasterTrack.ToString());
+                    var thisTrack = objCommon.FindTrack(VoiceMasterTrack);
                     var thisAudioTrack = (AudioTrack)thisTrack;
                     thisTrack.BusTrack = thisBus;
                 }
@@ -137,7 +135,7 @@ namespace Excalibur.Audio
             {
                 foreach (string VoiceMasterTrack in MTrack)
                 {
-                    var thisTrack = objCommon.FindTrack(VoiceMasterTrack.ToString());
+                    var thisTrack = objCommon.FindTrack(VoiceMasterTrack);
                     var VolumeEnvelope = objCommon.FindEnvelope(thisTrack, EnvelopeType.Volume);
                     if (VolumeEnvelope == null)
                     {
@@ -162,7 +160,7 @@ namespace Excalibur.Audio
                 }
                 foreach (string VoiceSourceTrack in VTrack)
                 {
-                    var thisTrack = objCommon.FindTrack(VoiceSourceTrack.ToString());
+                    var thisTrack = objCommon.FindTrack(VoiceSourceTrack);
                     var thisAudioTrack = (AudioTrack)thisTrack;
                     thisTrack.BusTrack = thisBus;
                 }
@@ -189,7 +187,7 @@ namespace Excalibur.Audio
                 {
                     foreach (string VoiceSourceTrack in VTrack)
                     {
-                        var thisTrack = objCommon.FindTrack(VoiceSourceTrack.ToString());
+                        var thisTrack = objCommon.FindTrack(VoiceSourceTrack);
                         var VolumeEnvelope = objCommon.FindEnvelope(thisTrack, EnvelopeType.Volume);
                         if (VolumeEnvelope == null)
                         {
@@ -226,7 +224,7 @@ namespace Excalibur.Audio
                 }
             }
         }
-        private void SetPoints(Track VoiceTrack, Envelope VolEnv, Timecode FadeTime, float LoudVol, float SoftVol, int FadeWhen, bool selOnly, Timecode selStart, Timecode selLength, Timecode TBNCtc)
+        private void SetPoints(Track VoiceTrack, Envelope VolEnv, Timecode FadeTime, float LoudVol, float SoftVol, int FadeWhen, bool selOnly, Timecode selStart, Timecode selLength, Timecode MinDist)
         {
             for (int i = 0; i < VoiceTrack.Events.Count; i++)
             {
@@ -236,12 +234,12 @@ namespace Excalibur.Audio
                 if (!(selOnly && (eventStart < selStart || (eventStart + eventLength) > (selStart + selLength))))
                 {
                     var endPos = eventStart + eventLength;
-                    for (int nextEvent = i + 1; nextEvent < VoiceTrack.Events.Count; nextEvent++)
+                    for (int nextIndex = i + 1; nextIndex < VoiceTrack.Events.Count; nextIndex++)
                     {
-                        var checkEvent = VoiceTrack.Events[nextEvent];
+                        var checkEvent = VoiceTrack.Events[nextIndex];
                         var checkStart = checkEvent.Start;
                         var checkLength = checkEvent.Length;
-                        if (checkStart > (eventStart + eventLength + FadeTime + FadeTime) && checkStart > eventStart + eventLength + TBNCtc)
+                        if (checkStart > (eventStart + eventLength + FadeTime + FadeTime) && checkStart > eventStart + eventLength + MinDist)
                         {
                             break; // exit next event loop
                         }
@@ -332,51 +330,51 @@ namespace Excalibur.Audio
             var objCommon = new Common(Vegas); //External functions/procedures
             var ToA = true;
             var startPos = default(Timecode);
-            var DDDrfFade = new Timecode(rfFade);
-            var DDDrfFadeMS = Convert.ToDouble(rfFadePct);
-            var DDDrfOverlap = new Timecode(DDDrfFade.ToMilliseconds() * (DDDrfFadeMS / 100));
+            var fadeLength = new Timecode(rfFade);
+            var overlapPct = Convert.ToDouble(rfFadePct);
+            var overlapLength = new Timecode(fadeLength.ToMilliseconds() * (overlapPct / 100));
 
-            var DDDRFTrackA = objCommon.FindTrack("RadioFade1");
-            if (DDDRFTrackA == null)
+            var radioFadeTrackA = objCommon.FindTrack("RadioFade1");
+            if (radioFadeTrackA == null)
             {
-                DDDRFTrackA = new AudioTrack(999, "RadioFade1");
-                Vegas.Project.Tracks.Add(DDDRFTrackA);
+                radioFadeTrackA = new AudioTrack(999, "RadioFade1");
+                Vegas.Project.Tracks.Add(radioFadeTrackA);
             }
-            var DDDRFTrackB = objCommon.FindTrack("RadioFade2");
-            if (DDDRFTrackB == null)
+            var radioFadeTrackB = objCommon.FindTrack("RadioFade2");
+            if (radioFadeTrackB == null)
             {
-                DDDRFTrackB = new AudioTrack(999, "RadioFade2");
-                Vegas.Project.Tracks.Add(DDDRFTrackB);
+                radioFadeTrackB = new AudioTrack(999, "RadioFade2");
+                Vegas.Project.Tracks.Add(radioFadeTrackB);
             }
-            foreach (Track VMvoiceTrack in Vegas.Project.Tracks)
+            foreach (Track thisTrack in Vegas.Project.Tracks)
             {
-                foreach (TrackEvent VMvoiceEvent in VMvoiceTrack.Events)
+                foreach (TrackEvent thisEvent in thisTrack.Events)
                 {
-                    if (VMvoiceEvent.Selected && VMvoiceEvent.IsAudio())
+                    if (thisEvent.Selected && thisEvent.IsAudio())
                     {
                         if (startPos == null)
                         {
-                            startPos = VMvoiceEvent.Start;
+                            startPos = thisEvent.Start;
                         }
                         TrackEvent copyDest;
                         if (ToA)
                         {
-                            copyDest = VMvoiceEvent.Copy(DDDRFTrackA, startPos);
+                            copyDest = thisEvent.Copy(radioFadeTrackA, startPos);
                         }
                         else
                         {
-                            copyDest = VMvoiceEvent.Copy(DDDRFTrackB, startPos);
+                            copyDest = thisEvent.Copy(radioFadeTrackB, startPos);
                         }
-                        copyDest.FadeOut.Length = DDDrfFade;
+                        copyDest.FadeOut.Length = fadeLength;
                         copyDest.FadeOut.Curve = CurveType.Linear;
-                        startPos = copyDest.Start + copyDest.Length - DDDrfOverlap;
+                        startPos = copyDest.Start + copyDest.Length - overlapLength;
                         ToA = !ToA;
                     }
                 }
                 if (startPos != null)
                 {
-                    VMvoiceTrack.Solo = false;
-                    VMvoiceTrack.Mute = true;
+                    thisTrack.Solo = false;
+                    thisTrack.Mute = true;
                     break; // exit for statement
                 }
             }

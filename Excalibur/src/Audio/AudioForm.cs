@@ -188,7 +188,7 @@ namespace Excalibur.Audio
 
 		private void LoadTrackNames(string VTrack, string MTrack)
 		{
-			int ilEvents=0; 
+			int trackCount=0; 
 			bool selectM = false;
 			bool selectV = false;
 			
@@ -201,23 +201,23 @@ namespace Excalibur.Audio
 						txtVTrack.Items.Add(trk.Name); 
 						if (trk.Name == VTrack)
 						{
-							txtVTrack.SelectedIndex = ilEvents;
+							txtVTrack.SelectedIndex = trackCount;
 							selectV = true; 
 						}
 
 						txtMTrack.Items.Add(trk.Name);
 						if (trk.Name == MTrack) 
 						{
-							txtMTrack.SelectedIndex = ilEvents;
+							txtMTrack.SelectedIndex = trackCount;
 							selectM = true; 
 						}
 
-						ilEvents++;
+						trackCount++;
 					}
 				}
 			}
 			
-			if (ilEvents > 0) 
+			if (trackCount > 0) 
 			{
 				if (!selectV)
 				{
@@ -225,7 +225,7 @@ namespace Excalibur.Audio
 				}
 				if (!selectM)
 				{
-					if (ilEvents > 1) 
+					if (trackCount > 1) 
 					{
 						txtMTrack.SelectedIndex = 1;
 					}
@@ -247,19 +247,19 @@ namespace Excalibur.Audio
 			foreach (ScriptPortal.Vegas.PlugInNode pluginNode in SharedVars.Vegas.AudioFX)
 			{
 
-				bool goodCheck=false;
+				bool skipPlugIn=false;
 				try
 				{
 					if (pluginNode.Name.Length >= 10)
 					{
 						if (pluginNode.Name.Substring(0,10).ToUpper() == "AAVIDSCOPE")
 						{ 
-							goodCheck=true;
+							skipPlugIn=true;
 							
 						}
 						if (pluginNode.Name.Substring(0,10).ToUpper() == "VIDSCOPEHD")
 						{ 
-							goodCheck=true;
+							skipPlugIn=true;
 							
 						}
 					}
@@ -267,12 +267,12 @@ namespace Excalibur.Audio
 				catch
 				{
 					System.Windows.Forms.MessageBox.Show("Inside bad check catch");
-					goodCheck=true;
+					skipPlugIn=true;
 				}
 
 				try
 				{
-					if ((goodCheck==false) && (pluginNode.IsAudio && !pluginNode.IsContainer && !pluginNode.IsPackage))
+					if ((skipPlugIn==false) && (pluginNode.IsAudio && !pluginNode.IsContainer && !pluginNode.IsPackage))
 					{
 						try
 						{
@@ -1030,8 +1030,7 @@ namespace Excalibur.Audio
 
 				SharedVars.Vegas.Project.Ruler.StartTime = startTimecode;
 			}
-			var tempCommon = new Common(SharedVars.Vegas);
-			tempCommon.FocusToVegas();
+			new Common(SharedVars.Vegas).FocusToVegas();
 		}
 
 		private void btnRadFade_Click(object sender, System.EventArgs e)
@@ -1041,8 +1040,7 @@ namespace Excalibur.Audio
 			{
 				tempAudio.RadioFade(txtRFDur.Text, numRFPct.Text);
 			}
-			var tempCommon = new Common(SharedVars.Vegas);
-			tempCommon.FocusToVegas();
+			new Common(SharedVars.Vegas).FocusToVegas();
 		}
 
      
@@ -1053,8 +1051,7 @@ namespace Excalibur.Audio
 			{
 				tempAudio.StereoSplit();
 			}
-			var tempCommon = new Common(SharedVars.Vegas);
-			tempCommon.FocusToVegas();
+			new Common(SharedVars.Vegas).FocusToVegas();
 		}
 
 		private void tbLoud_Scroll(object sender, System.EventArgs e)
@@ -1115,8 +1112,7 @@ namespace Excalibur.Audio
 				{
 					tempAudio.AudioEffects(addIn, cmbAudEff.Items);
 				}
-				var tempCommon = new Common(SharedVars.Vegas);
-				tempCommon.FocusToVegas();
+				new Common(SharedVars.Vegas).FocusToVegas();
 			}
 		}
 

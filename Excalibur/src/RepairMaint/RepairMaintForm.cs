@@ -53,32 +53,32 @@ namespace Excalibur.RepairMaint
             Common CC = new Common(SharedVars.Vegas);
             Config config = new Config();
             config.cfgFile = SharedVars.ScriptFile;
-            string strxml1 = "//repair//add[@key=";
+            string strOption = "//repair//add[@key=";
             ShowParms(SharedVars.RepairMaint,true);
-            RFPrev.Checked = System.Convert.ToBoolean(CC.ReadParam(config, strxml1 + "'RFPrev']","True"));
-            RFNext.Checked = System.Convert.ToBoolean(CC.ReadParam(config, strxml1 + "'RFNext']","False"));
-            chkFTrack.Checked = System.Convert.ToBoolean(CC.ReadParam(config, strxml1 + "'FTrack']","True"));
-            chkFBin.Checked = System.Convert.ToBoolean(CC.ReadParam(config, strxml1 + "'FBin']","False"));
-            txtSmooth.Value = System.Convert.ToDecimal(CC.ReadParam(config, strxml1 + "'txtSmooth']", "0"));
+            RFPrev.Checked = System.Convert.ToBoolean(CC.ReadParam(config, strOption + "'RFPrev']","True"));
+            RFNext.Checked = System.Convert.ToBoolean(CC.ReadParam(config, strOption + "'RFNext']","False"));
+            chkFTrack.Checked = System.Convert.ToBoolean(CC.ReadParam(config, strOption + "'FTrack']","True"));
+            chkFBin.Checked = System.Convert.ToBoolean(CC.ReadParam(config, strOption + "'FBin']","False"));
+            txtSmooth.Value = System.Convert.ToDecimal(CC.ReadParam(config, strOption + "'txtSmooth']", "0"));
         }
         private void SaveDefaults()
         {
              Config config = new Config();
             config.cfgFile = SharedVars.ScriptFile;
-            string strxml1 = "//repair//add[@key=";
+            string strOption = "//repair//add[@key=";
             if (rbFrameFix.Checked == true)
             {
-                config.SetValue(strxml1 + "'RFPrev']", RFPrev.Checked.ToString());
-                config.SetValue(strxml1 + "'RFNext']", RFNext.Checked.ToString());
+                config.SetValue(strOption + "'RFPrev']", RFPrev.Checked.ToString());
+                config.SetValue(strOption + "'RFNext']", RFNext.Checked.ToString());
             }
             if (rbUnused.Checked == true)
             {
-                config.SetValue(strxml1 + "'FTrack']", chkFTrack.Checked.ToString());
-                config.SetValue(strxml1 + "'FBin']", chkFBin.Checked.ToString());
+                config.SetValue(strOption + "'FTrack']", chkFTrack.Checked.ToString());
+                config.SetValue(strOption + "'FBin']", chkFBin.Checked.ToString());
             }
             if (rbSmooth.Checked == true)
             {
-                config.SetValue(strxml1 + "'txtSmooth']", txtSmooth.Value.ToString());
+                config.SetValue(strOption + "'txtSmooth']", txtSmooth.Value.ToString());
             }
         }
         private void ShowParms(string parmlist, bool checkbutton)
@@ -126,8 +126,8 @@ namespace Excalibur.RepairMaint
             }
             Config config = new Config();
             config.cfgFile = SharedVars.ScriptFile;
-            string strxml1 = "//appSettings//add[@key=";
-            config.SetValue(strxml1 + "'RepairMaint']", SharedVars.RepairMaint);
+            string strOption = "//appSettings//add[@key=";
+            config.SetValue(strOption + "'RepairMaint']", SharedVars.RepairMaint);
         }
         #region Component Designer generated code
         private void InitializeComponent()
@@ -463,112 +463,102 @@ namespace Excalibur.RepairMaint
         private void btnRPC_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
-            using (UndoBlock IMundo = new UndoBlock("Remove Pan/Crop"))
+            using (UndoBlock undo = new UndoBlock("Remove Pan/Crop"))
             {
                 REP.RemPanCrop();
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnRAE_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
-            using (UndoBlock IMundo = new UndoBlock("Remove All Effects"))
+            using (UndoBlock undo = new UndoBlock("Remove All Effects"))
             {
                 REP.RemAllEffects();
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnOrphan_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
-            using (UndoBlock IMundo = new UndoBlock("Restore Missing A/V"))
+            using (UndoBlock undo = new UndoBlock("Restore Missing A/V"))
             {
                 REP.OrphanWizard();
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnUnused_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
-            using (UndoBlock IMundo = new UndoBlock("Find Unused Media"))
+            using (UndoBlock undo = new UndoBlock("Find Unused Media"))
             {
                 REP.FindWizard(chkFTrack.Checked, chkFBin.Checked);
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnAlignAV_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
-            using (UndoBlock IMundo = new UndoBlock("Align A/V"))
+            using (UndoBlock undo = new UndoBlock("Align A/V"))
             {
                 REP.AlignWizard();
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnFrameFix_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
-            using (UndoBlock IMundo = new UndoBlock("Hide Bad Frame"))
+            using (UndoBlock undo = new UndoBlock("Hide Bad Frame"))
             {
                 REP.ReplaceFrameWizard(RFPrev.Checked, RFNext.Checked);
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnStitch_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
-            using (UndoBlock IMundo = new UndoBlock("Stitch Failed Net Render"))
+            using (UndoBlock undo = new UndoBlock("Stitch Failed Net Render"))
             {
                 REP.Stitch();
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnReg_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
 
-            using (UndoBlock IMundo = new UndoBlock("Regions to Command Markers"))
+            using (UndoBlock undo = new UndoBlock("Regions to Command Markers"))
             {
                 REP.RegToCM();
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnSmooth_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
-            using (UndoBlock IMundo = new UndoBlock("Keyframe Smoothness"))
+            using (UndoBlock undo = new UndoBlock("Keyframe Smoothness"))
             {
                 REP.Smooth((float)txtSmooth.Value);
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnRemTrans_Click(object sender, System.EventArgs e)
         {
             RepairTools REP = new RepairTools(SharedVars.Vegas);
-            using (UndoBlock IMundo = new UndoBlock("Remove Transitions"))
+            using (UndoBlock undo = new UndoBlock("Remove Transitions"))
             {
                 REP.RemTrans();
             }
-            Common CC = new Common(SharedVars.Vegas);
-            CC.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void RepairMaintForm_TabIndexChanged(object sender, System.EventArgs e)

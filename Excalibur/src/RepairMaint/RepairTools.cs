@@ -32,8 +32,7 @@ namespace Excalibur.RepairMaint {
                                         for (int i = v.Effects.Count - 1; i >= 0; i--)
                                         {
                                                 // Get the i'th effect.
-                                                Effect myEffect = v.Effects[i];
-                                                v.Effects.Remove(myEffect);
+                                                v.Effects.Remove(v.Effects[i]);
                                         }
                                 }
                         }
@@ -65,8 +64,7 @@ namespace Excalibur.RepairMaint {
                                         for (int i = vMotion.Count - 1; i >= 0; i--)
                                         {
                                                 // Get the i'th keyframe.
-                                                VideoMotionKeyframe myMotion = vMotion[i];
-                                                vMotion.Remove(myMotion);
+                                                vMotion.Remove(vMotion[i]);
                                         }                        
                                 
                                         VideoMotionKeyframe kf = new VideoMotionKeyframe(new Timecode(0));
@@ -87,34 +85,34 @@ namespace Excalibur.RepairMaint {
                         return;
                 }
                 
-                string dirPath = current_path.Substring(0, current_path.Length-4);
+                string backupPath = current_path.Substring(0, current_path.Length-4);
                 
                 DateTime dtNow = DateTime.Now;
 
                 if(svYR | svMON | svDAY | svHR | svMIN | svSEC) {
-                                dirPath += "-";
+                                backupPath += "-";
                 }
                 
                 if(svYR) {
-                        dirPath += @dtNow.Year;                        
+                        backupPath += @dtNow.Year;                        
                         if(svMON | svDAY | svHR | svMIN | svSEC) {
-                                dirPath += "-";
+                                backupPath += "-";
                         }
                 }
                 
                 if(svMON) {
-                        if(dtNow.Month < 10) dirPath += "0";
-                        dirPath += @dtNow.Month;                        
+                        if(dtNow.Month < 10) backupPath += "0";
+                        backupPath += @dtNow.Month;                        
                         if(svDAY | svHR | svMIN | svSEC) {
-                                dirPath += "-";
+                                backupPath += "-";
                         }
                 }
                 
                 if(svDAY) {
-                        if(dtNow.Day < 10) dirPath += "0";
-                        dirPath += @dtNow.Day;
+                        if(dtNow.Day < 10) backupPath += "0";
+                        backupPath += @dtNow.Day;
                         if(svHR | svMIN | svSEC) {
-                                dirPath += "-";
+                                backupPath += "-";
                         }
                 }
                 
@@ -129,43 +127,43 @@ namespace Excalibur.RepairMaint {
                 int second = dtNow.Second;
                 
                 if(svHR) {
-                        if(hour < 10) dirPath += "0";
-                                dirPath += @hour;
+                        if(hour < 10) backupPath += "0";
+                                backupPath += @hour;
                         if(svMIN | svSEC) {
-                                dirPath += ".";
+                                backupPath += ".";
                         }
                 }                
                 if(svMIN) {
-                        if(minute< 10) dirPath += "0";
-                        dirPath += @minute;
+                        if(minute< 10) backupPath += "0";
+                        backupPath += @minute;
                         if(svSEC) {
-                                dirPath += ".";
+                                backupPath += ".";
                         }
                 }
                                
                 if(svSEC) {
-                        if(second < 10) dirPath += "0";
-                        dirPath += second;
+                        if(second < 10) backupPath += "0";
+                        backupPath += second;
                 }
 
                 if(ampm) {
-                        dirPath += @amorpm;
+                        backupPath += @amorpm;
                 }
                 
                 if(SVNote.Length > 0) {
-                        dirPath += "_";
-                        dirPath += SVNote;
+                        backupPath += "_";
+                        backupPath += SVNote;
                 }
                 
-                dirPath += ".veg";
+                backupPath += ".veg";
                 
                 if(EmerDir != null && !(EmerDir == "")) {
                         StringBuilder sb = new StringBuilder(EmerDir);
-                        sb.Append(Path.GetFileName(dirPath));
+                        sb.Append(Path.GetFileName(backupPath));
                         Vegas.SaveProject(sb.ToString());
                 }
                 
-                Vegas.SaveProject(dirPath);
+                Vegas.SaveProject(backupPath);
                 Vegas.SaveProject(current_path);
          
                       
@@ -255,11 +253,11 @@ namespace Excalibur.RepairMaint {
                         }
                 }
                 
-                ArrayList list = new ArrayList();
+                ArrayList unusedMedia = new ArrayList();
                 
                 foreach(Media media in Vegas.Project.MediaPool) {
                         if(0 == media.UseCount) {
-                                list.Add(media);
+                                unusedMedia.Add(media);
                                 if(FTrack) {
                                         if(media.HasVideo()) {
                                                 mediaStream = media.Streams.GetItemByMediaType(MediaType.Video, 0);
@@ -298,9 +296,9 @@ namespace Excalibur.RepairMaint {
                         }
                 }
 
-                if(FBin && list.Count > 0) {
+                if(FBin && unusedMedia.Count > 0) {
                         MediaBin fu = FindBin("Find Unused");
-                        foreach(Media media in list) {
+                        foreach(Media media in unusedMedia) {
                                 fu.Add(media);
                         }
                 }
@@ -311,7 +309,7 @@ namespace Excalibur.RepairMaint {
                 Common common = new Common(Vegas);
                                 
                 TrackEvent te = null;
-                Track track = null;
+                Track orphanTrack = null;
                 Take take = null;
  
                 int index = 0;
@@ -319,25 +317,25 @@ namespace Excalibur.RepairMaint {
                 TrackEvent newEvent = null;
                 MediaStream newstream = null;
 
-                foreach(Track allTracks in new List<Track>(Vegas.Project.Tracks)) {
-                        foreach(TrackEvent allTE in allTracks.Events) {
-                                if(allTE.Selected) {
-                                        te = allTE;
-                                        Track selTrack = allTracks;
+                foreach(Track thisTrack in new List<Track>(Vegas.Project.Tracks)) {
+                        foreach(TrackEvent thisEvent in thisTrack.Events) {
+                                if(thisEvent.Selected) {
+                                        te = thisEvent;
+                                        Track selTrack = thisTrack;
                                         take = te.ActiveTake;
                                         index = selTrack.Index;
                                         
                                         if(selTrack.IsAudio()) {
-                                                track = common.FindTrack("OrphanVideo");
-                                                if(track == null) {
-                                                        track = new VideoTrack(index, "OrphanVideo");
-                                                        Vegas.Project.Tracks.Add(track);
+                                                orphanTrack = common.FindTrack("OrphanVideo");
+                                                if(orphanTrack == null) {
+                                                        orphanTrack = new VideoTrack(index, "OrphanVideo");
+                                                        Vegas.Project.Tracks.Add(orphanTrack);
                                                 }
                                         } else {
-                                                track = common.FindTrack("OrphanAudio");
-                                                if(track == null) {
-                                                        track = new AudioTrack(index+1, "OrphanAudio");
-                                                        Vegas.Project.Tracks.Add(track);
+                                                orphanTrack = common.FindTrack("OrphanAudio");
+                                                if(orphanTrack == null) {
+                                                        orphanTrack = new AudioTrack(index+1, "OrphanAudio");
+                                                        Vegas.Project.Tracks.Add(orphanTrack);
                                                 }
                                         }
                                        
@@ -360,7 +358,7 @@ namespace Excalibur.RepairMaint {
                                                 newEvent = new VideoEvent(te.Start, te.Length);
                                         }
                                         
-                                        track.Events.Add(newEvent);
+                                        orphanTrack.Events.Add(newEvent);
                                         
                                         TrackEventGroup newGroup = new TrackEventGroup();
                                         Vegas.Project.Groups.Add(newGroup);
@@ -453,7 +451,7 @@ namespace Excalibur.RepairMaint {
                 CommandMarkerList cmList = Vegas.Project.CommandMarkers;
                 
                 for(int i = 0; i < Vegas.Project.Regions.Count; i++) {
-                        Marker marker = (Marker)regList[i];
+                        Marker marker = regList[i];
                         Timecode pos = marker.Position;
                         string label = marker.Label;
                         
