@@ -27,11 +27,11 @@ namespace Excalibur
  			cfg.cfgFile=SharedVars.ScriptFile;
  
  
-			string dval = "//multicam//add[@key=" ;
+			string parent = "//multicam//add[@key=" ;
 			
-			DefDisLen = cmn.ReadParam(cfg,dval + "'DefaultDissolveBox']", "00:00:00:16");
-			TallyCam =cmn. ReadParam(cfg,dval + "'txtTallyCam']", "365");
-			DissPos=Convert.ToInt32(cmn.ReadParam(cfg,dval + "'cmbDissPos']", "0"));
+			DefDisLen = cmn.ReadParam(cfg,parent + "'DefaultDissolveBox']", "00:00:00:16");
+			TallyCam =cmn. ReadParam(cfg,parent + "'txtTallyCam']", "365");
+			DissPos=Convert.ToInt32(cmn.ReadParam(cfg,parent + "'cmbDissPos']", "0"));
 			
   			//	Fill the class array with the buttons in the panes
 			btnAr = new System.Windows.Forms.Button [25];
@@ -80,29 +80,29 @@ namespace Excalibur
 			int pos = c1.Left;
 			int w = (this.ClientRectangle.Width - pos)/numPIP;
 			int h = (this.ClientRectangle.Height)/numPIP ;
-			string bold = "123456789ABCDEFGHIJKLNOPQRSTUVWXYZ";
-			string tagtext = "";
-			int tag = 0;
+			string camLabels = "123456789ABCDEFGHIJKLNOPQRSTUVWXYZ";
+			string label = "";
+			int labelNumber = 0;
 			if (numPIP>4 ) {
-				tag = 10;
+				labelNumber = 10;
 			} else {
-				tag = 1;
+				labelNumber = 1;
 			}
 			
-			int fila = 0;
+			int row = 0;
 			int col = 0;
 			
 			foreach (Button btn in btnAr) {
-				tagtext = bold.Substring(tag-1,1);
+				label = camLabels.Substring(labelNumber-1,1);
 				btn.Width  = w;
 				btn.Height = h;
 				btn.Left = c1.Left + (w * col);
-				btn.Top = (h * fila)+fila;
+				btn.Top = (h * row)+row;
 
-				btn.Text =  tagtext;
+				btn.Text =  label;
 				if (col < numPIP) {
-					tag ++;
-					if (fila < numPIP) {
+					labelNumber ++;
+					if (row < numPIP) {
 						btn.Visible=true;
 					}else {
 						btn.Visible = false;
@@ -112,7 +112,7 @@ namespace Excalibur
 				}
 				col ++;
 				if (col > 4) {
-					fila++;
+					row++;
 					col = 0;
 
 				}

@@ -15,8 +15,8 @@ namespace Excalibur.PipTwirl {
             Common Common = new Common(Vegas);
 
             bool bMaxed = false;
-            int CWidth = 0;
-            int CHeight = 0;
+            int row = 0;
+            int column = 0;
             Track MasterTally = null;
 
             bool isBorder = (vwborder != 0);
@@ -42,35 +42,35 @@ namespace Excalibur.PipTwirl {
             }
 
 
-            Boolean err = true;
+            Boolean inputOk = true;
 
             int Wide = Convert.ToInt32(svwWidth);
             int Tall = Convert.ToInt32(svwHeight);
 
             if (Tall < 1) {
                 MessageBox.Show("The height cannot be less than 1");
-                err = false;
+                inputOk = false;
             }
 
             if (Wide < 1) {
                 MessageBox.Show("The width cannot be less than 1");
-                err = false;
+                inputOk = false;
             }
 
 
             if (Tall > 20) {
                 MessageBox.Show("The height cannot be more than 20");
-                err = false;
+                inputOk = false;
             }
 
             if (Wide > 20) {
                 MessageBox.Show("The width cannot be more than 20");
-                err = false;
+                inputOk = false;
             }
 
 
             try {
-                if (err == true) {
+                if (inputOk == true) {
                     PlugInNode borderPlugIn = Vegas.VideoFX.GetChildByClassID(new Guid(BorderClassID));
                     if (null == borderPlugIn) {
                         throw new ArgumentException("could not find a plug-in", BorderName);
@@ -99,10 +99,10 @@ namespace Excalibur.PipTwirl {
 
 
                             if (DoTally && track.Selected) {
-                                Timecode NTCount = new Timecode((Vegas.Project.Length.ToMilliseconds() / 2));
+                                Timecode tallyStart = new Timecode((Vegas.Project.Length.ToMilliseconds() / 2));
                                 string AdminFolder = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(ScriptFile), "Excalibur");
-                                string pp = System.IO.Path.Combine(AdminFolder, "Tally");
-                                string TallyFile = System.IO.Path.Combine(pp, TColor);
+                                string tallyFolder = System.IO.Path.Combine(AdminFolder, "Tally");
+                                string TallyFile = System.IO.Path.Combine(tallyFolder, TColor);
                                 if (!System.IO.File.Exists(TallyFile)) {
                                     AdminFolder = System.IO.Path.GetDirectoryName(ScriptFile);
                                     AdminFolder = System.IO.Path.GetDirectoryName(AdminFolder);
@@ -118,11 +118,11 @@ namespace Excalibur.PipTwirl {
 
 
 
-                                if (MasterTally.Length > NTCount) {
-                                    NTCount = MasterTally.Length;
+                                if (MasterTally.Length > tallyStart) {
+                                    tallyStart = MasterTally.Length;
                                 }
 
-                                VideoEvent newEvent = new VideoEvent(NTCount, Timecode.FromSeconds(1));
+                                VideoEvent newEvent = new VideoEvent(tallyStart, Timecode.FromSeconds(1));
                                 MasterTally.Events.Add(newEvent);
                                 newEvent.MaintainAspectRatio = false;
                                 Take take = new Take(myMediaStreamX);
@@ -131,8 +131,8 @@ namespace Excalibur.PipTwirl {
 
 
                                 VideoStream videoStream = Common.GetActiveMediaStream(newEvent) as VideoStream;
-                                int CWidthNC = videoStream.Width;
-                                int CHeightNC = videoStream.Height;
+                                int mediaWidth = videoStream.Width;
+                                int mediaHeight = videoStream.Height;
                                 double clippixelratioNC = videoStream.PixelAspectRatio;
 
                                 float outputWidthNC = Vegas.Project.Video.Width;
@@ -145,18 +145,18 @@ namespace Excalibur.PipTwirl {
 
 
 
-                                VideoMotionKeyframe keyframe3 = newEvent.VideoMotion.Keyframes[0];
-                                Common.MatchOutputAspect(keyframe3, clippixelratioNC, outputpixelRatioNC);
+                                VideoMotionKeyframe tallyKeyframe = newEvent.VideoMotion.Keyframes[0];
+                                Common.MatchOutputAspect(tallyKeyframe, clippixelratioNC, outputpixelRatioNC);
 
 
 
                                 if (MM) {
-                                    Common.PositionKeyframe2(keyframe3, CHeight, CWidth, Wide, Tall, ISA, CWidthNC, CHeightNC);
+                                    Common.PositionKeyframe2(tallyKeyframe, column, row, Wide, Tall, ISA, mediaWidth, mediaHeight);
                                 } else {
 
 
 
-                                    Common.PositionKeyframe(keyframe3, CHeight, CWidth, Wide, Tall, ISA);
+                                    Common.PositionKeyframe(tallyKeyframe, column, row, Wide, Tall, ISA);
                                 }
 
 
@@ -174,24 +174,24 @@ namespace Excalibur.PipTwirl {
 
                                     VideoTrack vidTrack = track as VideoTrack;
                                     TrackMotionKeyframe keyframe = vidTrack.TrackMotion.MotionKeyframes[0];
-                                    Common.PositionKeyframeTM(keyframe, CHeight, CWidth, Wide, Tall, ISA);
+                                    Common.PositionKeyframeTM(keyframe, column, row, Wide, Tall, ISA);
 
 
                                     if (vwGoDown) {
-                                        CWidth = CWidth + 1;
-                                        if (CWidth == Tall) {
-                                            CWidth = 0;
-                                            CHeight = CHeight + 1;
-                                            if (CHeight == Wide) {
+                                        row = row + 1;
+                                        if (row == Tall) {
+                                            row = 0;
+                                            column = column + 1;
+                                            if (column == Wide) {
                                                 bMaxed = true;
                                             }
                                         }
                                     } else {
-                                        CHeight = CHeight + 1;
-                                        if (CHeight == Wide) {
-                                            CHeight = 0;
-                                            CWidth = CWidth + 1;
-                                            if (CWidth == Tall) {
+                                        column = column + 1;
+                                        if (column == Wide) {
+                                            column = 0;
+                                            row = row + 1;
+                                            if (row == Tall) {
                                                 bMaxed = true;
                                             }
                                         }
@@ -209,8 +209,8 @@ namespace Excalibur.PipTwirl {
 
                                         VideoMotionKeyframes KeyList = VEvent.VideoMotion.Keyframes;
                                         VideoStream videoStream = Common.GetActiveMediaStream(videoEvent) as VideoStream;
-                                        int CWidth2 = videoStream.Width;
-                                        int CHeight2 = videoStream.Height;
+                                        int mediaWidth = videoStream.Width;
+                                        int mediaHeight = videoStream.Height;
 
 
                                         if (isBorder) {
@@ -220,10 +220,10 @@ namespace Excalibur.PipTwirl {
 
                                             if (theBorderPreset != null) {
                                                 int Count = 0;
-                                                foreach (EffectPreset Select in borderEffect.Presets) {
+                                                foreach (EffectPreset preset in borderEffect.Presets) {
                                                     Count++;
                                                     if (Count == thePreset) {
-                                                        borderEffect.Preset = Select.Name;
+                                                        borderEffect.Preset = preset.Name;
                                                         break;
                                                     }
                                                 }
@@ -237,27 +237,27 @@ namespace Excalibur.PipTwirl {
                                             VideoMotionKeyframe keyframe = KeyList[i];
 
                                             if (MM) {
-                                                Common.PositionKeyframe2(keyframe, CHeight, CWidth, Wide, Tall, ISA, CWidth2, CHeight2);
+                                                Common.PositionKeyframe2(keyframe, column, row, Wide, Tall, ISA, mediaWidth, mediaHeight);
                                             } else {
-                                                Common.PositionKeyframe(keyframe, CHeight, CWidth, Wide, Tall, ISA);
+                                                Common.PositionKeyframe(keyframe, column, row, Wide, Tall, ISA);
                                             }
 
                                             if (KeepTrackSame != true) {
                                                 if (vwGoDown) {
-                                                    CWidth = CWidth + 1;
-                                                    if (CWidth == Tall) {
-                                                        CWidth = 0;
-                                                        CHeight = CHeight + 1;
-                                                        if (CHeight == Wide) {
+                                                    row = row + 1;
+                                                    if (row == Tall) {
+                                                        row = 0;
+                                                        column = column + 1;
+                                                        if (column == Wide) {
                                                             bMaxed = true;
                                                         }
                                                     }
                                                 } else {
-                                                    CHeight = CHeight + 1;
-                                                    if (CHeight == Wide) {
-                                                        CHeight = 0;
-                                                        CWidth = CWidth + 1;
-                                                        if (CWidth == Tall) {
+                                                    column = column + 1;
+                                                    if (column == Wide) {
+                                                        column = 0;
+                                                        row = row + 1;
+                                                        if (row == Tall) {
                                                             bMaxed = true;
                                                         }
                                                     }
@@ -269,20 +269,20 @@ namespace Excalibur.PipTwirl {
 
                                 if (KeepTrackSame == true) {
                                     if (vwGoDown) {
-                                        CWidth = CWidth + 1;
-                                        if (CWidth == Tall) {
-                                            CWidth = 0;
-                                            CHeight = CHeight + 1;
-                                            if (CHeight == Wide) {
+                                        row = row + 1;
+                                        if (row == Tall) {
+                                            row = 0;
+                                            column = column + 1;
+                                            if (column == Wide) {
                                                 bMaxed = true;
                                             }
                                         }
                                     } else {
-                                        CHeight = CHeight + 1;
-                                        if (CHeight == Wide) {
-                                            CHeight = 0;
-                                            CWidth = CWidth + 1;
-                                            if (CWidth == Tall) {
+                                        column = column + 1;
+                                        if (column == Wide) {
+                                            column = 0;
+                                            row = row + 1;
+                                            if (row == Tall) {
                                                 bMaxed = true;
                                             }
                                         }
@@ -347,23 +347,23 @@ namespace Excalibur.PipTwirl {
 
 
                                 // Add Blank Black and White effects
-                                string BWeffectClassID = "e87674d5-e8f2-11d1-9aa9-00a0c99b12c5";
-                                string BWPreset = "100% Black and White";
+                                string effectClassID = "e87674d5-e8f2-11d1-9aa9-00a0c99b12c5";
+                                string presetName = "100% Black and White";
                                 int thePreset = 5;
                                 int Count = 0;
-                                PlugInNode BWborderPlugIn = Vegas.VideoFX.GetChildByClassID(new Guid(BWeffectClassID));
+                                PlugInNode effectPlugIn = Vegas.VideoFX.GetChildByClassID(new Guid(effectClassID));
 
 
                                 if (rpBW) {
-                                    Effect BWborderEffect = new Effect(BWborderPlugIn);
-                                    VEvent.Effects.Add(BWborderEffect);
+                                    Effect bwEffect = new Effect(effectPlugIn);
+                                    VEvent.Effects.Add(bwEffect);
 
-                                    if (BWPreset != null) {
+                                    if (presetName != null) {
                                         Count = 0;
-                                        foreach (EffectPreset Select in BWborderEffect.Presets) {
+                                        foreach (EffectPreset preset in bwEffect.Presets) {
                                             Count++;
                                             if (Count == thePreset) {
-                                                BWborderEffect.Preset = Select.Name;
+                                                bwEffect.Preset = preset.Name;
                                                 break;
                                             }
                                         }
@@ -375,19 +375,19 @@ namespace Excalibur.PipTwirl {
 
                                 // Add Blank Blur stuff
                                 if (rpBlur) {
-                                    BWeffectClassID = "1485b954-eb62-11d1-9aa9-00a0c99b12c5";
-                                    BWPreset = "Meduim Blur";
+                                    effectClassID = "1485b954-eb62-11d1-9aa9-00a0c99b12c5";
+                                    presetName = "Meduim Blur";
                                     thePreset = 1;
-                                    BWborderPlugIn = Vegas.VideoFX.GetChildByClassID(new Guid(BWeffectClassID));
-                                    Effect BWborderEffect2 = new Effect(BWborderPlugIn);
-                                    VEvent.Effects.Add(BWborderEffect2);
+                                    effectPlugIn = Vegas.VideoFX.GetChildByClassID(new Guid(effectClassID));
+                                    Effect blurEffect = new Effect(effectPlugIn);
+                                    VEvent.Effects.Add(blurEffect);
 
-                                    if (BWPreset != null) {
+                                    if (presetName != null) {
                                         Count = 0;
-                                        foreach (EffectPreset Select in BWborderEffect2.Presets) {
+                                        foreach (EffectPreset preset in blurEffect.Presets) {
                                             Count++;
                                             if (Count == thePreset) {
-                                                BWborderEffect2.Preset = Select.Name;
+                                                blurEffect.Preset = preset.Name;
                                                 break;
                                             }
                                         }
@@ -417,12 +417,12 @@ namespace Excalibur.PipTwirl {
                                     newEvent.Takes.Add(take);
                                     newEvent.VideoMotion.Keyframes.Add(new VideoMotionKeyframe(videoEvent.Length));
                                     VideoMotionKeyframes KeyListBorder = newEvent.VideoMotion.Keyframes;
-                                    float trpSSize2 = trpSSize + trpBorder2;
+                                    float borderSize = trpSSize + trpBorder2;
                                     keyframe = KeyListBorder[0];
-                                    Common.ScaleKeyframe(keyframe, trpSSize2, trpBAngle2);
-                                    trpSSize2 = trpESize2 + trpBorder2;
+                                    Common.ScaleKeyframe(keyframe, borderSize, trpBAngle2);
+                                    borderSize = trpESize2 + trpBorder2;
                                     keyframe = KeyListBorder[1];
-                                    Common.ScaleKeyframe(keyframe, trpSSize2, trpEAngle2);
+                                    Common.ScaleKeyframe(keyframe, borderSize, trpEAngle2);
 
 
 
@@ -439,7 +439,7 @@ namespace Excalibur.PipTwirl {
             Common Common = new Common(Vegas);
             float pSize = Convert.ToSingle(pipSize);
 
-            Timecode SelTime2 = new Timecode(SelTime);
+            Timecode moveTime = new Timecode(SelTime);
 
 
 
@@ -477,7 +477,7 @@ namespace Excalibur.PipTwirl {
 
 
                             if (SelArea) {
-                                if (Vegas.Transport.LoopRegionLength < SelTime2 + SelTime2) {
+                                if (Vegas.Transport.LoopRegionLength < moveTime + moveTime) {
                                     MessageBox.Show("The current selection area is too small");
                                     return;
                                 }
@@ -494,10 +494,10 @@ namespace Excalibur.PipTwirl {
                                     }
 
 
-                                    if (keyframe2.Position == Vegas.Transport.LoopRegionStart - videoEvent.Start + SelTime2) {
+                                    if (keyframe2.Position == Vegas.Transport.LoopRegionStart - videoEvent.Start + moveTime) {
                                         KeyList.Remove(keyframe2);
                                     }
-                                    if (keyframe2.Position == Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength - videoEvent.Start - SelTime2) {
+                                    if (keyframe2.Position == Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength - videoEvent.Start - moveTime) {
                                         KeyList.Remove(keyframe2);
                                     }
                                 }
@@ -506,10 +506,10 @@ namespace Excalibur.PipTwirl {
                                 KeyList.Add(keyframe);
                                 keyframe = new VideoMotionKeyframe(Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength - videoEvent.Start);
                                 KeyList.Add(keyframe);
-                                keyframe = new VideoMotionKeyframe(Vegas.Transport.LoopRegionStart - videoEvent.Start + SelTime2);
+                                keyframe = new VideoMotionKeyframe(Vegas.Transport.LoopRegionStart - videoEvent.Start + moveTime);
                                 KeyList.Add(keyframe);
                                 VideoMotionKeyframe keyframeIn = keyframe;
-                                keyframe = new VideoMotionKeyframe(Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength - videoEvent.Start - SelTime2);
+                                keyframe = new VideoMotionKeyframe(Vegas.Transport.LoopRegionStart + Vegas.Transport.LoopRegionLength - videoEvent.Start - moveTime);
                                 KeyList.Add(keyframe);
                                 Common.ScaleKeyframe(keyframeIn, pSize, 0);
                                 Common.MoveKeyframe(keyframeIn, pipLoc, pSize);
@@ -526,10 +526,10 @@ namespace Excalibur.PipTwirl {
 
                                     if (theBorderPreset != null) {
                                         int Count = 0;
-                                        foreach (EffectPreset Select in borderEffect.Presets) {
+                                        foreach (EffectPreset preset in borderEffect.Presets) {
                                             Count++;
                                             if (Count == thePreset) {
-                                                borderEffect.Preset = Select.Name;
+                                                borderEffect.Preset = preset.Name;
                                                 break;
                                             }
                                         }
@@ -557,7 +557,7 @@ namespace Excalibur.PipTwirl {
 
 
 
-        public void MultiPIP(int WS) {
+        public void MultiPIP(int layout) {
             Common Common = new Common(Vegas);
 
             float outputWidth = Vegas.Project.Video.Width;
@@ -565,8 +565,8 @@ namespace Excalibur.PipTwirl {
 
             VideoMotionKeyframes KeyList = null;
             VideoMotionKeyframe keyframe = null;
-            TrackEvent WEvent = null;
-            TrackEvent NEVent = null;
+            TrackEvent leftEvent = null;
+            TrackEvent rightEvent = null;
 
 
             //we need to loop thru the tracks first
@@ -589,25 +589,25 @@ namespace Excalibur.PipTwirl {
                             }
 
 
-                            Track WTrack = Common.FindTrack("wBG");
-                            if (null == WTrack) {
-                                WTrack = new VideoTrack(99, "wBG");
-                                Vegas.Project.Tracks.Add(WTrack);
-                                WTrack = Common.FindTrack("wBG");
+                            Track bgTrack = Common.FindTrack("wBG");
+                            if (null == bgTrack) {
+                                bgTrack = new VideoTrack(99, "wBG");
+                                Vegas.Project.Tracks.Add(bgTrack);
+                                bgTrack = Common.FindTrack("wBG");
                             }
 
 
 
 
 
-                            if (videoEvent.Track.Name == WLeft.Name || videoEvent.Track.Name == WRight.Name || videoEvent.Track.Name == WTrack.Name) {
+                            if (videoEvent.Track.Name == WLeft.Name || videoEvent.Track.Name == WRight.Name || videoEvent.Track.Name == bgTrack.Name) {
                                 MessageBox.Show("You cannot apply this effect to a clip on the 'Background', 'Left', or 'Right' tracks. Please move this clip to a higher track.");
 
                             } else {
-                                // Copy clip to WTrack choice and un-select it
-                                TrackEvent NEvent = Common.CopyEvent(videoEvent, WTrack);
-                                NEvent.Selected = false;
-                                VideoEvent VEvent = (VideoEvent)NEvent;
+                                // Copy clip to bgTrack choice and un-select it
+                                TrackEvent bgEvent = Common.CopyEvent(videoEvent, bgTrack);
+                                bgEvent.Selected = false;
+                                VideoEvent VEvent = (VideoEvent)bgEvent;
 
 
                                 // Add Blank Black and White effects
@@ -615,32 +615,32 @@ namespace Excalibur.PipTwirl {
                                 string BWPreset = "100% Black and White";
                                 int thePreset = 5;
                                 int Count = 0;
-                                PlugInNode BWborderPlugIn = Vegas.VideoFX.GetChildByClassID(new Guid(BWeffectClassID));
-                                Effect BWborderEffect = new Effect(BWborderPlugIn);
-                                VEvent.Effects.Add(BWborderEffect);
+                                PlugInNode bwPlugIn = Vegas.VideoFX.GetChildByClassID(new Guid(BWeffectClassID));
+                                Effect bwEffect = new Effect(bwPlugIn);
+                                VEvent.Effects.Add(bwEffect);
 
 
 
 
                                 if (BWPreset != null) {
                                     Count = 0;
-                                    foreach (EffectPreset Select in BWborderEffect.Presets) {
+                                    foreach (EffectPreset preset in bwEffect.Presets) {
                                         Count++;
                                         if (Count == thePreset) {
-                                            BWborderEffect.Preset = Select.Name;
+                                            bwEffect.Preset = preset.Name;
                                             break;
                                         }
                                     }
                                 }
                                 // End of Black and White stuff
-                                float midSice = outputWidth + (outputWidth / 5);
+                                float sideShift = outputWidth + (outputWidth / 5);
 
 
-                                if (WS == 0 | WS == 1 | WS == 2) {
+                                if (layout == 0 | layout == 1 | layout == 2) {
                                     // Copy clip to wLeft track
-                                    WEvent = Common.CopyEvent(videoEvent, WLeft);
-                                    WEvent.Selected = false;
-                                    VEvent = (VideoEvent)WEvent;
+                                    leftEvent = Common.CopyEvent(videoEvent, WLeft);
+                                    leftEvent.Selected = false;
+                                    VEvent = (VideoEvent)leftEvent;
 
                                     // Add border effect
                                     string BorderClassID = "7f6b9fb2-61d8-4d24-999b-405396b27769";
@@ -653,10 +653,10 @@ namespace Excalibur.PipTwirl {
 
                                     if (BorderPresetName != null) {
                                         Count = 0;
-                                        foreach (EffectPreset Select in BorderPluginEffect.Presets) {
+                                        foreach (EffectPreset preset in BorderPluginEffect.Presets) {
                                             Count++;
                                             if (Count == borderPreset) {
-                                                BorderPluginEffect.Preset = Select.Name;
+                                                BorderPluginEffect.Preset = preset.Name;
                                                 break;
                                             }
                                         }
@@ -675,12 +675,12 @@ namespace Excalibur.PipTwirl {
 
 
 
-                                    float Xpos = midSice;
+                                    float Xpos = sideShift;
                                     float Ypos = 0;
                                     {
                                         VideoMotionVertex delta = new VideoMotionVertex(Xpos, Ypos);
 
-                                        if (WS == 2) {
+                                        if (layout == 2) {
                                             VideoMotionKeyframe keyframe2 = new VideoMotionKeyframe(videoEvent.Length);
                                             KeyList.Add(keyframe2);
                                             keyframe = KeyList[1];
@@ -694,11 +694,11 @@ namespace Excalibur.PipTwirl {
 
 
 
-                                if (WS == 0 | WS == 1 | WS == 2) {
+                                if (layout == 0 | layout == 1 | layout == 2) {
                                     // Copy clip to wRight track
-                                    NEVent = Common.CopyEvent(videoEvent, WRight);
-                                    NEVent.Selected = false;
-                                    VEvent = (VideoEvent)NEVent;
+                                    rightEvent = Common.CopyEvent(videoEvent, WRight);
+                                    rightEvent.Selected = false;
+                                    VEvent = (VideoEvent)rightEvent;
 
                                     // Add border effect
                                     string BorderClassID = "7f6b9fb2-61d8-4d24-999b-405396b27769";
@@ -711,10 +711,10 @@ namespace Excalibur.PipTwirl {
 
                                     if (BorderPresetName != null) {
                                         Count = 0;
-                                        foreach (EffectPreset Select in BorderPluginEffect.Presets) {
+                                        foreach (EffectPreset preset in BorderPluginEffect.Presets) {
                                             Count++;
                                             if (Count == borderPreset) {
-                                                BorderPluginEffect.Preset = Select.Name;
+                                                BorderPluginEffect.Preset = preset.Name;
                                                 break;
                                             }
                                         }
@@ -724,7 +724,7 @@ namespace Excalibur.PipTwirl {
 
                                     KeyList = VEvent.VideoMotion.Keyframes;
 
-                                    if (WS == 0 || WS == 2) {
+                                    if (layout == 0 || layout == 2) {
                                         keyframe = KeyList[0];
                                         Common.ScaleKeyframe(keyframe, 23, 0);
                                     } else {
@@ -733,16 +733,16 @@ namespace Excalibur.PipTwirl {
                                     }
 
                                     {
-                                        float Xpos = -midSice;
-                                        if (WS == 1) {
-                                            Xpos = -(midSice / 5);
+                                        float Xpos = -sideShift;
+                                        if (layout == 1) {
+                                            Xpos = -(sideShift / 5);
                                         }
 
 
                                         float Ypos = 0;
                                         {
                                             VideoMotionVertex delta = new VideoMotionVertex(Xpos, Ypos);
-                                            if (WS == 2) {
+                                            if (layout == 2) {
                                                 VideoMotionKeyframe keyframe2 = new VideoMotionKeyframe(videoEvent.Length);
                                                 KeyList.Add(keyframe2);
                                                 keyframe = KeyList[1];
@@ -757,7 +757,7 @@ namespace Excalibur.PipTwirl {
                                 }
 
 
-                                if (WS == 0 | WS == 1 | WS == 2) {
+                                if (layout == 0 | layout == 1 | layout == 2) {
                                     VEvent = (VideoEvent)videoEvent;
 
 
@@ -771,10 +771,10 @@ namespace Excalibur.PipTwirl {
 
                                     if (BorderPresetName != null) {
                                         Count = 0;
-                                        foreach (EffectPreset Select in BorderPluginEffect.Presets) {
+                                        foreach (EffectPreset preset in BorderPluginEffect.Presets) {
                                             Count++;
                                             if (Count == borderPreset) {
-                                                BorderPluginEffect.Preset = Select.Name;
+                                                BorderPluginEffect.Preset = preset.Name;
                                                 break;
                                             }
                                         }
@@ -784,7 +784,7 @@ namespace Excalibur.PipTwirl {
 
                                     KeyList = VEvent.VideoMotion.Keyframes;
 
-                                    if (WS == 0 || WS == 2) {
+                                    if (layout == 0 || layout == 2) {
                                         keyframe = KeyList[0];
                                         Common.ScaleKeyframe(keyframe, 23, 0);
 
@@ -796,47 +796,47 @@ namespace Excalibur.PipTwirl {
 
                                 //end of all the physical palcement ready to begin timing
 
-                                if (WS == 0 | WS == 1) {
+                                if (layout == 0 | layout == 1) {
                                     Timecode clipStart = videoEvent.Start;
                                     Timecode clipLength = videoEvent.Length;
-                                    double ssc = clipStart.ToMilliseconds();
-                                    double ssd = clipLength.ToMilliseconds();
-                                    double ps10 = new Timecode(ssd / 10).ToMilliseconds();
-                                    double ssf = ssc + ps10;
-                                    double ssg = ssd - ps10 - ps10 - ps10 - ps10;
+                                    double startMs = clipStart.ToMilliseconds();
+                                    double lengthMs = clipLength.ToMilliseconds();
+                                    double tenthMs = new Timecode(lengthMs / 10).ToMilliseconds();
+                                    double newStartMs = startMs + tenthMs;
+                                    double newLengthMs = lengthMs - tenthMs - tenthMs - tenthMs - tenthMs;
 
 
-                                    WEvent.AdjustStartLength(new Timecode(ssf), new Timecode(ssd), false);
-                                    if (WS == 0) {
-                                        WEvent.AdjustStartLength(WEvent.Start, new Timecode(ssg), true);
+                                    leftEvent.AdjustStartLength(new Timecode(newStartMs), new Timecode(lengthMs), false);
+                                    if (layout == 0) {
+                                        leftEvent.AdjustStartLength(leftEvent.Start, new Timecode(newLengthMs), true);
                                     } else {
-                                        ssg = ssd - ps10;
-                                        WEvent.AdjustStartLength(WEvent.Start, new Timecode(ssg), true);
+                                        newLengthMs = lengthMs - tenthMs;
+                                        leftEvent.AdjustStartLength(leftEvent.Start, new Timecode(newLengthMs), true);
                                     }
 
-                                    ssf = ssc + ps10 + ps10;
-                                    ssg = ssd - ps10 - ps10 - ps10 - ps10;
+                                    newStartMs = startMs + tenthMs + tenthMs;
+                                    newLengthMs = lengthMs - tenthMs - tenthMs - tenthMs - tenthMs;
 
 
-                                    videoEvent.AdjustStartLength(new Timecode(ssf), new Timecode(ssd), false);
-                                    if (WS == 0) {
-                                        videoEvent.AdjustStartLength(videoEvent.Start, new Timecode(ssg), true);
+                                    videoEvent.AdjustStartLength(new Timecode(newStartMs), new Timecode(lengthMs), false);
+                                    if (layout == 0) {
+                                        videoEvent.AdjustStartLength(videoEvent.Start, new Timecode(newLengthMs), true);
                                     } else {
-                                        ssg = ssd - ps10 - ps10;
-                                        videoEvent.AdjustStartLength(videoEvent.Start, new Timecode(ssg), true);
+                                        newLengthMs = lengthMs - tenthMs - tenthMs;
+                                        videoEvent.AdjustStartLength(videoEvent.Start, new Timecode(newLengthMs), true);
                                     }
 
 
-                                    ssf = ssc + ps10 + ps10 + ps10;
-                                    ssg = ssd - ps10 - ps10 - ps10 - ps10;
+                                    newStartMs = startMs + tenthMs + tenthMs + tenthMs;
+                                    newLengthMs = lengthMs - tenthMs - tenthMs - tenthMs - tenthMs;
 
 
-                                    NEVent.AdjustStartLength(new Timecode(ssf), new Timecode(ssd), false);
-                                    if (WS == 0) {
-                                        NEVent.AdjustStartLength(NEVent.Start, new Timecode(ssg), true);
+                                    rightEvent.AdjustStartLength(new Timecode(newStartMs), new Timecode(lengthMs), false);
+                                    if (layout == 0) {
+                                        rightEvent.AdjustStartLength(rightEvent.Start, new Timecode(newLengthMs), true);
                                     } else {
-                                        ssg = ssd - ps10 - ps10 - ps10;
-                                        NEVent.AdjustStartLength(NEVent.Start, new Timecode(ssg), true);
+                                        newLengthMs = lengthMs - tenthMs - tenthMs - tenthMs;
+                                        rightEvent.AdjustStartLength(rightEvent.Start, new Timecode(newLengthMs), true);
                                     }
                                 }
 

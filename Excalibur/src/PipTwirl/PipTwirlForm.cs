@@ -709,8 +709,7 @@ namespace Excalibur.PipTwirl
                 pt.DoPIP(txtPIPSize.Text, cmbPIPLoc.SelectedIndex, cmbPIPBorder.SelectedIndex, chkPIPSelArea.Checked, txtPIPSelTime.Text);
             }
 
-            Common common = new Common(SharedVars.Vegas);
-            common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnRP_Click(object sender, EventArgs e)
@@ -722,8 +721,7 @@ namespace Excalibur.PipTwirl
                 pt.RP(txtRPSize.Text, txtRPESize.Text, txtRPBorder.Text, txtRPBAngle.Text, txtRPEAngle.Text, chkRPBW.Checked, chkRPBlur.Checked);
             }
 
-            Common common = new Common(SharedVars.Vegas);
-            common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnMultiPIP_Click(object sender, EventArgs e)
@@ -735,8 +733,7 @@ namespace Excalibur.PipTwirl
                 pt.MultiPIP(cmbMPLayout.SelectedIndex);
             }
 
-            Common common = new Common(SharedVars.Vegas);
-            common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnNewsTwirl_Click(object sender, EventArgs e)
@@ -748,8 +745,7 @@ namespace Excalibur.PipTwirl
                 pt.NewsTwirl(txtNTBegSize.Text, txtNTEndSize.Text, txtNTSpins.Text, txtNTNoSpin.Text);
             }
 
-            Common common = new Common(SharedVars.Vegas);
-            common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnTilt_Click(object sender, EventArgs e)
@@ -761,8 +757,7 @@ namespace Excalibur.PipTwirl
                 pt.Tilt(txtTiltAngle.Text);
             }
 
-            Common common = new Common(SharedVars.Vegas);
-            common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void rbPIP_CheckedChanged(object sender, EventArgs e)
