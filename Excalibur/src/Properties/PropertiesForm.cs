@@ -655,8 +655,7 @@ namespace Excalibur.Properties
                 aProperties.SetAudio(chkAMute.Checked, chkALock.Checked, chkALoop.Checked, chkAInvert.Checked, chkANormal.Checked);
             }
 
-            Common common = new Common(SharedVars.Vegas);
-            common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void btnVideo_Click(object sender, EventArgs e)
@@ -668,8 +667,7 @@ namespace Excalibur.Properties
                 aProperties.SetVideo(chkVMute.Checked, chkVLock.Checked, chkVLoop.Checked, chkVAspect.Checked, chkVInterlace.Checked, chkPBRate.Checked, numVpbRate.Text, chkUSRate.Checked, numVUnderSample.Text, chkAlpha.Checked, cmbAlpha.SelectedIndex, chkVResample.Checked, cmbResample.SelectedIndex, chkFieldOrder.Checked, cmbFieldOrder.SelectedIndex, chkPA.Checked, cmbPixelAspect.Text);
             }
 
-            Common common = new Common(SharedVars.Vegas);
-            common.FocusToVegas();
+            new Common(SharedVars.Vegas).FocusToVegas();
         }
 
         private void rbVideo_CheckedChanged(object sender, EventArgs e)

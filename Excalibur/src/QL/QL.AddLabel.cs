@@ -8,7 +8,7 @@ namespace Excalibur.QL
 {
     public partial class QL
     {
-        public void SetImage(float xPos, float yPos, VideoTrack track, string text, Timecode start, Timecode length, string QLDir, string QLPrefix, int index, Font font, Color fontColor, Color bgColor, bool transparentBG)
+        public void AddLabel(float xPos, float yPos, VideoTrack track, string text, Timecode start, Timecode length, string QLDir, string QLPrefix, int index, Font font, Color fontColor, Color bgColor, bool transparentBG)
         {
             Common CC = new Common(Vegas);
             string textGeneratorID = "{Svfx:com.sonycreativesoftware:titlesandtext}";
@@ -52,14 +52,14 @@ namespace Excalibur.QL
             textParm.Value = rtf.ToString();
 
             // Colours - no background when transparent
-            SetFontColor((OFXRGBAParameter)ofx.FindParameterByName("TextColor"), fontColor);
+            SetColor((OFXRGBAParameter)ofx.FindParameterByName("TextColor"), fontColor);
             if (transparentBG)
             {
-                SetFontColor((OFXRGBAParameter)ofx.FindParameterByName("Background"), Color.FromArgb(0, bgColor));
+                SetColor((OFXRGBAParameter)ofx.FindParameterByName("Background"), Color.FromArgb(0, bgColor));
             }
             else
             {
-                SetFontColor((OFXRGBAParameter)ofx.FindParameterByName("Background"), Color.FromArgb(255, bgColor));
+                SetColor((OFXRGBAParameter)ofx.FindParameterByName("Background"), Color.FromArgb(255, bgColor));
             }
 
             // Location: a fraction of the frame, measured from the bottom left

@@ -15,7 +15,7 @@ namespace Excalibur.QL
         {
             Vegas = vegas;
         }
-        public void QckL(float xPos, float yPos, bool DoRegions, string QLDir, Font QLFont, Color QLFontColor, Color QLBGColor, bool CKBG, bool doCount, string CStart, string CEnd, string CInc, bool doRegion, bool doRegDown, string mysepchar)
+        public void QckL(float xPos, float yPos, bool DoRegions, string QLDir, Font QLFont, Color QLFontColor, Color QLBGColor, bool CKBG, bool doCount, string CStart, string CEnd, string CInc, bool fillSelection, bool doRegDown, string mysepchar)
         {
             Common CC = new Common(Vegas);
             string QLPrefix = "QL";
@@ -28,20 +28,20 @@ namespace Excalibur.QL
             QLPrefix = QLPrefix + d.Minute;
             QLPrefix = QLPrefix + d.Second;
             int FObjectCount = 0;
-            VideoTrack vtPhotos = new VideoTrack(0, "Quick Labels");
-            Vegas.Project.Tracks.Add(vtPhotos);
+            VideoTrack vtLabels = new VideoTrack(0, "Quick Labels");
+            Vegas.Project.Tracks.Add(vtLabels);
             CC.DeselectAllEvents();
             if (DoRegions)
             {
                 if (Vegas.Project.Regions.Count < 1)
                 {
                     MessageBox.Show("There are no regions on the timeline.");
-                    Vegas.Project.Tracks.Remove(vtPhotos);
+                    Vegas.Project.Tracks.Remove(vtLabels);
                     return;
                 }
                 foreach (ScriptPortal.Vegas.Region vr in Vegas.Project.Regions)
                 {
-                    SetImage(xPos, yPos, vtPhotos, vr.Label, vr.Position, vr.Length, QLDir, QLPrefix, FObjectCount, QLFont, QLFontColor, QLBGColor, CKBG);
+                    AddLabel(xPos, yPos, vtLabels, vr.Label, vr.Position, vr.Length, QLDir, QLPrefix, FObjectCount, QLFont, QLFontColor, QLBGColor, CKBG);
                     FObjectCount++;
                 }
             }
@@ -49,28 +49,28 @@ namespace Excalibur.QL
             {
                 Timecode myTime = Vegas.Transport.CursorPosition;
                 Timecode mylen = new Timecode(CInc);
-                Timecode myvar = new Timecode(CStart);
+                Timecode myCount = new Timecode(CStart);
                 Timecode mybreak = new Timecode(CEnd);
                 Timecode myincrement = new Timecode(CInc);
-                if (doRegion)
+                if (fillSelection)
                 {
                     myTime = Vegas.Transport.LoopRegionStart;
-                    mybreak = myvar + Vegas.Transport.LoopRegionLength;
+                    mybreak = myCount + Vegas.Transport.LoopRegionLength;
                     if (doRegDown)
                     {
-                        mybreak = myvar - Vegas.Transport.LoopRegionLength;
+                        mybreak = myCount - Vegas.Transport.LoopRegionLength;
                     }
                 }
                 if(myincrement == new Timecode(0)){
                     MessageBox.Show("The change value cannot be zero");
-                    Vegas.Project.Tracks.Remove(vtPhotos);
+                    Vegas.Project.Tracks.Remove(vtLabels);
                     return;
                 }
                 if (mylen < new Timecode(0))
                 {
                     mylen = new Timecode(0) - mylen;
                 }
-                if (mybreak <= myvar && myincrement > new Timecode(0))
+                if (mybreak <= myCount && myincrement > new Timecode(0))
                 {
                     myincrement = new Timecode(0) - myincrement;
                 }
@@ -78,41 +78,41 @@ namespace Excalibur.QL
                 {
                     myincrement = new Timecode(0) - myincrement;
                 }
-                if (mybreak > myvar && myincrement < new Timecode(0))
+                if (mybreak > myCount && myincrement < new Timecode(0))
                 {
                     myincrement = new Timecode(0) - myincrement;
                 }
-                if (myvar < mybreak)
+                if (myCount < mybreak)
                 {
                     do
                     {
-                        SetImage(xPos, yPos, vtPhotos, myvar.ToString(), myTime, mylen, QLDir, QLPrefix, FObjectCount, QLFont, QLFontColor, QLBGColor, CKBG);
+                        AddLabel(xPos, yPos, vtLabels, myCount.ToString(), myTime, mylen, QLDir, QLPrefix, FObjectCount, QLFont, QLFontColor, QLBGColor, CKBG);
                         myTime = myTime + mylen;
-                        myvar = myvar + myincrement;
+                        myCount = myCount + myincrement;
                         FObjectCount++;
-                    } while (myvar <= mybreak);
+                    } while (myCount <= mybreak);
                 }
                 else
                 {
                     do
                     {
-                        SetImage(xPos, yPos, vtPhotos, myvar.ToString(), myTime, mylen, QLDir, QLPrefix, FObjectCount, QLFont, QLFontColor, QLBGColor, CKBG);
+                        AddLabel(xPos, yPos, vtLabels, myCount.ToString(), myTime, mylen, QLDir, QLPrefix, FObjectCount, QLFont, QLFontColor, QLBGColor, CKBG);
                         myTime = myTime + mylen;
-                        myvar = myvar + myincrement;
+                        myCount = myCount + myincrement;
                         FObjectCount++;
-                    } while (myvar >= mybreak);
+                    } while (myCount >= mybreak);
                 }
             }
             return;
         }
 
-        private void SetFontColor(OFXRGBAParameter oc, Color fcolor)
+        private void SetColor(OFXRGBAParameter oc, Color color)
         {
                 OFXColor ocol = new OFXColor();
-                ocol.R = (double)fcolor.R / 255;
-                ocol.G = (double)fcolor.G / 255;
-                ocol.B = (double)fcolor.B / 255;
-                ocol.A = (double)fcolor.A / 255;
+                ocol.R = (double)color.R / 255;
+                ocol.G = (double)color.G / 255;
+                ocol.B = (double)color.B / 255;
+                ocol.A = (double)color.A / 255;
                 oc.Value = ocol;
         }
     }

@@ -602,22 +602,20 @@ namespace Excalibur.QL {
 				if (chkAutoRegion.Checked && chkDoRegions.Checked) {
 					myVBTimeline.MarkerWizard(true, false, "00:00:00:00", false, true, true, false, false, false, false, "1", chkComment.Checked);
 				}
-				Single qlRegionX, qlRegionY;
-				if (!Single.TryParse(txtXPos.Text, out qlRegionX) || !Single.TryParse(txtYPos.Text, out qlRegionY)) {
+				Single xPos, yPos;
+				if (!Single.TryParse(txtXPos.Text, out xPos) || !Single.TryParse(txtYPos.Text, out yPos)) {
 					MessageBox.Show("The position must be a number");
 					return;
 				}
-				myQL.QckL(qlRegionX, qlRegionY, chkDoRegions.Checked, txtQLDir.Text, QLFont.Font, QLColor.Color, 
+				myQL.QckL(xPos, yPos, chkDoRegions.Checked, txtQLDir.Text, QLFont.Font, QLColor.Color, 
 				          QLBGColor.Color, chkChromaKey.Checked, chkCount.Checked, txtCStart.Text, txtCEnd.Text, 
 				          txtCInc.Text, chkQLRegion.Checked, chkQLRegDown.Checked, cmbSepChar.Text);
 			}
-			Common com = new Common(SharedVars.Vegas);
-			com.FocusToVegas();
+			new Common(SharedVars.Vegas).FocusToVegas();
 		}
 
 		void btnACBrowse_Click(object sender, EventArgs e) {
-			Common com = new Common(SharedVars.Vegas);
-			txtQLDir.Text = com.GetSaveDir(txtQLDir.Text);
+			txtQLDir.Text = new Common(SharedVars.Vegas).GetSaveDir(txtQLDir.Text);
 		}
 		void btnFont_Click(object sender, EventArgs e) {
 			QLFont.ShowEffects = true;
@@ -649,31 +647,31 @@ namespace Excalibur.QL {
 			lastColor = rtbQL.BackColor;
 		}
 		void tbY_Scroll(object sender, EventArgs e) {
-			int parent = SharedVars.Vegas.Project.Video.Height - tbY.Value;
-			txtYPos.Text = parent.ToString();
-			int child = (parent * 100) / SharedVars.Vegas.Project.Video.Height;
-			gbVBox.Top = txtVPos.Top + (txtVPos.Height * child / 100);
+			int yPos = SharedVars.Vegas.Project.Video.Height - tbY.Value;
+			txtYPos.Text = yPos.ToString();
+			int percent = (yPos * 100) / SharedVars.Vegas.Project.Video.Height;
+			gbVBox.Top = txtVPos.Top + (txtVPos.Height * percent / 100);
 		}
 		void tbX_Scroll(object sender, EventArgs e) {
 			txtXPos.Text = tbX.Value.ToString();
-			int child = (tbX.Value * 100) / SharedVars.Vegas.Project.Video.Width;
-			gbVBox.Left = txtVPos.Left + (txtVPos.Width * child / 100);
+			int percent = (tbX.Value * 100) / SharedVars.Vegas.Project.Video.Width;
+			gbVBox.Left = txtVPos.Left + (txtVPos.Width * percent / 100);
 		}
 		void txtYPos_TextChanged(object sender, EventArgs e) {
 			int yPos;
 			if (!int.TryParse(txtYPos.Text, out yPos)) return;
-			int parent = SharedVars.Vegas.Project.Video.Height - yPos;
-			if (parent < tbY.Minimum) parent = tbY.Minimum;
-			if (parent > tbY.Maximum) parent = tbY.Maximum;
-			tbY.Value = parent;
+			int tbYValue = SharedVars.Vegas.Project.Video.Height - yPos;
+			if (tbYValue < tbY.Minimum) tbYValue = tbY.Minimum;
+			if (tbYValue > tbY.Maximum) tbYValue = tbY.Maximum;
+			tbY.Value = tbYValue;
 			tbY_Scroll(this,EventArgs.Empty);
 		}
 		void txtXPos_TextChanged(object sender, EventArgs e) {
-			int parent;
-			if (!int.TryParse(txtXPos.Text, out parent)) return;
-			if (parent < tbX.Minimum) parent = tbX.Minimum;
-			if (parent > tbX.Maximum) parent = tbX.Maximum;
-			tbX.Value = parent;
+			int xPos;
+			if (!int.TryParse(txtXPos.Text, out xPos)) return;
+			if (xPos < tbX.Minimum) xPos = tbX.Minimum;
+			if (xPos > tbX.Maximum) xPos = tbX.Maximum;
+			tbX.Value = xPos;
 			tbX_Scroll(this,EventArgs.Empty);
 		}
 		void chkDoRegions_CheckedChanged(object sender, EventArgs e) {

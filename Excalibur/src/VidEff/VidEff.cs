@@ -147,9 +147,9 @@ namespace Excalibur.VidEff
                 }
             }
 
-            foreach (var VideoEffect in effects)
+            foreach (var effectEntry in effects)
             {
-                string effectItem = (string)VideoEffect;
+                string effectItem = (string)effectEntry;
                 string effectName = effectItem;
                 string effectPreset = "";
                 int pos = effectItem.IndexOf(':');

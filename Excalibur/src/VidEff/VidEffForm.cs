@@ -154,8 +154,7 @@ namespace Excalibur.VidEff
             ve.StutterVideo(txtsvShift.Text, numsvOpacMid.Text, numsvOpacTop.Text);
         }
 
-        Common Common = new Common(SharedVars.Vegas);
-        Common.FocusToVegas();
+        new Common(SharedVars.Vegas).FocusToVegas();
     // End Function
     }
 
@@ -180,8 +179,7 @@ namespace Excalibur.VidEff
             ve.Strobe(txttimeON.Text, txttimeOFF.Text, chkstartON.Checked, chkdelOFF.Checked);
         }
 
-        Common Common = new Common(SharedVars.Vegas);
-        Common.FocusToVegas();
+        new Common(SharedVars.Vegas).FocusToVegas();
     // End Function
     }
 
@@ -202,8 +200,7 @@ namespace Excalibur.VidEff
         {
             ve.AEWizard(addEffect, cmbVidEff.Items, chkAESame.Checked, chkAETracks.Checked);
         }
-        Common Common = new Common(SharedVars.Vegas);
-        Common.FocusToVegas();
+        new Common(SharedVars.Vegas).FocusToVegas();
     // End Function
     }
 
