@@ -569,29 +569,29 @@ namespace Excalibur
             {
                 kind = kinds.Substring(dissPos, 1);
             }
-            string text = label.ToUpper();
-            if (useOverLength && text.Length > 1 && "DCAB".IndexOf(text[1]) < 0)
+            string upperLabel = label.ToUpper();
+            if (useOverLength && upperLabel.Length > 1 && "DCAB".IndexOf(upperLabel[1]) < 0)
             {
-                text = text.Substring(0, 1) + kind + text.Substring(1);
+                upperLabel = upperLabel.Substring(0, 1) + kind + upperLabel.Substring(1);
             }
             if (doCuttingEdge)
             {
-                if (text.Length > 1)
+                if (upperLabel.Length > 1)
                 {
-                    text = text.Substring(0, 1) + kind + text.Substring(1);
+                    upperLabel = upperLabel.Substring(0, 1) + kind + upperLabel.Substring(1);
                 }
                 else
                 {
-                    text = text.Substring(0, 1) + "C";
+                    upperLabel = upperLabel.Substring(0, 1) + "C";
                 }
             }
-            if (text.Length < 2 || kinds.IndexOf(text[1]) < 0)
+            if (upperLabel.Length < 2 || kinds.IndexOf(upperLabel[1]) < 0)
             {
                 return;
             }
 
             Timecode half = halfDissolve;
-            string lengthText = text.Substring(2).Replace("!", "").Replace("@", "").Replace("#", "").Replace("$", "").Trim();
+            string lengthText = upperLabel.Substring(2).Replace("!", "").Replace("@", "").Replace("#", "").Replace("$", "").Trim();
             if (lengthText.Length > 0)
             {
                 half = new Timecode(new Timecode(lengthText).ToMilliseconds() / 2);
@@ -599,16 +599,16 @@ namespace Excalibur
             Timecode zero = new Timecode(0);
             Timecode before = zero;
             Timecode after = zero;
-            if (text[1] == 'D')
+            if (upperLabel[1] == 'D')
             {
                 before = half;
                 after = half;
             }
-            if (text[1] == 'B')
+            if (upperLabel[1] == 'B')
             {
                 before = half + half;
             }
-            if (text[1] == 'A')
+            if (upperLabel[1] == 'A')
             {
                 after = half + half;
             }
