@@ -100,8 +100,6 @@ namespace ScriptPortal.Vegas
         public Timecode PlayCursorPosition { get { return cursor.Copy(); } }
         public Timecode LoopRegionStart { get { return loopStart.Copy(); } set { loopStart = value.Copy(); } }
         public Timecode LoopRegionLength { get { return loopLength.Copy(); } set { loopLength = value.Copy(); } }
-        public Timecode SelectionStart { get { return LoopRegionStart; } set { LoopRegionStart = value; } }
-        public Timecode SelectionLength { get { return LoopRegionLength; } set { LoopRegionLength = value; } }
     }
 
     public class UndoBlock : IDisposable

@@ -105,7 +105,6 @@ namespace ScriptPortal.Vegas
     {
         public AudioBusTrack() { Envelopes = new Envelopes(); Effects = new Effects(); }
         public string Description { get; set; }
-        public string Name { get { return Description; } set { Description = value; } }
         public bool Mute { get; set; }
         public bool Solo { get; set; }
         public Envelopes Envelopes { get; private set; }
